@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace cstest
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // These must run before any window is created, so they precede Run.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new EditForm());
+        }
+    }
+}

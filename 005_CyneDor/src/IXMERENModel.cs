@@ -1,0 +1,5 @@
+using EngineInterop;
+
+namespace CyneDor
+{
+}

@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Multi3DWinFormControl;
+using DataHelper;
+using MovieEditor2005.DataLayer;
+using MovieEditor.Properties;
+using MovieEditor.Library;
+using KMovieEngineInteroperation;
+
+namespace MovieEditor2005
+{
+    public partial class GlobalEditorParamPanel : Form, IView
+    {
+        /// <summary>
+        /// Panel whose mouse-wheel handler is empty, so wheel turns over it never reach the base
+        /// Panel handling and do not scroll it.
+        /// </summary>
+        private class NoneWheelPanel : Panel
+        {
+            //禁止滚动所带来的影响
+            protected override void OnMouseWheel(MouseEventArgs e)
+            {
+            }
+        }
+    }
+}

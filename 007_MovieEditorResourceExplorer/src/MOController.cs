@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace MovieEditor.ResourceExplorer
+{
+    /// <summary>
+    /// Handler signature taking the sender and a ResouceSelectEvent value.
+    /// </summary>
+    public delegate void OnSelectModel(object sender, ResouceSelectEvent Callback);
+    public delegate void JsonInsChangeEvent(object sender, JsonInsChangeEventArgs e);
+}
