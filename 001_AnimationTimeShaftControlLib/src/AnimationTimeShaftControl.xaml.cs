@@ -272,6 +272,18 @@ namespace AnimationTimeShaftControlLib
             }
         }
 
+        public bool LockFrameControlerOnResize
+        {
+            get
+            {
+                return currentGraphManager.LockFrameControlerOnResize;
+            }
+            set
+            {
+                currentGraphManager.LockFrameControlerOnResize = value;
+            }
+        }
+
         /// <summary>
         /// These expose the XAML parts inside the library only; hosts cannot reach them.
         /// </summary>
@@ -820,6 +832,7 @@ namespace AnimationTimeShaftControlLib
                 currentGraphManager.UpdateScrollTimeShaftControl(timeShaftControl);
                 currentGraphManager.RefreshFrameControlerControl();
             }
+            InvokeScrollChanged(e);
         }
         #endregion
 
@@ -1210,6 +1223,14 @@ namespace AnimationTimeShaftControlLib
         public void UpdateHorizontalScroll(double zeroFrameLogicalOffset, double xScale, double xValueQuotiety)
         {
             currentGraphManager.UpdateHorizontalScroll(zeroFrameLogicalOffset, xScale, xValueQuotiety);
+        }
+
+        /// <summary>
+        /// 水平滚动到指定帧
+        /// </summary>
+        public void UpdateHorizontalScrollOffset(int frame)
+        {
+            currentGraphManager.UpdateHorizontalScrollOffset(frame);
         }
         #endregion
 

@@ -6,6 +6,10 @@ namespace AnimationTimeShaftWinFormControl
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && currentAnimationTimeShaftControl != null)
+            {
+                UnbindEvent();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

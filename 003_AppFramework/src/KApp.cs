@@ -77,7 +77,7 @@ namespace AppFramework
                     if (null == myAssembly) continue;
                     Type type = myAssembly.GetType(strName + ".KPlugin");
                     if (null == type)
-                        return true;
+                        continue;
 
                     Object obj = System.Activator.CreateInstance(type);
                     if (obj is IPlugin)

@@ -8,7 +8,6 @@ using CurveDataEditControlLib.Elements;
 using CurveDataEditControlLib.Helpers;
 using CurveDataEditControlLib.Events;
 using CurveDataEditControlLib.Settings;
-using MovieEditor2005.EditorControl;
 using MovieEditor2005.TimeLine;
 using System.Windows.Forms;
 using MovieEditor2005.Environment;
@@ -1914,7 +1913,7 @@ namespace MovieEditor2005
                 }
                 string str = string.Format("[{0}] can not Set FrameKey!", strName);
 
-                System.Windows.MessageBox.Show(str);
+                System.Windows.Forms.MessageBox.Show(str);
                 return false ;
             }
 
@@ -1925,7 +1924,7 @@ namespace MovieEditor2005
                 String strInfo = string.Format("nFrame [{0}], not in Vaild Range [{1},{2}]",
                     nFrame, m_EditData.StartFrame, this.m_EditData.EndFrame);
 
-                System.Windows.MessageBox.Show(strInfo);
+                System.Windows.Forms.MessageBox.Show(strInfo);
                 return false;
             }
 
@@ -1955,7 +1954,7 @@ namespace MovieEditor2005
                 }
                 string str = string.Format("[{0}] can not Move FrameKey!", strName);
 
-                System.Windows.MessageBox.Show(str);
+                System.Windows.Forms.MessageBox.Show(str);
                 return false;
             }
             
@@ -1988,7 +1987,7 @@ namespace MovieEditor2005
                 }
                 string str = string.Format("[{0}] can not Remove FrameKey!", strName);
 
-                System.Windows.MessageBox.Show(str);
+                System.Windows.Forms.MessageBox.Show(str);
                 return false;
             }
             
@@ -2001,7 +2000,7 @@ namespace MovieEditor2005
                     String strInfo = string.Format("nFrame [{0}], not in Vaild Range [{1},{2}]",
                         nFrame, m_EditData.StartFrame, this.m_EditData.EndFrame);
 
-                    System.Windows.MessageBox.Show(strInfo);
+                    System.Windows.Forms.MessageBox.Show(strInfo);
 
                     continue;
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
+using MovieEditor2005.Property;
 using System.Runtime.InteropServices;
 
 using CurveDataEditControlLib;
@@ -13,7 +14,6 @@ using AnimationTimeShaftControlLib.Elements;
 using AnimationTimeShaftControlLib.Events;
 
 using MovieEditor2005.DataLayer;
-using MovieEditor2005.CommandAction;
 using MovieEditor2005.BoneSelector;
 
 

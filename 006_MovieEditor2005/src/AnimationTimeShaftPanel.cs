@@ -15,10 +15,7 @@ using KMOPrperty_NS;
 using MovieEditor2005.DataLayer;
 using AnimationTimeShaftControlLib.Model;
 using MovieEditor2005.XmlFile;
-using MovieEditor2005.DataLayer.Action;
 using MovieEditor2005.TimeLine;
-using MovieEditor2005.ActionTimeLineUI;
-using MovieEditor2005.Curve;
 using MovieEditor2005.History;
 namespace MovieEditor2005
 {

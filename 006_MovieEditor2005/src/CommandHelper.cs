@@ -619,7 +619,7 @@ namespace MovieEditor2005
         /// and the second decodes it into int, float, bool, string, Color or KTRSValue. An unlisted
         /// type leaves the size at zero and returns null.
         /// </summary>
-        public static object GetActionProperty(UInt32 actionID, EnumPropertyType propertyType, UInt32 nPropertyID)
+        public static object GetActionProperty(UInt32 actionID, EnumPropertyType propertyType, UInt32 nPropertyID = 0)
         {
             object obj = null;
 
@@ -1375,7 +1375,7 @@ namespace MovieEditor2005
         /// so a single call may cross to the engine several times. An unknown type shows a message
         /// box and returns null.
         /// </summary>
-        public static object GetObjectProperty(UInt32 ObjectID, EnumPropertyType propertyType, UInt32 nPropertyID )
+        public static object GetObjectProperty(UInt32 ObjectID, EnumPropertyType propertyType, UInt32 nPropertyID = 0)
         {
             object obj = null;
 

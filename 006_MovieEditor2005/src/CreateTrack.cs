@@ -6,7 +6,6 @@ using System.Drawing;
 using DevComponents.AdvTree;
 using System.Xml.Linq;
 using System.IO;
-using DataLayerConst;
 using MovieEditor2005.DataLayer;
 
 

@@ -771,7 +771,7 @@ namespace MovieEditor2005
                 case EnumPropertyType.EPT_Plot_EnvConfig:
                 case EnumPropertyType.EPT_Plot_PostRenderConfig:
                     {
-                        string strFilter = "配置文件 (*.int)|*.ini";
+                        string strFilter = "配置文件 (*.ini)|*.ini";
                         string strWorkDir = EditorLayer.WorkingDir;
                         FileSelectEditor fileEditor = new FileSelectEditor(strFilter, strWorkDir);
                         if (fileEditor.ShowDialog())

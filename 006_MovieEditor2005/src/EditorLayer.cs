@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ResourcePack;
-using MovieEditor2005.WorkingPath3DEngine.KModulesWrapper;
 namespace MovieEditor2005
 {
     //----------------------------------------------------------

@@ -55,7 +55,7 @@ namespace MovieEditor2005
             }
             catch(System.Exception ex)
             {
-                string strError = "atlEditor初始化失败！/n" + ex.Message;
+                string strError = "atlEditor初始化失败！\n" + ex.Message;
                 MessageBox.Show(strError);
             }
 
@@ -75,7 +75,7 @@ namespace MovieEditor2005
             catch (System.Exception ex)
             {
 
-                string strError = "IXMERENSoundCLR初始化失败！/n" + ex.Message;
+                string strError = "IXMERENSoundCLR初始化失败！\n" + ex.Message;
                 MessageBox.Show(strError);
             }
             try
@@ -86,7 +86,7 @@ namespace MovieEditor2005
             catch (System.Exception ex)
             {
 
-                string strError = "atlEnvironment初始化失败！/n" + ex.Message;
+                string strError = "atlEnvironment初始化失败！\n" + ex.Message;
                 MessageBox.Show(strError);
             }
             try
@@ -98,7 +98,7 @@ namespace MovieEditor2005
             catch (System.Exception ex)
             {
 
-                string strError = "atlTerrain初始化失败！/n" + ex.Message;
+                string strError = "atlTerrain初始化失败！\n" + ex.Message;
                 MessageBox.Show(strError);
             }
         }
@@ -130,7 +130,7 @@ namespace MovieEditor2005
             }
             catch (System.Exception ex)
             {
-                string strError = "Dumper初始化失败！/n" + ex.Message;
+                string strError = "Dumper初始化失败！\n" + ex.Message;
                 MessageBox.Show(strError);
             }
            atlBaselib.WriteLog("test c# log");
@@ -202,7 +202,7 @@ namespace MovieEditor2005
                 if (s_bShowMessage)
                 {
                     s_bShowMessage = false;
-                    string strError = "异常处理跳出！！Engine.FrameMove()/n" + ex;
+                    string strError = "异常处理跳出！！Engine.FrameMove()\n" + ex;
                     MessageBox.Show(strError);
                 }
             }
@@ -216,7 +216,7 @@ namespace MovieEditor2005
             }
             catch (System.Exception ex)
             {
-                string strError = "异常处理跳出！！atlEngine.Render()/n" + ex;
+                string strError = "异常处理跳出！！atlEngine.Render()\n" + ex;
                 MessageBox.Show(strError);
             }
         }

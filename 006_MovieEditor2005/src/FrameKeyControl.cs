@@ -12,9 +12,9 @@ using System.Windows.Forms.Integration;
 using KMovieEngineInteroperation;
 using MovieEditor2005.History;
 using MovieEditor2005.Environment;
+using MovieEditor2005.Property;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
-using MovieEditor2005.Camera;
 
 
 namespace MovieEditor2005

@@ -1,16 +1,17 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Multi3DWinFormControl;
-using DataHelper;
 using MovieEditor2005.DataLayer;
-using MovieEditor.Properties;
-using MovieEditor.Library;
 using KMovieEngineInteroperation;
 
 namespace MovieEditor2005
 {
     public partial class GlobalEditorParamPanel : Form, IView
     {
+        public void UpdateView(object sender, PlotEventArg e)
+        {
+        }
+
         /// <summary>
         /// Panel whose mouse-wheel handler is empty, so wheel turns over it never reach the base
         /// Panel handling and do not scroll it.

@@ -39,12 +39,13 @@ namespace MovieEditor2005
            StringBuilder strRet = new StringBuilder(nMaxRetNum);
            FileHelper.ReadIniFile("ROOT", "frameNum", "0", strRet, nMaxRetNum, strFileName);
 
-           // A missing frameNum yields "0", giving a single frame; a non-numeric value throws
-           // before anything is added.
-           nFrameNum = Int32.Parse(strRet.ToString().Trim());
+           // frameNum is a count, as in KMaxKeyTrack; nFrameNum keeps the last frame index. A
+           // missing frameNum yields "0", giving no frame; a non-numeric value throws before
+           // anything is added.
+           nFrameNum = Int32.Parse(strRet.ToString().Trim()) - 1;
 
-           // Inclusive bound: frameNum 100 reads sections 0frame through 100frame, i.e. 101
-           // frames.
+           // Inclusive bound on the last index: frameNum 100 reads sections 0frame through
+           // 99frame.
            for (int i = 0; i <= nFrameNum; ++i)
            {
                 string sFrame = i + "frame";
@@ -155,8 +156,8 @@ namespace MovieEditor2005
             sbname = Helper.ActionTextAppendIndex(sbname, m_nCameraID);
             ValueList.Add(new KValue(EnumPropertyType.EPT_TEXT, sbname));
             ValueList.Add(new KValue(EnumPropertyType.EPT_ActionStartFrame, 0));
-            // Length is frameNum, matching UsefulRangeMax below, since frames run from 0 to
-            // frameNum.
+            // Length is the last frame index, matching UsefulRangeMax below, since frames run
+            // from 0 to nFrameNum.
             ValueList.Add(new KValue(EnumPropertyType.EPT_ActionLength, (float)nFrameNum));
 
             string strTimeline = string.Empty;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using MovieEditor2005.KMovieEngineInteroperation;
 
 namespace MovieEditor2005
 {

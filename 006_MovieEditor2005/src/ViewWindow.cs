@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using MovieEditor2005.CameraComponent;
 using MovieEditor2005.DataLayer;
 using System;
 using System.Drawing;

@@ -168,6 +168,52 @@ namespace MovieEditor.ResourceExplorer
             }
         }
 
+        /// <summary>
+        /// Replays the chosen animation with the current speed box values and resizes the slider to
+        /// the animation length. For a length of 1234.9 the slider runs 0..1234. It returns quietly
+        /// when the id is unknown or the model was released on close. Any exception is swallowed,
+        /// leaving the previous preview in place.
+        /// </summary>
+        private void OnAniChange(int nAniId)
+        {
+            try
+            {
+                if (m_Model == null)
+                    return;
+
+                float fAniSpeed = 1.0f;
+                float fMoveSpeed = 0.0f;
+                KFaceMotionInfo kInfo = GetFaceMotionInfo(nAniId);
+                if (kInfo == null)
+                    return;
+
+                string strAniPath = string.Empty;
+                m_Model.GetFaceAnimation(kInfo.Suffix, ref strAniPath);
+
+                KHelperFunctionCLR helperFun = new KHelperFunctionCLR();
+
+                float nLength = 0;
+                nLength = helperFun.GetAniLength(strAniPath);
+                label_AniName.Text = kInfo.Name;
+                label_AniLength.Text = nLength.ToString();
+
+                fAniSpeed = GetAniSpeed();
+                fMoveSpeed = GetMovieSpeed();
+
+                // Speeds are read only here, so edits in the speed boxes take effect when Enter
+                // replays the animation or a new one is selected.
+                m_Model.PlayFaceAnimationByMotionType(kInfo.Suffix, 0, fAniSpeed, 0);
+                m_Scene.SetFloorSlipSpeed(fMoveSpeed);
+
+                slider_AniPos.Minimum = 0;
+                slider_AniPos.Maximum = (int)nLength;
+            }
+            catch
+            {
+                return;
+            }
+        }
+
         private void button_SelectGroundTex_Click(object sender, EventArgs e)
         {
             openFileDialog1.Filter = "Texture (*.TGA)|*.tga|(*.BMP)|*.bmp|(*.JPG)|*.jpg|(*.DDS)|*.dds";
@@ -204,15 +250,15 @@ namespace MovieEditor.ResourceExplorer
         }
 
         /// <summary>
-        /// Both sides are trimmed and lowered before comparing, so " Smile " and "smile" count as
-        /// equal; an empty key always passes.
+        /// Both sides are trimmed and lowered before comparing; an empty search box lets every
+        /// name through, otherwise the name must contain the search text.
         /// </summary>
         private bool IsPassKeyWord(string strKey)
         {
             string strToCheck = textBox_Search.Text.Trim().ToLower();
             strKey = strKey.Trim().ToLower();
 
-            return (((strKey == "")) || (strKey == strToCheck));
+            return ((strToCheck == "") || IsSubString(strToCheck, strKey));
         }
 
         /// <summary>
@@ -230,7 +276,7 @@ namespace MovieEditor.ResourceExplorer
 
             foreach (KeyValuePair<int, KFaceMotionInfo> FaceMotionInfoPair in m_FaceMotionInfo)
             {
-                if (!IsPassKeyWord(FaceMotionInfoPair.Value.Name))
+                if (IsPassKeyWord(FaceMotionInfoPair.Value.Name))
                 {
                     Node node = new Node();
                     node.FullRowBackground = true;

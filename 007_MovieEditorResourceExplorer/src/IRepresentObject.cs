@@ -1,5 +1,4 @@
 using DevComponents.AdvTree;
-using MovieEditor.Property;
 using System;
 
 namespace MovieEditor.ResourceExplorer

@@ -7,4 +7,5 @@ namespace MovieEditor.ResourceExplorer
     /// </summary>
     public delegate void OnSelectModel(object sender, ResouceSelectEvent Callback);
     public delegate void JsonInsChangeEvent(object sender, JsonInsChangeEventArgs e);
+    public class JsonInsChangeEventArgs : System.EventArgs { }
 }

@@ -159,6 +159,36 @@ namespace MovieEditor.ResourceExplorer
             return "";
         }
 
+        /// <summary>
+        /// Plays the chosen animation with the current speed box values and resizes the slider to
+        /// the animation length. It returns quietly when the id is unknown or the model was
+        /// released on close.
+        /// </summary>
+        private void OnAniChange(int nAniId)
+        {
+            try
+            {
+                if (m_Model == null || m_mapAni == null || !m_mapAni.ContainsKey(nAniId))
+                    return;
+
+                string strAniPath = GetAniPath(nAniId);
+                KHelperFunctionCLR helperFun = new KHelperFunctionCLR();
+                float nLength = helperFun.GetAniLength(strAniPath);
+                label_AniName.Text = m_mapAni[nAniId];
+                label_AniLength.Text = nLength.ToString();
+
+                m_Model.PlayAnimation(strAniPath, 0, GetAniSpeed(), 0);
+                m_Scene.SetFloorSlipSpeed(GetMovieSpeed());
+
+                slider_AniPos.Minimum = 0;
+                slider_AniPos.Maximum = (int)nLength;
+            }
+            catch
+            {
+                return;
+            }
+        }
+
         private void button_SelectGroundTex_Click(object sender, EventArgs e)
         {
             openFileDialog1.Filter = "Texture (*.TGA)|*.tga|(*.BMP)|*.bmp|(*.JPG)|*.jpg|(*.DDS)|*.dds";

@@ -148,7 +148,7 @@ namespace MovieEditor.ResourceExplorer
         }
 
         //添加需要显示的Pack树
-        public void AddPack(KResourcePack Pack,bool bShow)
+        public void AddPack(KResourcePack Pack,bool bShow = true)
         {
             if (Pack != null)
             {

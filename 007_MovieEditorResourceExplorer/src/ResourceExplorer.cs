@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ResourcePack;
-using ResourcePack.TreeExplorer;
 using DevComponents.AdvTree;
 using System.IO;
 
@@ -476,6 +475,12 @@ namespace MovieEditor.ResourceExplorer
                 ResourceSelectEventArgs arg = new ResourceSelectEventArgs(m_SelectedResourceInfo, Tag);
                 SelectEvent(this, arg);
             }
+            // With DoubleClickClose set, a double-click on a resource works like OK.
+            if (m_bDoubleClickClose)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
         }
 
         /// <summary>
@@ -723,11 +728,13 @@ namespace MovieEditor.ResourceExplorer
                 }
 
                 KResourceInfo ResourceInfo = ResourceHelper.Instance.GetResource(Pack.ResourceType, Pack.ResourceID);
-                // The refresh menu appears only for the folder whose ShellPath is exactly
-                // "Root\DIY", ignoring case.
-                if ((e.Button == MouseButtons.Right) && (ResourceInfo.ShellPath.ToLower() == "Root\\DIY".ToLower()))
+                // The "Root\DIY" folder and the folders inside it (ignoring case) get the new-folder /
+                // new-file menu for that folder, together with the DIY refresh item.
+                if ((e.Button == MouseButtons.Right) && (ResourceInfo.ShellPath.ToLower().StartsWith("Root\\DIY".ToLower())))
                 {
-                    contextMenuStrip_DIYREFRESH.Show(Control.MousePosition.X, Control.MousePosition.Y);
+                    advTree1.SelectedNode = hitItem;
+                    contextMenuStrip_Folder.Items.Add(刷新资源ToolStripMenuItem);
+                    contextMenuStrip_Folder.Show(Control.MousePosition.X, Control.MousePosition.Y);
                 }
             }
         }
@@ -1136,6 +1143,12 @@ namespace MovieEditor.ResourceExplorer
             {
                 ResourceSelectEventArgs arg = new ResourceSelectEventArgs(m_SelectedResourceInfo, Tag);
                 SelectEvent(this, arg);
+            }
+            // With DoubleClickClose set, a double-click on a resource works like OK.
+            if (m_bDoubleClickClose)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
             }
         }
 

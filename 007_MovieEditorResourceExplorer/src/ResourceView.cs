@@ -171,7 +171,7 @@ namespace MovieEditor.ResourceExplorer {
         /// </summary>
         private void AddResourcePack() {
             m_OffPack = ResourcePack.ResourceHelper.Instance.GetResourcePackbyShellPath( "Root\\官方资源" );
-            m_DIYPack = ResourcePack.ResourceHelper.Instance.GetResourcePackbyShellPath( "Root\\自定义资源" );
+            m_DIYPack = ResourcePack.ResourceHelper.Instance.GetResourcePackbyShellPath( "Root\\DIY" );
             m_RepresentPack = ResourcePack.ResourceHelper.Instance.GetResourcePackbyShellPath( "Root\\表现资源" );
 
             AddPack( m_OffPack );
@@ -767,6 +767,10 @@ namespace MovieEditor.ResourceExplorer {
                 if( m_3DEngine != null && m_Scene == null ) {
                     m_Scene = m_3DEngine.NewEmptyScene();
                     this.timer1.Enabled = true;
+                }
+                // Without an engine there is no scene to show.
+                if( m_Scene == null ) {
+                    return;
                 }
 
                 if( m_ViewControl == null || m_ViewControl.IsDisposed ) {

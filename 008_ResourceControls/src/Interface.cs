@@ -1,3 +1,5 @@
+using MovieEditor.ResourceExplorer;
+
 namespace ResourceControls
 {
     /// <summary>

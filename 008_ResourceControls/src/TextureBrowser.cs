@@ -7,7 +7,8 @@ using System.IO;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ResourcePack;
-using CyneDor.EngineLayer;
+using static CyneDor.EngineLayer;
+using MovieEditor.ResourceExplorer;
 
 namespace ResourceControls
 {
@@ -16,6 +17,8 @@ namespace ResourceControls
         const int MAX_PATH = 260;
 
         public event ResouceSelectEvent SelectEvent;
+        // Raised on every pick with the new and the previous texture and this browser's Tag.
+        public event ResouceSelectChangeEvent AfterSelectChangeEvent;
         public TextureView m_TexView;
         ResourcePack.KResourceInfo m_ResourceInfo;
         bool m_bSubImageSelection;
@@ -41,6 +44,14 @@ namespace ResourceControls
         public ResourcePack.KResourceInfo SelectResourceInfo
         {
             get{return m_ResourceInfo;}
+            set { m_ResourceInfo = value; }
+        }
+
+        /// <summary>
+        /// The caller's current texture: the selection starts from it, so OK without a pick keeps it.
+        /// </summary>
+        public ResourcePack.KResourceInfo OldResourceInfo
+        {
             set { m_ResourceInfo = value; }
         }
 
@@ -100,7 +111,10 @@ namespace ResourceControls
         /// </summary>
         void OnSelectChange(ResourcePack.KResourceInfo texInfo)
         {
+            ResourcePack.KResourceInfo oldInfo = m_ResourceInfo;
             m_ResourceInfo = texInfo;
+            if (AfterSelectChangeEvent != null)
+                AfterSelectChangeEvent(this, new ResourceSelectChangeEventArgs(texInfo, oldInfo, this.Tag));
             string textureFilePath,iniFilePath;
             bool bUsePak = Baselib.IsPakV3Used();
             if (bUsePak)

@@ -57,14 +57,14 @@ namespace DataHelperLibrary
 		}
 
 		/// <summary>
-		/// The cursor fields are never set here, so m_CurPtr stays zero and m_nCurLength stays 0;
-		/// only Ptr and Length are meaningful. Length counts two bytes per character although
-		/// StringToHGlobalAnsi writes one byte per character plus a terminator.
+		/// Copies the string as ANSI with its terminator; Length is the bytes written.
 		/// </summary>
 		public AtlDataHelper(String strValue)
 		{
 			m_Ptr = Marshal.StringToHGlobalAnsi(strValue);
-			m_nLength = strValue.Length * 2;
+			m_CurPtr = m_Ptr;
+			m_nLength = System.Text.Encoding.Default.GetByteCount(strValue) + 1;
+			m_nCurLength = m_nLength;
 
 			m_bFreed = false;
 		}
@@ -99,9 +99,7 @@ namespace DataHelperLibrary
 			Debug.Assert(nCopyLength <= m_nCurLength);
 
 			Marshal.Copy(nArray, 0 , m_CurPtr, nCount);
-			// The pointer is narrowed to int before adding the offset, so this arithmetic assumes
-			// a 32-bit process.
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -121,7 +119,7 @@ namespace DataHelperLibrary
 			// A string of 260 or more characters is cut to 260 and then has no terminator in the
 			// slot.
 			Marshal.Copy(chArray, 0, m_CurPtr, chArray.Length > 260 ? 260 : chArray.Length);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -131,7 +129,7 @@ namespace DataHelperLibrary
 			Debug.Assert(nCopyLength <= m_nCurLength);
 
 			Marshal.Copy(fArray, 0 , m_CurPtr, nCount);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -276,7 +274,7 @@ namespace DataHelperLibrary
 			float[] fArray = new float[1];
 			fArray[0] = fValue;
 			Marshal.Copy(fArray, 0 , m_CurPtr, 1);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -288,7 +286,7 @@ namespace DataHelperLibrary
 			int[] nArray = new int[1];
 			nArray[0] = nValue;
 			Marshal.Copy(nArray, 0 , m_CurPtr, 1);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -304,7 +302,7 @@ namespace DataHelperLibrary
 			int[] uArray = new int[1];
 			uArray[0] = (int)uValue;
 			Marshal.Copy(uArray, 0, m_CurPtr, 1);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -328,7 +326,7 @@ namespace DataHelperLibrary
 
 			Marshal.Copy(fArray, 0, m_CurPtr, 9);
 			int nCopyLength = 36;
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -341,7 +339,7 @@ namespace DataHelperLibrary
 
 			Marshal.Copy(fArray, 0, m_CurPtr, 3);
 			int nCopyLength = 12;
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -355,7 +353,7 @@ namespace DataHelperLibrary
 			// released.
 			Marshal.StructureToPtr(aniParam, m_CurPtr, false);
 			int nCopyLength = Marshal.SizeOf(typeof(ATLKGEngineProxyLib.KPlayAniParam));
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -363,7 +361,7 @@ namespace DataHelperLibrary
 		{
 			aniParam = (ATLKGEngineProxyLib.KPlayAniParam)Marshal.PtrToStructure(m_CurPtr, typeof(ATLKGEngineProxyLib.KPlayAniParam));
 			int nCopyLength = Marshal.SizeOf(typeof(ATLKGEngineProxyLib.KPlayAniParam));
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -377,7 +375,7 @@ namespace DataHelperLibrary
 			f3.z = fArray[2];
 			
 			int nCopyLength = 12;
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 		
@@ -386,7 +384,7 @@ namespace DataHelperLibrary
 			_rts = (ATLKGEngineProxyLib.RTS)Marshal.PtrToStructure(m_CurPtr, typeof(ATLKGEngineProxyLib.RTS));
 
 			int nCopyLength = Marshal.SizeOf(typeof(ATLKGEngineProxyLib.RTS));
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -399,7 +397,7 @@ namespace DataHelperLibrary
 			{
 				rtsArray[i] = (ATLKGEngineProxyLib.RTS)Marshal.PtrToStructure(m_CurPtr, typeof(ATLKGEngineProxyLib.RTS));
 			int nCopyLength =Marshal.SizeOf(typeof(ATLKGEngineProxyLib.RTS));
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 			}
 		}
@@ -412,7 +410,7 @@ namespace DataHelperLibrary
 		{
 			_str = Marshal.PtrToStringUni(m_CurPtr);
 			int nCopyLength = 260*2;
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -422,7 +420,7 @@ namespace DataHelperLibrary
 			{
 				strArray[i] = Marshal.PtrToStringUni(m_CurPtr);
 				int nCopyLength = 260*2;
-				m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+				m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 				m_nCurLength -= nCopyLength;
 			}
 		}
@@ -433,7 +431,7 @@ namespace DataHelperLibrary
 			Debug.Assert(nCopyLength <= m_nCurLength);
 
 			Marshal.Copy(m_CurPtr, nArray, 0 , nCount);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -443,7 +441,7 @@ namespace DataHelperLibrary
 			Debug.Assert(nCopyLength <= m_nCurLength);
 
 			Marshal.Copy(m_CurPtr, fArray, 0 , nCount);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -578,7 +576,7 @@ namespace DataHelperLibrary
 			float[] fArray = new float[1];
 			Marshal.Copy(m_CurPtr, fArray, 0 , 1);
 			fValue = fArray[0];
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			m_nCurLength -= nCopyLength;
 		}
 
@@ -591,7 +589,7 @@ namespace DataHelperLibrary
 			Marshal.Copy(m_CurPtr, nArray, 0 , 1);
 			// The cursor is advanced before the value is assigned; the order has no effect because
 			// the value is already copied into nArray.
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			nValue = nArray[0];
 			m_nCurLength -= nCopyLength;
 		}
@@ -603,7 +601,7 @@ namespace DataHelperLibrary
 
 			int[] uArray = new int[1];
 			Marshal.Copy(m_CurPtr, uArray, 0 , 1);
-			m_CurPtr = new IntPtr((int)m_CurPtr + nCopyLength);
+			m_CurPtr = IntPtr.Add(m_CurPtr, nCopyLength);
 			uValue = (uint)uArray[0];
 			m_nCurLength -= nCopyLength;
 		}

@@ -33,7 +33,7 @@ namespace MovieEditorLauncher
             }
 
 			ProcessStartInfo process = new ProcessStartInfo();
-			process.FileName = Application.StartupPath + "\\MovieEditor.exe";
+			process.FileName = Path.Combine(Application.StartupPath, "MovieEditor.exe");
 			// The child process receives this exact literal, so keep its spelling unchanged.
 			process.Arguments = "NOTLAUCNER";
             if (checkBox_Admin.Checked)
@@ -80,7 +80,7 @@ namespace MovieEditorLauncher
             }
 
             ProcessStartInfo process = new ProcessStartInfo();
-            process.FileName = Application.StartupPath + "\\MapEditor.exe";
+            process.FileName = Path.Combine(Application.StartupPath, "MapEditor.exe");
             process.Arguments = "NOTLAUCNER";
             if (checkBox_Admin.Checked)
             {
@@ -111,7 +111,7 @@ namespace MovieEditorLauncher
 
             ProcessStartInfo process = new ProcessStartInfo();
             // The 64-bit build sits in a bin64 subfolder under the launcher's folder.
-            process.FileName = Application.StartupPath + "\\bin64\\MovieEditor.exe";
+            process.FileName = Path.Combine(Application.StartupPath, "bin64", "MovieEditor.exe");
             process.Arguments = "NOTLAUCNER";
             if (checkBox_Admin.Checked)
             {

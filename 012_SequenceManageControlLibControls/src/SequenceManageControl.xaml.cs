@@ -222,6 +222,7 @@ namespace SequenceManageControlLib.Controls
             // Header height depends on ParameterVisible, so it is recomputed together with
             // visibility.
             UpdateHeaderHeight();
+            UpdateSequenceParameterSeparatorVisible();
             this.parameterStackPanel.Visibility = this.currentSequenceManageElement.CurrentSequenceElement.ParameterVisible ? Visibility.Visible : Visibility.Collapsed;
         }
 

@@ -18,7 +18,7 @@ namespace AnimationTimeShaftControlLib.Elements
         public Color BackColor
         {
             get { return backColor; }
-            set { backColor = value; }
+            set { backColor = value; RefreshControl(); }
         }
 
         private bool canMove = true;
@@ -1245,17 +1245,23 @@ namespace AnimationTimeShaftControlLib.Elements
             }
             lockRefreshFrameControlerControl = true;
             // The values are copied into a list because removing from the dictionary while
-            // enumerating it would throw.
-            List<FrameControler> frameControlerList = new List<FrameControler>(frameControlerDic.Values);
+            // enumerating it would throw. CanRemove is forced so the clip's own flag cannot keep
+            // an item, and InvokeBeforeFrameControlerRemoved can still veto it; only the items
+            // left go into the one batch removal event, raised while they are still live.
+            List<FrameControler> frameControlerList = new List<FrameControler>();
+            foreach (FrameControler frameControler in new List<FrameControler>(frameControlerDic.Values))
+            {
+                frameControler.CanRemove = true;
+                if (CheckCanRemoveFrameControler(frameControler))
+                {
+                    frameControlerList.Add(frameControler);
+                }
+            }
             CurrentGraphManager.InvokeAfterFrameControlerRemoved(frameControlerList);
             foreach (FrameControler frameControler in frameControlerList)
             {
-                // One batch removal event is raised above. Each item is then removed with
-                // invokeEvent false so no per-item event follows, and CanRemove is forced so the
-                // clip's own flag cannot keep it. InvokeBeforeFrameControlerRemoved can still veto
-                // an item.
-                frameControler.CanRemove = true;
-                RemoveFrameControler(frameControler,false);
+                frameControlerDic.Remove(frameControler.ID);
+                frameControler.Uninit();
             }
             lockRefreshFrameControlerControl = false;
             RefreshFrameControlerControl();

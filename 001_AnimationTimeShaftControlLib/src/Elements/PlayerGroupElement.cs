@@ -247,6 +247,25 @@ namespace AnimationTimeShaftControlLib.Elements
             return null;
         }
 
+        internal override Dictionary<string, object> GetData()
+        {
+            var p = base.GetData();
+            p["name"] = name;
+            p["expanded"] = expanded;
+            p["sequenceGroupData"] = GetSequenceGroupData();
+            return p;
+        }
+
+        internal override void SetData(Dictionary<string, object> elementData)
+        {
+            base.SetData(elementData);
+            name = elementData["name"] as string;
+            expanded = (bool)elementData["expanded"];
+            SetSequenceGroupData(elementData["sequenceGroupData"] as Dictionary<int, object>);
+            currentPlayerGroupControl.UpdateHeader();
+            UpdateLayout();
+        }
+
         Dictionary<int, object> GetSequenceGroupData()
         {
             Dictionary<int, object> data = new Dictionary<int, object>();

@@ -8,6 +8,7 @@ namespace OwerDrawItems
     {
         public float m_fAspectRadio;
         public bool m_bKeepAspectRadio;
+        private bool m_bResizing;   //自身调整尺寸时父控件会重新停靠, 再次进入 OnResize
         public AutoSizePanel() :
             base()
         {
@@ -21,8 +22,11 @@ namespace OwerDrawItems
             base.OnResize(eventargs);
             // Zero width or height is skipped so the ratio below never divides by zero; only a
             // fill-docked panel is adjusted.
-            if (Dock == DockStyle.Fill && m_bKeepAspectRadio && Width != 0 && Height != 0)
+            if (!m_bResizing && Dock == DockStyle.Fill && m_bKeepAspectRadio && Width != 0 && Height != 0)
             {
+                m_bResizing = true;
+                if (Parent != null)
+                    Parent.SuspendLayout();
                 float cur_fAspectRadio = (float)Width / (float)Height;
                     if (cur_fAspectRadio > m_fAspectRadio)
                     {   //调整宽度
@@ -45,7 +49,9 @@ namespace OwerDrawItems
                     {
                         Location = new Point(Location.X, (Parent.ClientRectangle.Height - Height) / 2);
                     }
+                    Parent.ResumeLayout(false);
                 }
+                m_bResizing = false;
             }
         }
         protected override void OnPaint(PaintEventArgs e)

@@ -302,6 +302,7 @@ namespace OwerDrawItems
             mystyle.BrushColor_Selected = forstyle.cfg.brushcolor_selected;
 
             forstyle.style = mystyle;
+            m_tableStyleCfg[name] = forstyle;
             return mystyle;
         }
 
@@ -320,12 +321,12 @@ namespace OwerDrawItems
                 // Produces C# source text for a StyleCfg constructor call, one per style, with
                 // colours written as A, R, G, B to match the constructor's int[] parameters.
                 strTmp = String.Format("new StyleCfg( \"{0}\", {1,2:f}f,\r\n" +
-                            "    new int[]{{ {2}, {3}，{4}, {5}, }},\r\n" +
-                            "    new int[]{{ {6}, {7}，{8}, {9}, }},\r\n" +
-                            "    new int[]{{ {10}, {11}，{12}, {13}, }},\r\n" +
-                            "    new int[]{{ {14}, {15}，{16}, {17}, }},\r\n" +
-                            "    new int[]{{ {18}, {19}，{20}, {21}, }},\r\n" +
-                            "    new int[]{{ {22}, {23}，{24}, {25} }}),\r\n\r\n",
+                            "    new int[]{{ {2}, {3}, {4}, {5}, }},\r\n" +
+                            "    new int[]{{ {6}, {7}, {8}, {9}, }},\r\n" +
+                            "    new int[]{{ {10}, {11}, {12}, {13}, }},\r\n" +
+                            "    new int[]{{ {14}, {15}, {16}, {17}, }},\r\n" +
+                            "    new int[]{{ {18}, {19}, {20}, {21}, }},\r\n" +
+                            "    new int[]{{ {22}, {23}, {24}, {25} }}),\r\n\r\n",
                             cfg.name, cfg.penwidth,cfg.pencolor_waiting.A,cfg.pencolor_waiting.R,cfg.pencolor_waiting.G,cfg.pencolor_waiting.B,
                             cfg.pencolor_moveon.A,cfg.pencolor_moveon.R,cfg.pencolor_moveon.G,cfg.pencolor_moveon.B,
                             cfg.pencolor_selected.A,cfg.pencolor_selected.R,cfg.pencolor_selected.G,cfg.pencolor_selected.B,
@@ -457,7 +458,7 @@ namespace OwerDrawItems
         {
             string source = ButtonCfgsToStringForFile();
             // 打开文件
-            FileStream fs = File.Open(fileName, FileMode.OpenOrCreate);
+            FileStream fs = File.Open(fileName, FileMode.Create);
             // 转换成byte
             byte[] data = System.Text.Encoding.Unicode.GetBytes(source);
             // 写入文件
@@ -472,7 +473,7 @@ namespace OwerDrawItems
         {
             string source = StyleCfgsToStringForFile();
             // 打开文件
-            FileStream fs = File.Open(fileName, FileMode.OpenOrCreate);
+            FileStream fs = File.Open(fileName, FileMode.Create);
             // 转换成byte
             byte[] data = System.Text.Encoding.Unicode.GetBytes(source);
             // 写入文件

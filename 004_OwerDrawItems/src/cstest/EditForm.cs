@@ -1411,12 +1411,12 @@ namespace cstest
         /// </summary>
         private void listView_button_SelectedIndexChanged(object sender, EventArgs e)
         {
-            m_bSelectFromList = true;
-            m_bColsInit = true;
             string selected;
             if(listView_button.SelectedIndices.Count > 0)
                 selected =  listView_button.Items[listView_button.SelectedIndices[0]].Text;
             else return;
+            m_bSelectFromList = true;
+            m_bColsInit = true;
 
             ButtonCfg cfgtmp = m_cfg.GetButtonCfg(selected);
             textBox_X.Text = cfgtmp.rect.X.ToString();
@@ -1444,11 +1444,11 @@ namespace cstest
         /// </summary>
         private void listView_style_SelectedIndexChanged(object sender, EventArgs e)
         {
-            m_bColsInit = true;
             string selected;
             if (listView_style.SelectedIndices.Count > 0)
                 selected = listView_style.Items[listView_style.SelectedIndices[0]].Text;
             else return;
+            m_bColsInit = true;
 
             m_panelStylePrview.SetLastButtonStyle(m_cfg.GetStyle(selected));
             m_panelStylePrview.Invalidate(true);

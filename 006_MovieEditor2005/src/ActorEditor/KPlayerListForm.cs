@@ -197,7 +197,7 @@ namespace MovieEditor2005.ActorEditor
                 return;
             }
 
-            CommandHelper.LoadObjInHand(Resource.Path, EnumInstanceType.EIT_Object, EnumObjectType.MOT_ACTOR, PlayerIndexToSet, Resource.ResourceType, Resource.ResourceID);
+            CommandHelper.LoadObjInHand(Resource.Path, EnumInstanceType.EIT_Object, EnumObjectType.MOT_ACTOR, PlayerIndexToSet, RTConvert.RTtoERT(Resource.ResourceType), Resource.ResourceID);
 
 
         }

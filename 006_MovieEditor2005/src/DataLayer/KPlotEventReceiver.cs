@@ -161,7 +161,7 @@ namespace MovieEditor2005.DataLayer
                                 {
                                     // The group marker mesh is built from the startup path and
                                     // then stored relative to the working directory.
-                                    strResourceName = EditorLayer.StartupPath + @"data\source\doodad\通用\路标\xwj_战旗001.mesh";
+                                    strResourceName = EditorLayer.StartupPath + @"\data\source\doodad\通用\路标\xwj_战旗001.mesh";
                                     strResourceName = FileHelper.GetRelativePath(EditorLayer.WorkingDir, strResourceName);
                                     strName = "组_" + strCurElementId;
                                     break;

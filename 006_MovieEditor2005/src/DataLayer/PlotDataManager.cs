@@ -1,4 +1,3 @@
-using FormControlCommon;
 using MovieEditor2005.History;
 using MovieEditor2005.ObjectPack;
 using MovieEditor2005.XmlFile;
@@ -350,8 +349,9 @@ namespace MovieEditor2005.DataLayer
         //清除电影数据
         public void ClearPloatData()
         {
-            // Frames are reset before the engine is cleared. History is cleared and then disabled;
-            // something else must re-enable it.
+            // Frames are reset before the engine is cleared. History is cleared and then disabled
+            // so a following load is not recorded; _LoadXml and LoadToMap re-enable it, and a new
+            // empty plot must set KHistoryManager.Instance.Enable itself.
             m_nTimeShaft = 0;
             m_nStartFrame = 0;
             CommandHelper.ClearPlot();//告诉引擎清空
@@ -855,6 +855,7 @@ namespace MovieEditor2005.DataLayer
                     // otherwise the current camera stays.
                     PlotDataManager.Instance.UpdataCameraData(false);
                 }
+                KHistoryManager.Instance.Enable = true;
                 
                 return true;
             }
@@ -887,6 +888,7 @@ namespace MovieEditor2005.DataLayer
                 {
                     PlotDataManager.Instance.UpdataCameraData(false);
                 }
+                KHistoryManager.Instance.Enable = true;
 
                 return true;
             }

@@ -293,7 +293,7 @@ namespace MovieEditor2005.ObjectPack
 
                 // Unpack from the old group before packing into the new one, so the element is
                 // never held by two parents; both calls share the history group opened above.
-                if (OldTag.InstanceType == EnumInstanceType.EIT_Object && EleOld != null)
+                if (OldTag != null && OldTag.InstanceType == EnumInstanceType.EIT_Object && EleOld != null)
                 {
                     KObject OldObj = EleOld.MovieObject;
                     PlotDataManager.Instance.UnPackObject(this, OldObj.ID, CurObj.ID, true, true);

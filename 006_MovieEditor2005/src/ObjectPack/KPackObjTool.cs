@@ -859,9 +859,10 @@ namespace MovieEditor2005.ObjectPack
                     tline.FrameData = l.GetLogicalY(m_EditData.StartFrame, m_EditData.EndFrame);
                 }
             }
-            // The bound working timelines are stored per action. The caller writes clones of them
-            // after every action has been processed.
-            MapActionTimeLine[Action] = maps;
+            // The bound working timelines are stored per action, copied because the next
+            // AttachAction clears the working map. The caller writes clones of them after every
+            // action has been processed.
+            MapActionTimeLine[Action] = new Dictionary<EnumPropertyType, KTimeLineBase>(maps);
 
         }
     }

@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using MovieEditor2005.DataLayer;
-using MovieEditor2005.Tool;
 using DevComponents.DotNetBar;
 
 #endregion

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Linq;
+using CurveDataEditControlLib.Utils;
+using MovieEditor2005;
+using MovieEditor2005.DataLayer;
+using MovieEditor2005.TimeLine;
+using Tests.Movie;
+using Xunit;
+
+namespace Tests.Curves
+{
+    /// <summary>006's timelines as they go through the curve libraries (CurveData* in stubs/).</summary>
+    [Collection("Movie")]
+    public class CurveTests : MovieTestBase
+    {
+        [Fact]
+        public void KeyText_KeepsLineTypeNames()
+        {
+            // the camera importer's key text (KMaxCameraAniLoader)
+            string text = "3,25.400,0,25.400,0,25.400," + LineType.Bessel + "%8,1.000,-50,1.000,50,1.000,intra*1,2";
+            KFrameTimeLine line = KFrameTimeLine.Parse(text);
+
+            Assert.Equal(new[] { LineType.Bessel, LineType.intra }, line.FrameKeys.Select(k => k.lineType).ToArray());
+            Assert.EndsWith(",Bessel", line.FrameKeys[0].ToString());
+            Assert.Equal(line.ToString(), KFrameTimeLine.Parse(line.ToString()).ToString());
+        }
+
+        [Fact]
+        public void DiscreteFrames_CurvedSegmentsKeepEveryFrame_StraightOnlyTheirKeys()
+        {
+            KTimeLine curved = KTimeLine.Parse("2,0,0,0,0,0,Curve%6,1,0,1,0,1,intra%9,2,0,2,0,2,intra*0");
+            curved.UsefulRangeMin = 0;
+            curved.UsefulRangeMax = 10;
+
+            Assert.Equal(new[] { 0, 2, 3, 4, 5, 6, 9, 10 }, curved.GetDiscreteFrame());
+        }
+
+        [Fact]
+        public void PackObject_RewritesKeysAndSamplesThroughTheUnshownCurveEditor()
+        {
+            KElement parent = AddElement(EnumObjectType.MOT_ACTOR, "父", 0);
+            KElement child = AddElement(EnumObjectType.MOT_DOODAD, "子", 0);
+            // X keys stored out of frame order; the sampled data (frame squared) disagrees with them
+            KTimeLineXYZ trans = new KTimeLineXYZ();
+            KFrameTimeLine x = trans.TimeLines[0];
+            foreach (int frame in new[] { 10, 0 })
+                x.AddFrameKey(new KFrameKey { Frame = frame, Y = -1, lineType = LineType.intra });
+            x.FrameData = Enumerable.Range(0, 11).Select(f => (double)(f * f)).ToArray();
+            KAction action = Manager.AddAction(child.ID, EnumActionType.EAT_KeyTrack, new List<KValue>
+            {
+                new KValue(EnumPropertyType.EPT_TEXT, Helper.ActionTextAppendIndex("Transform", child.ID)),
+                new KValue(EnumPropertyType.EPT_ActionStartFrame, 0),
+                new KValue(EnumPropertyType.EPT_ActionLength, 10f),
+                new KValue(EnumPropertyType.EPT_Action_Track_TransTimeLine, trans),
+            }, false, null, true);
+
+            // world to local: the engine stand-in hands the child's own values back as local ones
+            Manager.PackObject(null, parent.MovieObject.ID, child.MovieObject.ID, true, true);
+
+            KFrameTimeLine packed = TransLine(action).TimeLines[0];
+            Assert.Equal(new[] { 10, 0 }, packed.FrameKeys.Select(k => k.nFrame).ToArray());
+            Assert.Equal(new[] { 100.0, 0.0 }, packed.FrameKeys.Select(k => k.Y).ToArray());
+            // resampled from the new keys: straight from 0 to 100 over frames 0..10
+            Assert.Equal(Enumerable.Range(0, 11).Select(f => f * 10.0), packed.FrameData.Select(v => System.Math.Round(v, 3)));
+            Assert.Empty(Dialogs);
+        }
+    }
+}
