@@ -314,8 +314,9 @@ namespace MovieEditor2005
                     // Passing false to the tangent moves is meant to restore the saved control
                     // points without any side effects of a user drag. The keys must already be
                     // attached to Data before any move event could read them.
-                    lc.LeftCurveAdjustor.MoveTo(key.ControlPoint1, false);
-                    lc.RightCurveAdjustor.MoveTo(key.ControlPoint2, false);
+                    // The handles are stored relative to their key, as FrameKeyControl stores them.
+                    lc.LeftCurveAdjustor.MoveTo(ConverToAbsolute(lc.Frame, key.ControlPoint1), false);
+                    lc.RightCurveAdjustor.MoveTo(ConverToAbsolute(lc.Frame, key.ControlPoint2), false);
                 }
                 
             }
@@ -455,6 +456,18 @@ namespace MovieEditor2005
             }
         }
 
+        System.Windows.Point ConverToRelative(int nFrame, System.Windows.Point logicalPos)
+        {
+            logicalPos.X -= m_CurveDataControl.Frame2LogicalX(nFrame);
+            return logicalPos;
+        }
+
+        System.Windows.Point ConverToAbsolute(int nFrame, System.Windows.Point relativePos)
+        {
+            relativePos.X += m_CurveDataControl.Frame2LogicalX(nFrame);
+            return relativePos;
+        }
+
         private void AddFrameKey(LineControler lineControler)
         {
             if (lineControler == null) return;
@@ -466,8 +479,8 @@ namespace MovieEditor2005
             // For example, 130 minus 120 gives 10.
             fk.Frame = lineControler.Frame - this.m_EditData.StartFrame;
             fk.Y = lineControler.Y;
-            fk.ControlPoint1 = lineControler.LeftCurveAdjustor.LogicalPosition;
-            fk.ControlPoint2 = lineControler.RightCurveAdjustor.LogicalPosition;
+            fk.ControlPoint1 = ConverToRelative(lineControler.Frame, lineControler.LeftCurveAdjustor.LogicalPosition);
+            fk.ControlPoint2 = ConverToRelative(lineControler.Frame, lineControler.RightCurveAdjustor.LogicalPosition);
             fk.lineType = lineControler.LineType;
             lineControler.Data = fk;
 
@@ -494,8 +507,8 @@ namespace MovieEditor2005
             // The moved key is stored relative to the action start, the same as in AddFrameKey, so
             // the data keeps its meaning when the action itself is shifted on the timeline.
             fk.Frame = lineControler.Frame - this.m_EditData.StartFrame;
-            fk.ControlPoint1 = lineControler.LeftCurveAdjustor.LogicalPosition;
-            fk.ControlPoint2 = lineControler.RightCurveAdjustor.LogicalPosition;
+            fk.ControlPoint1 = ConverToRelative(lineControler.Frame, lineControler.LeftCurveAdjustor.LogicalPosition);
+            fk.ControlPoint2 = ConverToRelative(lineControler.Frame, lineControler.RightCurveAdjustor.LogicalPosition);
             fk.lineType = lineControler.LineType;
 
             LineTag lt = lineControler.Line.Data as LineTag;
@@ -677,7 +690,7 @@ namespace MovieEditor2005
                     break;
                 case EnumPropertyType.EPT_Action_CameraPerspective_FarTimeLine:
                     {
-                        float fFar = (float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraNear);
+                        float fFar = (float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraFar);
                         fValue = fFar;
                     }
                     break;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using KMovieEngine;
 
 using MovieEditor2005.DataLayer;
+using MovieEditor2005.Property;
 
 namespace MovieEditor2005
 {
@@ -29,7 +30,7 @@ namespace MovieEditor2005
         {
             List<EnumObjectType> arrObjType = new List<EnumObjectType>
             { 
-                default(EnumObjectType),
+                EnumObjectType.MOT_ACTOR,
                 EnumObjectType.MOT_PLAYER,
                 EnumObjectType.MOT_POINTLIGHT,
             };
@@ -88,7 +89,7 @@ namespace MovieEditor2005
 
                 listValues.Add(kvBindName);
 
-                strText = Helper.GetActionPrefix(EnumActionType.EAT_CameraBind) + "_[" + element.MovieObject.ResourceName + "]";
+                strText = Helper.GetActionPrefix(EnumActionType.EAT_LookAt) + "_[" + element.MovieObject.ResourceName + "]";
 
                 return true;
             }

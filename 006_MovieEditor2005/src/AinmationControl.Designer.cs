@@ -134,6 +134,8 @@ namespace MovieEditor2005
             this.textBoxItemPlaySpeed = new DevComponents.DotNetBar.TextBoxItem();
             this.itemContainerFrameKey = new DevComponents.DotNetBar.ItemContainer();
             this.buttonItemDisplayKey = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItemPreviousKey = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItemNextKey = new DevComponents.DotNetBar.ButtonItem();
             this.itemContainerRangePlay = new DevComponents.DotNetBar.ItemContainer();
             this.checkBoxItemRangePlay = new DevComponents.DotNetBar.CheckBoxItem();
             this.labelItem2 = new DevComponents.DotNetBar.LabelItem();
@@ -1344,10 +1346,12 @@ namespace MovieEditor2005
             // itemContainerFrameKey
             // 
             this.itemContainerFrameKey.HorizontalItemAlignment = DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemContainerFrameKey.MinimumSize = new System.Drawing.Size(60, 0);
+            this.itemContainerFrameKey.MinimumSize = new System.Drawing.Size(120, 0);
             this.itemContainerFrameKey.Name = "itemContainerFrameKey";
             this.itemContainerFrameKey.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.buttonItemDisplayKey});
+            this.buttonItemPreviousKey,
+            this.buttonItemDisplayKey,
+            this.buttonItemNextKey});
             // 
             // buttonItemDisplayKey
             // 
@@ -1357,6 +1361,20 @@ namespace MovieEditor2005
             this.buttonItemDisplayKey.Text = "隐藏/显示 关键帧";
             this.buttonItemDisplayKey.Tooltip = "隐藏 关键帧";
             this.buttonItemDisplayKey.Click += new System.EventHandler(this.buttonItemDisplayKey_Click);
+            // 
+            // buttonItemPreviousKey
+            // 
+            this.buttonItemPreviousKey.Name = "buttonItemPreviousKey";
+            this.buttonItemPreviousKey.Text = "<";
+            this.buttonItemPreviousKey.Tooltip = "上一关键帧";
+            this.buttonItemPreviousKey.Click += new System.EventHandler(this.OnGotoPreviousKeyFrame);
+            // 
+            // buttonItemNextKey
+            // 
+            this.buttonItemNextKey.Name = "buttonItemNextKey";
+            this.buttonItemNextKey.Text = ">";
+            this.buttonItemNextKey.Tooltip = "下一关键帧";
+            this.buttonItemNextKey.Click += new System.EventHandler(this.OnGotoNextKeyFrame);
             // 
             // itemContainerRangePlay
             // 
@@ -1565,6 +1583,8 @@ namespace MovieEditor2005
         private DevComponents.DotNetBar.ButtonItem buttonItemPointLightKeyTrack;
         private DevComponents.DotNetBar.ButtonItem buttonItemPointLight;
         private DevComponents.DotNetBar.ButtonItem buttonItemDisplayKey;
+        private DevComponents.DotNetBar.ButtonItem buttonItemPreviousKey;
+        private DevComponents.DotNetBar.ButtonItem buttonItemNextKey;
         private DevComponents.DotNetBar.ButtonItem GroupVisableItem;
         private DevComponents.DotNetBar.ItemContainer itemContainerRangePlay;
         private DevComponents.DotNetBar.CheckBoxItem checkBoxItemRangePlay;

@@ -79,7 +79,7 @@ namespace MovieEditor2005
             InitializeComponent();
 
             // Order matters here. BindControlEvent dereferences both panels, so both Init calls
-            // must run first. InitAnimationTimeShaft and BindControlEvent report failures in a
+            // must run first. The two Init calls and BindControlEvent report failures in a
             // message box rather than throwing from the constructor.
             InitAnimationTimeShaft();
             InitFrameKeyControl();
@@ -242,17 +242,25 @@ namespace MovieEditor2005
 
         private void InitFrameKeyControl()
         {
-            if (null == m_FrameKeyControl)
+            try
             {
-                m_FrameKeyControl = new FrameKeyControl();
-                // Same rule as the time-shaft panel: TopLevel must be false before Controls.Add.
-                m_FrameKeyControl.TopLevel = false;
-                panel2.Controls.Add(m_FrameKeyControl);
-                m_FrameKeyControl.Dock = DockStyle.Fill;
-                m_FrameKeyControl.Visible = true;
+                if (null == m_FrameKeyControl)
+                {
+                    m_FrameKeyControl = new FrameKeyControl();
+                    // Same rule as the time-shaft panel: TopLevel must be false before Controls.Add.
+                    m_FrameKeyControl.TopLevel = false;
+                    panel2.Controls.Add(m_FrameKeyControl);
+                    m_FrameKeyControl.Dock = DockStyle.Fill;
+                    m_FrameKeyControl.Visible = true;
 
-                // The curve panel starts hidden; buttonItemCurve toggles it.
-                panel2.Visible = false;
+                    // The curve panel starts hidden; buttonItemCurve toggles it.
+                    panel2.Visible = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                string msg = "AinmationControl::InitFrameKeyControl :" + ex.Message;
+                MessageBox.Show(msg);
             }
         }
 

@@ -1311,6 +1311,11 @@ namespace MovieEditor2005
             }
         }
         #endregion
+        // 播放时时间轴游标随动，其他状态停止
+        void OnStateChanged(PlotEventArg e)
+        {
+            PlayAnimtion((EnumMovieEditorState)e.Param1 != EnumMovieEditorState.MES_PLAY);
+        }
         /// <summary>
         ///Play or Pause Time Shaft Animation
         /// </summary>

@@ -33,6 +33,10 @@ namespace MovieEditor2005
         {
             this.InitializeComponent();
 
+            // Cameras that exist before the form is made; later ones come through ObjectAdded.
+            foreach (MovieEditor2005.DataLayer.KElement element in PlotDataManager.Instance.PlotData.Elements)
+                this.AddElementToAdvTree(element);
+
             MovieEditor2005.DataLayer.PlotDataManager.Instance.AddView(this);
         }
         #region IView 成员

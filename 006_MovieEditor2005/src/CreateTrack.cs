@@ -175,6 +175,10 @@ namespace MovieEditor2005
                 }
                 else if( objType == EnumObjectType.MOT_DATATRACK )
                 {
+                    if (m_TrackPointEditPanel != null && !m_TrackPointEditPanel.IsDisposed)
+                    {
+                        m_TrackPointEditPanel.OnElementSelected(e.Param1);
+                    }
                     // Tree nodes are named after the object's Name, so this finds the node added
                     // by AddTrackToTreeView.
                     DevComponents.AdvTree.Node node = advTree1.FindNodeByName( element.MovieObject.Name );
@@ -220,7 +224,7 @@ namespace MovieEditor2005
                         // Forwarded only while the point editor window is open.
                         if( m_TrackPointEditPanel != null && !m_TrackPointEditPanel.IsDisposed)
                         {
-                            m_TrackPointEditPanel.OnValueChange( e );
+                            m_TrackPointEditPanel.OnValueChange( e.Param2 );
                         }
 
                         // When the selected track is a shaped one, any value change on it while
@@ -429,7 +433,8 @@ namespace MovieEditor2005
                 if (element.MovieObject.Type == EnumObjectType.MOT_GLOBAL)
                 {
                     KCreateTrackGlobalObjectActionSelect form = new KCreateTrackGlobalObjectActionSelect();
-                    form.ShowDialog(this);
+                    if (form.ShowDialog(this) != DialogResult.OK)
+                        return;
                     actionType = form.SelectActionType;
                 }
 
@@ -648,6 +653,10 @@ namespace MovieEditor2005
             }
 
             m_TrackPointEditPanel.Show(this);
+            if (m_TrackElementId != uint.MaxValue)
+            {
+                m_TrackPointEditPanel.OnElementSelected(new DataLayer.ElementsSelectedParam(new List<uint> { m_TrackElementId }));
+            }
         }
 
         /// <summary>
@@ -1049,6 +1058,7 @@ namespace MovieEditor2005
             enumAddTrackMode InsertHeadParam = (bInsertHead == true) ? enumAddTrackMode.EATM_HEAD : enumAddTrackMode.EATM_TAIL;
 
             CommandHelper.SetEditorProperty(EnumPropertyType.EPT_Editor_TrackAddMode, InsertHeadParam);
+            KTrackEditorOption.Instance.TrackAddMode = InsertHeadParam;
         }
 
         private void checkBox_Hide_CheckedChanged(object sender, EventArgs e)
@@ -1202,6 +1212,7 @@ namespace MovieEditor2005
             this.buttonItem_Phylon = new DevComponents.DotNetBar.ButtonItem();
             this.buttonItem_Helix = new DevComponents.DotNetBar.ButtonItem();
             this.buttonItemDelete = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItemEditPoint = new DevComponents.DotNetBar.ButtonItem();
             this.slider_e = new DevComponents.DotNetBar.Controls.Slider();
             this.slider_angleStart = new DevComponents.DotNetBar.Controls.Slider();
             this.doubleInput_Radius = new DevComponents.Editors.DoubleInput();
@@ -1757,7 +1768,8 @@ namespace MovieEditor2005
             this.buttonItem_Arc,
             this.buttonItem_Phylon,
             this.buttonItem_Helix,
-            this.buttonItemDelete});
+            this.buttonItemDelete,
+            this.buttonItemEditPoint});
             this.bar1.Location = new System.Drawing.Point(0, 0);
             this.bar1.Name = "bar1";
             this.bar1.RoundCorners = false;
@@ -1834,6 +1846,13 @@ namespace MovieEditor2005
             this.buttonItemDelete.Text = "删除";
             this.buttonItemDelete.Tooltip = "删除路径";
             this.buttonItemDelete.Click += new System.EventHandler(this.buttonItemDelete_Click);
+            // 
+            // buttonItemEditPoint
+            // 
+            this.buttonItemEditPoint.Name = "buttonItemEditPoint";
+            this.buttonItemEditPoint.Text = "路径点";
+            this.buttonItemEditPoint.Tooltip = "编辑路径点";
+            this.buttonItemEditPoint.Click += new System.EventHandler(this.button_EditTrackPoint_Click);
             // 
             // slider_e
             // 
@@ -2054,6 +2073,7 @@ namespace MovieEditor2005
         private DevComponents.DotNetBar.Bar bar1;
         private DevComponents.DotNetBar.ButtonItem buttonItemCreate;
         private DevComponents.DotNetBar.ButtonItem buttonItemDelete;
+        private DevComponents.DotNetBar.ButtonItem buttonItemEditPoint;
         private DevComponents.DotNetBar.ElementStyle elementStyle2;
         private System.Windows.Forms.Button buttonX_InsertNode;
         private System.Windows.Forms.ImageList imageList1;

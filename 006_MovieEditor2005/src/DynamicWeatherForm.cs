@@ -30,6 +30,8 @@ namespace MovieEditor2005
             // The constructor fills the controls from the engine, which replaces the designer's
             // defaults before the form is shown.
             GetWeatherParameters();
+            KEnvironmentManager.Instance.AddView(this);
+            this.FormClosed += delegate { KEnvironmentManager.Instance.RemoveView(this); };
         }
 
         /// <summary>
@@ -132,6 +134,7 @@ namespace MovieEditor2005
             textBoxX_Alpha.Text = m_fAlpha.ToString("f2");
             textBoxX_Wind.Text = m_fWind.ToString("f2");
             textBoxX_Bright.Text = m_fBright.ToString("f2");
+            checkBoxX_Splash.Checked = (m_nEnableSplash != 0);
 
             m_bInUpdateData = false;
 

@@ -189,6 +189,7 @@ namespace MovieEditor2005
                 MainFrm.EnableTimer(true);
 
                 versionDetectorThread = new System.Threading.Thread(VersionDetector.Run);
+                versionDetectorThread.IsBackground = true;
                 versionDetectorThread.Start();
             }
             catch (System.Exception ex)
@@ -245,7 +246,7 @@ namespace MovieEditor2005
         /// Uses the same throttle as DoWork: FrameMove on every idle event, and Render only after
         /// more than 10 ms.
         /// </summary>
-        private static void  Application_Idle(object sender, EventArgs e)
+        internal static void  Application_Idle(object sender, EventArgs e)
         {
             EngineLayer.FrameMove();
             Int64 curTime = DateTime.Now.Ticks;

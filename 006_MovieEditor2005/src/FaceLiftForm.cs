@@ -308,6 +308,7 @@ namespace MovieEditor2005
                     return;
                 }
                 m_Action = orgAction as KActionFaceLiftAnimation;
+                m_nEditorActionId = m_Action != null ? m_Action.ID : 0xffffffff;
 
                 // The checklist and slider enablement are refreshed before the values are read,
                 // and only when an action is bound. Without an action, the previous checks stay as
@@ -486,7 +487,7 @@ namespace MovieEditor2005
                 return;
             }
             DevComponents.DotNetBar.Controls.Slider slider = sender as DevComponents.DotNetBar.Controls.Slider; ;
-            if (sender == null)
+            if (slider == null)
             {
                 return;
             }

@@ -1215,7 +1215,7 @@ namespace MovieEditor2005
                     }
                 case EnumPropertyType.EPT_Action_CameraPerspective_FarTimeLine:
                     {
-                        float fFar = (float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraNear);
+                        float fFar = (float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraFar);
                         fValue = fFar;
                         break;
                     }

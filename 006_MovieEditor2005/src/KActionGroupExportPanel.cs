@@ -547,6 +547,7 @@ namespace MovieEditor2005
             this.button_Apply.TabIndex = 50;
             this.button_Apply.Text = "导出";
             this.button_Apply.UseVisualStyleBackColor = false;
+            this.button_Apply.Click += new System.EventHandler(this.button_Export_Click);
             // 
             // openFileDialog1
             // 

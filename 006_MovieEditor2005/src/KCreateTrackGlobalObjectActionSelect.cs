@@ -5,8 +5,8 @@ using System.Drawing;
 namespace MovieEditor2005
 {
     /// <summary>
-    /// Dialog listing the global track kinds; SelectActionType is read after it closes and stays
-    /// EAT_GlobalSFX if nothing was double-clicked.
+    /// Dialog listing the global track kinds; SelectActionType is read after it closes with OK
+    /// (a double-clicked item).
     /// </summary>
     public class KCreateTrackGlobalObjectActionSelect : DevComponents.DotNetBar.Office2007Form
     {
@@ -40,10 +40,12 @@ namespace MovieEditor2005
 
         private void listViewEx1_DoubleClick(object sender, EventArgs e)
         {
-            // A double-click with no selected item makes SelectedItems[0] throw; the selection is
-            // only read here, not on single click.
+            // The selection is only read here, not on single click; a double-click on empty space
+            // picks nothing, and closing without a pick leaves the DialogResult Cancel.
+            if (listViewEx1.SelectedItems.Count == 0)
+                return;
             m_ActionType = (EnumActionType)listViewEx1.SelectedItems[0].Tag;
-            this.Close();
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>

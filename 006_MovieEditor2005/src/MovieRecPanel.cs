@@ -147,7 +147,7 @@ namespace MovieEditor2005
             }
             catch (System.Exception ex)
             {
-                string str = "SceneForm::UpdateView :" + ex.Message;
+                string str = "MovieRecPanel::UpdateView :" + ex.Message;
                 System.Windows.Forms.MessageBox.Show(str);
             }
         }

@@ -402,6 +402,7 @@ namespace MovieEditor2005
             m_DirectNode.Name = "DirectNode";
             m_DirectNode.Text = "导演组";
             m_DirectNode.ImageIndex = (int)EnumImageType.DirectNode;
+            m_DirectNode.ContextMenu = DirectNodeItem;
             oPlotNode.Nodes.Add(m_DirectNode);
 
             m_GroupNode = new DevComponents.AdvTree.Node();

@@ -202,7 +202,7 @@ namespace MovieEditor2005
 
                 TrackKey.Speed = fSpeed;
                 TrackKey.SegmentCount = iSegmentCout;
-                TrackKey.SegmentFunctionType = (int)eSegType;
+                TrackKey.SegmentFunctionType = eSegType;
 
                 DataLayer.PlotDataManager.Instance.ChangeObjectValue(null, TrackElement.MovieObject.ID, EnumPropertyType.EPT_Data_Track_KeyPoint, NewTrack, true);
 

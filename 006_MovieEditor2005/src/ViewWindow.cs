@@ -3,6 +3,7 @@ using MovieEditor2005.DataLayer;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using EXEACTION = MovieEditor.ResourceExplorer.EXEACTION;
 
 namespace MovieEditor2005
 {

@@ -185,7 +185,6 @@ namespace CurveDataEditControlLib
                 return result;
             for (int i = 0; i < frames.Count && i < values.Count; i++)
                 result.Add(Add(line, frames[i], values[i]));
-            result.Sort((a, b) => a.Frame - b.Frame);
             return result;
         }
 
@@ -302,9 +301,18 @@ namespace CurveDataEditControlLib
                 UserMoveCursor(next ? frames.Min() : frames.Max());
         }
 
+        /// <summary>A click on a frame that already has a key on the line moves that key instead.</summary>
         internal LineControler UserAddLineControler(Line line, int frame, double y)
         {
-            LineControler lc = Add(line, ClampToRegion(frame), y);
+            frame = ClampToRegion(frame);
+            LineControler lc = line.GetLineControlerByFrame(frame);
+            if (lc != null)
+            {
+                lc.MoveTo(frame, y);
+                EndUserMove();
+                return lc;
+            }
+            lc = Add(line, frame, y);
             Raise(AfterLineControlerAdded, lc);
             RaiseUser(AfterUserAddLineControler);
             return lc;

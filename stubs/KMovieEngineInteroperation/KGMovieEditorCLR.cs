@@ -15,6 +15,7 @@ namespace KMovieEngineInteroperation
         Dictionary<int, byte[]> m_PostRenderParams = new Dictionary<int, byte[]>();
         Dictionary<int, int> m_PostRenderEnable = new Dictionary<int, int>();
         Dictionary<int, int> m_PlayerBodyTypes = new Dictionary<int, int>();
+        Dictionary<int, int> m_ScreenRefLines = new Dictionary<int, int>();
         byte[] m_EngineOption = new byte[Marshal.SizeOf(typeof(KMovieEngineOption))];
         List<KGEventReceiverCLR> m_Receivers = new List<KGEventReceiverCLR>();
 
@@ -122,6 +123,17 @@ namespace KMovieEngineInteroperation
                     break;
                 case ACTION_TYPE.ACTION_ACTOR_BONE_GET_RELATIVE_POS:
                     WriteBuffer(arg.pbyBuffer, arg.nBufferLength, null);
+                    break;
+                // screen guide lines: the flag set per line type is what the query reads back
+                case ACTION_TYPE.ACTION_ENABLE_SCREEN_REFLINE:
+                    m_ScreenRefLines[arg.nInstanceType] = arg.nPropertyType;
+                    break;
+                case ACTION_TYPE.ACTION_ACTOR_REFLINE:
+                    {
+                        int nEnable;
+                        m_ScreenRefLines.TryGetValue(arg.nInstanceType, out nEnable);
+                        arg.nPropertyType = nEnable;
+                    }
                     break;
             }
         }

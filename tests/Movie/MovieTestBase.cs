@@ -32,7 +32,6 @@ namespace Tests.Movie
     /// </summary>
     public class MovieTestBase : IDisposable
     {
-        static bool s_bInit;
         protected RecordingView View = new RecordingView();
         protected List<string> Dialogs = new List<string>();
         Timer m_Closer = new Timer();
@@ -44,19 +43,18 @@ namespace Tests.Movie
 
         public MovieTestBase()
         {
-            if (!s_bInit)
-            {
+            // started once per process, as EditorLayer.Init does
+            if (EngineLayer.atlEditor == null)
                 EngineLayer.Init();
+            if (PlotDataManager.Instance.PlotData == null)
                 PlotDataManager.Instance.Init();
-                s_bInit = true;
-            }
             Manager.ClearPloatData();
             KHistoryManager.Instance.Enable = true;
             Manager.AddView(View);
             m_Closer.Interval = 300;
             m_Closer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
                     Dialogs.Add(f.Text + ":" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text)));
                     f.Close();

@@ -15,7 +15,7 @@ namespace Tests.Movie
     [Collection("Movie")]
     public class PlotFileTests : MovieTestBase
     {
-        internal static string TempFile(string name, string content)
+        static string TempFile(string name, string content)
         {
             string file = Path.Combine(Path.GetTempPath(), name);
             File.WriteAllText(file, content, Encoding.UTF8);

@@ -256,7 +256,7 @@ namespace MovieEditor2005.DataLayer
                 KElement element = plotData.GetElement(id);
                 if (element == null)
                     continue;
-                ObjectParam param = Helper.BulidObjectParam(element).Clone();
+                ObjectParam param = Helper.BulidObjectParam(element);
                 param.listValue.RemoveAll(v => v.Type == EnumPropertyType.EPT_Object_ElementID);
                 KElement newElement = PlotDataManager.Instance.AddNewElement(param, null);
                 if (newElement != null)

@@ -8,7 +8,7 @@ using MovieEditor2005.DataLayer;
 
 namespace MovieEditor2005.Environment
 {
-    public class KEnvironmentCloud : DevComponents.DotNetBar.Office2007Form, IEnvironmentView
+    public class KEnvironmentCloud : DevComponents.DotNetBar.Office2007Form, IEnvironmentView, IView
     {
         KAction m_SelectAction = null;
         KEnvEffect m_SelectEnvEffect = null;
@@ -91,6 +91,11 @@ namespace MovieEditor2005.Environment
         {
             InitializeComponent();
             ReFreshView();
+            KEnvironmentManager.Instance.AddView(this);
+            this.FormClosed += delegate { KEnvironmentManager.Instance.RemoveView(this); };
+            // The cloud actions come from the plot data (see UpdateView(object, PlotEventArg)).
+            PlotDataManager.Instance.AddView(this);
+            this.FormClosed += delegate { PlotDataManager.Instance.RemoveView(this); };
         }
         /// <summary>
         /// Clears both selections and rebuilds the cloud list only when a sky system exists;
@@ -174,6 +179,30 @@ namespace MovieEditor2005.Environment
                     OnReFreshData();
                     break;
                 default:
+                    break;
+            }
+        }
+        /// 剧情数据的事件：云的动作增删、选择和属性改动
+        public void UpdateView(object pSender, PlotEventArg e)
+        {
+            KAction action = e.Param1 as KAction;
+            switch (e.EventId)
+            {
+                case ViewEventId.ActionAdded:
+                    if (action != null)
+                        OnNewAction(action);
+                    break;
+                case ViewEventId.ActionRemoved:
+                    if (action != null)
+                        OnRemoveAction(action);
+                    break;
+                case ViewEventId.ActionSelected:
+                    if (action != null)
+                        OnActionSelect(action);
+                    break;
+                case ViewEventId.ValueChanged:
+                    if (e.Param2 is ValueChangedParam)
+                        OnValueChanged(e.Param2 as ValueChangedParam);
                     break;
             }
         }

@@ -14,6 +14,8 @@ namespace MovieEditor2005.Environment
         {
             InitializeComponent();
             ReFreshView();
+            KEnvironmentManager.Instance.AddView(this);
+            this.FormClosed += delegate { KEnvironmentManager.Instance.RemoveView(this); };
         }
 
         public void ReFreshView()

@@ -89,6 +89,14 @@ namespace MovieEditor2005.ObjectPack
             // keeps exactly one.
             uint uiParentID = ListParentID[0];
             #endregion
+
+            MovieEditor2005.History.KHistoryManager.Instance.BeginGroup("打包");
+            foreach (uint uiSubID in ListSubID)
+            {
+                PlotDataManager.Instance.PackObject(this, uiParentID, uiSubID, true, true);
+            }
+            MovieEditor2005.History.KHistoryManager.Instance.EndGroup();
+            this.Close();
         }
     }
 }

@@ -83,6 +83,8 @@ namespace DevComponents.AdvTree
         readonly NodeCollection m_SelectedNodes = new NodeCollection();
         Node m_SelectedNode;
         bool m_SyncingView;
+        bool m_DoubleClicking;
+        bool? m_DoubleClickExpanded;
         Node m_CheckClicked;
 
         public AdvTree()
@@ -97,8 +99,6 @@ namespace DevComponents.AdvTree
         public event AdvTreeNodeEventHandler AfterNodeSelect;
         public event AdvTreeNodeEventHandler AfterNodeDeselect;
         public event AdvTreeNodeCancelEventHandler BeforeExpand;
-        public event AdvTreeNodeEventHandler AfterExpand;
-        public event AdvTreeNodeEventHandler AfterCollapse;
         public event CellEditEventHandler CellEditEnding;
         public event CellEditEventHandler AfterCellEdit;
         public event CellEditEventHandler AfterCellEditComplete;
@@ -106,7 +106,6 @@ namespace DevComponents.AdvTree
         public event TreeDragDropEventHandler AfterNodeDrop;
         public event TreeNodeMouseEventHandler NodeClick;
         public event TreeNodeMouseEventHandler NodeDoubleClick;
-        public event AdvTreeNodeEventHandler AfterCheck;
         public event EventHandler SelectedIndexChanged;
 
         public new NodeCollection Nodes { get { return m_Nodes; } }
@@ -127,8 +126,6 @@ namespace DevComponents.AdvTree
         public eExpandButtonType ExpandButtonType { get; set; }
         public Image ExpandImage { get; set; }
         public Image ExpandImageCollapse { get; set; }
-        public bool ColumnsVisible { get; set; }
-        public bool GridRowLines { get; set; }
 
         internal TreeNodeCollection ViewNodes { get { return base.Nodes; } }
 
@@ -342,13 +339,38 @@ namespace DevComponents.AdvTree
         void AfterNodeExpanded(Node node)
         {
             node.UpdateImage();
-            if (AfterExpand != null)
-                AfterExpand(this, new AdvTreeNodeEventArgs(eTreeAction.Expand, node));
+        }
+
+        /// <summary>With DoubleClickTogglesNode off, a double-click does not expand or collapse.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Clicks > 1)
+            {
+                TreeNode view = base.GetNodeAt(e.X, e.Y);
+                m_DoubleClickExpanded = view == null ? (bool?)null : view.IsExpanded;
+            }
+            m_DoubleClicking = e.Clicks > 1 && !DoubleClickTogglesNode;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            m_DoubleClicking = false;
+        }
+
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeCollapse(e);
+            if (m_DoubleClicking)
+                e.Cancel = true;
         }
 
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {
             base.OnBeforeExpand(e);
+            if (m_DoubleClicking)
+                e.Cancel = true;
             Node node = e.Node.Tag as Node;
             if (m_SyncingView || node == null || e.Cancel)
                 return;
@@ -368,11 +390,8 @@ namespace DevComponents.AdvTree
         {
             base.OnAfterCollapse(e);
             Node node = e.Node.Tag as Node;
-            if (node == null)
-                return;
-            node.UpdateImage();
-            if (AfterCollapse != null)
-                AfterCollapse(this, new AdvTreeNodeEventArgs(eTreeAction.Collapse, node));
+            if (node != null)
+                node.UpdateImage();
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
@@ -401,8 +420,6 @@ namespace DevComponents.AdvTree
             if (m_SyncingView || node == null)
                 return;
             node.SetCheckedFromView(e.Node.Checked);
-            if (AfterCheck != null)
-                AfterCheck(this, new AdvTreeNodeEventArgs(eTreeAction.Mouse, node));
             // The click on the box is reported once, here, with Checked already changed.
             m_CheckClicked = node;
             node.RaiseNodeClick();
@@ -434,7 +451,13 @@ namespace DevComponents.AdvTree
         {
             base.OnNodeMouseDoubleClick(e);
             Node node = e.Node.Tag as Node;
-            if (node != null && NodeDoubleClick != null)
+            if (node == null)
+                return;
+            // Mono's TreeView does not toggle on a double-click by itself.
+            if (DoubleClickTogglesNode && m_DoubleClickExpanded == e.Node.IsExpanded && (node.HasChildNodes || node.ExpandVisibility == eNodeExpandVisibility.Visible))
+                node.Expanded = !node.Expanded;
+            m_DoubleClickExpanded = null;
+            if (NodeDoubleClick != null)
                 NodeDoubleClick(this, new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, 0, e.X, e.Y));
         }
 
@@ -475,12 +498,12 @@ namespace DevComponents.AdvTree
             TreeNode view = e.Item as TreeNode;
             Node node = view == null ? null : view.Tag as Node;
             if (DragDropEnabled && node != null)
-                DoDragDrop(new DataObject(typeof(Node).FullName, node), DragDropEffects.Move);
+                DoDragDrop(node, DragDropEffects.Move);
         }
 
         Node DraggedNode(DragEventArgs e)
         {
-            Node node = e.Data == null ? null : e.Data.GetData(typeof(Node).FullName) as Node;
+            Node node = e.Data == null ? null : e.Data.GetData(typeof(Node)) as Node;
             return node != null && node.TreeControl == this ? node : null;
         }
 

@@ -9,10 +9,10 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.AdvTree
 {
-    public enum eNodeExpandVisibility { Auto, Visible, Hidden }
-    public enum eExpandButtonType { Rectangle, Ellipse, Triangle, Image }
+    public enum eNodeExpandVisibility { Auto, Visible }
+    public enum eExpandButtonType { Rectangle, Image }
     public enum eMultiSelectRule { SameParent, AnyNode }
-    public enum eTreeAction { Code, Mouse, Keyboard, Expand, Collapse }
+    public enum eTreeAction { Code, Mouse, Keyboard }
 
     public class NodeConnector : Component
     {
@@ -26,12 +26,6 @@ namespace DevComponents.AdvTree
         internal Cell(Node parent) { Parent = parent; }
 
         public Node Parent { get; private set; }
-
-        public string Text
-        {
-            get { return Parent.Text; }
-            set { Parent.Text = value; }
-        }
     }
 
     /// <summary>Child nodes of a node or the top nodes of a tree; keeps the TreeView nodes in step.</summary>
@@ -54,18 +48,9 @@ namespace DevComponents.AdvTree
                 List.Add(node);
         }
 
-        public void Insert(int index, Node node) { List.Insert(index, node); }
         public void Remove(Node node) { List.Remove(node); }
         public bool Contains(Node node) { return List.Contains(node); }
         public int IndexOf(Node node) { return List.IndexOf(node); }
-
-        public Node Find(string name)
-        {
-            foreach (Node node in List)
-                if (node.Name == name)
-                    return node;
-            return null;
-        }
 
         bool Owned { get { return m_ParentNode != null || m_Tree != null; } }
 
@@ -162,11 +147,6 @@ namespace DevComponents.AdvTree
             m_Cell = new Cell(this);
         }
 
-        public Node(string text) : this()
-        {
-            Text = text;
-        }
-
         /// <summary>Raised on a click on the node and when the user toggles its check box (Checked then holds the new state).</summary>
         public event EventHandler NodeClick;
 
@@ -174,18 +154,13 @@ namespace DevComponents.AdvTree
         public object ContextMenu { get; set; }
         public bool FullRowBackground { get; set; }
         public eCheckBoxStyle CheckBoxStyle { get; set; }
-        public ElementStyle Style { get; set; }
-        public object DataKey { get; set; }
 
         public NodeCollection Nodes { get { return m_Nodes; } }
         public Node Parent { get { return m_Parent; } }
         public Cell Cell { get { return m_Cell; } }
         public bool HasChildNodes { get { return m_Nodes.Count > 0; } }
         public bool IsSelected { get { return m_IsSelected; } internal set { m_IsSelected = value; } }
-        public int Index { get { return m_OwnerCollection == null ? -1 : m_OwnerCollection.IndexOf(this); } }
-        public int Level { get { return m_Parent == null ? 0 : m_Parent.Level + 1; } }
-
-        public AdvTree TreeControl
+        internal AdvTree TreeControl
         {
             get { return m_Parent != null ? m_Parent.TreeControl : m_OwnerTree; }
         }
@@ -297,14 +272,9 @@ namespace DevComponents.AdvTree
                 m_View.Expand();
         }
 
-        public void Collapse()
+        void Collapse()
         {
             m_View.Collapse();
-        }
-
-        public void Toggle()
-        {
-            Expanded = !Expanded;
         }
 
         public void ExpandAll()
@@ -314,27 +284,10 @@ namespace DevComponents.AdvTree
                 child.ExpandAll();
         }
 
-        public void EnsureVisible()
-        {
-            if (m_View.TreeView != null)
-                m_View.EnsureVisible();
-        }
-
-        public void BeginEdit()
-        {
-            if (m_View.TreeView != null)
-                m_View.BeginEdit();
-        }
-
         public void Remove()
         {
             if (m_OwnerCollection != null)
                 m_OwnerCollection.Remove(this);
-        }
-
-        public void SetChecked(bool value, eTreeAction action)
-        {
-            Checked = value;
         }
 
         protected override void Dispose(bool disposing)

@@ -8,7 +8,6 @@ namespace DevComponents.DotNetBar.Controls
     public class TextBoxX : TextBox
     {
         public ElementStyle Border { get; } = new ElementStyle();
-        public string WatermarkText { get; set; }
         public Color WatermarkColor { get; set; }
     }
 
@@ -41,8 +40,6 @@ namespace DevComponents.DotNetBar.Controls
         public eDotNetBarStyle Style { get; set; }
         public Color OnBackColor { get; set; }
         public Color OffBackColor { get; set; }
-        public Color OnTextColor { get; set; }
-        public Color OffTextColor { get; set; }
 
         public bool Value
         {
@@ -90,7 +87,6 @@ namespace DevComponents.DotNetBar.Controls
         public new ElementStyle StyleMouseDown { get; } = new ElementStyle();
         public new ElementStyle StyleMouseOver { get; } = new ElementStyle();
         public bool DrawTitleBox { get; set; }
-        public bool IsShadowEnabled { get; set; }
 
         public override Rectangle DisplayRectangle
         {

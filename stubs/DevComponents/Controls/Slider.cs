@@ -21,6 +21,7 @@ namespace DevComponents.DotNetBar.Controls
 
         public Slider()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             m_Label.Dock = DockStyle.Left;
             m_Label.Width = 38;
             m_Label.TextAlign = ContentAlignment.MiddleLeft;
@@ -55,12 +56,6 @@ namespace DevComponents.DotNetBar.Controls
         {
             get { return m_Label.Width; }
             set { m_Label.Width = value; }
-        }
-
-        public bool LabelVisible
-        {
-            get { return m_Label.Visible; }
-            set { m_Label.Visible = value; }
         }
 
         public override string Text

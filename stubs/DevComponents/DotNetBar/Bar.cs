@@ -16,6 +16,7 @@ namespace DevComponents.DotNetBar
 
         public Bar()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             m_Strip.Dock = DockStyle.Fill;
             m_Strip.GripStyle = ToolStripGripStyle.Hidden;
             m_Strip.CanOverflow = true;
@@ -32,9 +33,6 @@ namespace DevComponents.DotNetBar
         public Color SingleLineColor { get; set; }
         public bool Stretch { get; set; }
         public eDotNetBarStyle Style { get; set; }
-        public bool AntiAlias { get; set; }
-        public bool CanDockBottom { get; set; }
-        public bool CanDockTop { get; set; }
 
         public ImageList Images
         {
@@ -52,14 +50,12 @@ namespace DevComponents.DotNetBar
             RebuildItems();
         }
 
-        public void RecalcLayout() { RebuildItems(); }
-
         protected virtual void RebuildItems()
         {
             if (m_Initializing)
                 return;
             m_Strip.SuspendLayout();
-            m_Strip.Items.Clear();
+            BaseItem.ReleaseViews(m_Strip.Items);
             BaseItem.BuildViews(m_Items, m_Strip.Items, false, m_Images);
             m_Strip.ResumeLayout();
         }

@@ -7,7 +7,6 @@ namespace DevComponents.DotNetBar
 {
     public class Office2007Form : Form
     {
-        public bool EnableGlass { get; set; }
     }
 
     public class LabelX : Label
@@ -96,8 +95,5 @@ namespace DevComponents.DotNetBar
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color DisabledBackColor { get; set; }
         public ItemStyle Style { get; } = new ItemStyle();
-        public ItemStyle StyleMouseDown { get; } = new ItemStyle();
-        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
-        public bool ApplyButtonStyle { get; set; }
     }
 }

@@ -100,7 +100,6 @@ namespace DevComponents.DotNetBar
         public BaseItem()
         {
             SubItems = new SubItemsCollection();
-            SubItems.Changed += delegate { OnSubItemsChanged(); };
         }
 
         public event EventHandler Click;
@@ -116,7 +115,6 @@ namespace DevComponents.DotNetBar
         public int Width { get; set; }
         public AccessibleRole AccessibleRole { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
-        public object Tag { get; set; }
 
         public virtual string Text
         {
@@ -145,16 +143,11 @@ namespace DevComponents.DotNetBar
         /// <summary>A click on a view: Click, then the shared Command with this item as sender.</summary>
         public void RaiseClick()
         {
-            OnClick();
             if (Click != null)
                 Click(this, EventArgs.Empty);
             if (Command != null)
                 Command.Execute(this);
         }
-
-        protected virtual void OnClick() { }
-
-        protected virtual void OnSubItemsChanged() { }
 
         /// <summary>Adds the ToolStrip items that show this item to a bar (inMenu false) or a drop-down.</summary>
         internal virtual void AddViews(ToolStripItemCollection target, bool inMenu, ImageList images)
@@ -168,6 +161,7 @@ namespace DevComponents.DotNetBar
             // crashes; hosts are disposed with their strip instead.
             if (view is ToolStripControlHost)
                 GC.SuppressFinalize(view);
+            view.Tag = this;
             m_Views.Add(view);
             UpdateView(view);
             target.Add(view);
@@ -210,6 +204,21 @@ namespace DevComponents.DotNetBar
             control.Width = width;
         }
 
+        /// <summary>Takes the views out of a strip that is rebuilt or dropped (hosted controls stay alive for the next view).</summary>
+        internal static void ReleaseViews(ToolStripItemCollection views)
+        {
+            foreach (ToolStripItem view in views)
+            {
+                BaseItem item = view.Tag as BaseItem;
+                if (item != null)
+                    item.m_Views.Remove(view);
+                ToolStripDropDownItem drop = view as ToolStripDropDownItem;
+                if (drop != null)
+                    ReleaseViews(drop.DropDownItems);
+            }
+            views.Clear();
+        }
+
         internal static void BuildViews(SubItemsCollection items, ToolStripItemCollection target, bool inMenu, ImageList images)
         {
             foreach (BaseItem item in items)
@@ -238,18 +247,15 @@ namespace DevComponents.DotNetBar
             if (!RaisePopupOpen())
                 return;
             if (m_Popup != null)
+            {
+                ReleaseViews(m_Popup.Items);
                 m_Popup.Dispose();
+            }
             m_Popup = new ContextMenuStrip();
             BuildViews(SubItems, m_Popup.Items, true, null);
             m_Popup.Closed += delegate { PopupControl = null; RaisePopupClose(); };
             PopupControl = m_Popup;
             m_Popup.Show(screenPoint);
-        }
-
-        public void ClosePopup()
-        {
-            if (m_Popup != null)
-                m_Popup.Close();
         }
 
         public void Focus()
@@ -324,7 +330,7 @@ namespace DevComponents.DotNetBar
             drop.DropDownOpening += delegate
             {
                 RaisePopupOpen();
-                drop.DropDownItems.Clear();
+                ReleaseViews(drop.DropDownItems);
                 BuildViews(SubItems, drop.DropDownItems, true, images);
                 PopupControl = drop.DropDown;
             };
@@ -448,7 +454,6 @@ namespace DevComponents.DotNetBar
         public TextBox TextBox { get { return m_TextBox; } }
         public string Caption { get; set; }
         public Color WatermarkColor { get; set; }
-        public string WatermarkText { get; set; }
 
         public string ControlText
         {
@@ -488,7 +493,6 @@ namespace DevComponents.DotNetBar
         public event EventHandler SelectedIndexChanged;
 
         public ComboBox.ObjectCollection Items { get { return m_ComboBox.Items; } }
-        public ComboBox ComboBoxEx { get { return m_ComboBox; } }
 
         public object SelectedItem
         {
@@ -594,7 +598,6 @@ namespace DevComponents.DotNetBar
         public Size MinimumSize { get; set; }
         public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
-        public eOrientation LayoutOrientation { get; set; }
 
         internal override void AddViews(ToolStripItemCollection target, bool inMenu, ImageList images)
         {
@@ -613,8 +616,6 @@ namespace DevComponents.DotNetBar
                 item.HideViews(!Visible);
         }
     }
-
-    public enum eOrientation { Horizontal, Vertical }
 
     public class DockContainerItem : ImageItem
     {

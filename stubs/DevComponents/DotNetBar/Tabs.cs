@@ -9,14 +9,6 @@ namespace DevComponents.DotNetBar
 {
     public class TabStripTabChangedEventArgs : EventArgs
     {
-        public TabStripTabChangedEventArgs(TabItem oldTab, TabItem newTab)
-        {
-            OldTab = oldTab;
-            NewTab = newTab;
-        }
-
-        public TabItem OldTab { get; private set; }
-        public TabItem NewTab { get; private set; }
     }
 
     public class TabStrip : Control
@@ -98,6 +90,7 @@ namespace DevComponents.DotNetBar
 
         public TabControl()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             m_Tabs = new TabsCollection(this);
             m_Header.Dock = DockStyle.Top;
             m_Header.GripStyle = ToolStripGripStyle.Hidden;
@@ -113,7 +106,6 @@ namespace DevComponents.DotNetBar
         public Font SelectedTabFont { get; set; }
         public eTabStripStyle Style { get; set; }
         public eTabLayoutType TabLayoutType { get; set; }
-        public bool ThemeAware { get; set; }
 
         public int SelectedTabIndex
         {
@@ -150,7 +142,7 @@ namespace DevComponents.DotNetBar
             RefreshTabs();
             TabItem newTab = SelectedTab;
             if (raise && newTab != oldTab && SelectedTabChanged != null)
-                SelectedTabChanged(this, new TabStripTabChangedEventArgs(oldTab, newTab));
+                SelectedTabChanged(this, new TabStripTabChangedEventArgs());
         }
 
         internal void RefreshTabs()

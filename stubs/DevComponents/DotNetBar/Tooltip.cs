@@ -31,10 +31,6 @@ namespace DevComponents.DotNetBar
     public class SuperTooltip : Component
     {
         readonly ToolTip m_ToolTip = new ToolTip();
-        readonly Dictionary<IComponent, SuperTooltipInfo> m_Infos = new Dictionary<IComponent, SuperTooltipInfo>();
-
-        public SuperTooltip() { }
-        public SuperTooltip(IContainer container) { container.Add(this); }
 
         public SuperTooltipInfo DefaultTooltipSettings { get; set; }
         public bool IgnoreFormActiveState { get; set; }
@@ -42,7 +38,6 @@ namespace DevComponents.DotNetBar
 
         public void SetSuperTooltip(IComponent component, SuperTooltipInfo info)
         {
-            m_Infos[component] = info;
             Control control = component as Control;
             if (control != null)
             {
@@ -51,11 +46,6 @@ namespace DevComponents.DotNetBar
             }
         }
 
-        public SuperTooltipInfo GetSuperTooltip(IComponent component)
-        {
-            SuperTooltipInfo info;
-            return m_Infos.TryGetValue(component, out info) ? info : null;
-        }
     }
 
     /// <summary>Shows a short message over a control for a few seconds.</summary>

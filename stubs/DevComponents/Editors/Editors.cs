@@ -11,12 +11,8 @@ namespace DevComponents.Editors
     /// <summary>An entry of a combo box; it shows its Text and carries a Value.</summary>
     public class ComboItem
     {
-        public ComboItem() { }
-        public ComboItem(string text) { Text = text; }
-
         public string Text { get; set; }
         public object Value { get; set; }
-        public string Name { get; set; }
 
         public override string ToString()
         {
@@ -27,8 +23,6 @@ namespace DevComponents.Editors
     public class InputButtonSettings
     {
         public eShortcut Shortcut { get; set; }
-        public bool Visible { get; set; }
-        public string Text { get; set; }
     }
 
     /// <summary>
@@ -46,6 +40,7 @@ namespace DevComponents.Editors
 
         public DoubleInput()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             m_UpDown.Dock = DockStyle.Fill;
             m_UpDown.Minimum = decimal.MinValue;
             m_UpDown.Maximum = decimal.MaxValue;

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using MovieEditor2005.DataLayer;
+using MovieEditor2005.History;
+
+namespace MovieEditor2005
+{
+    //----------------------------------------------------------
+    // 类名称：MainForm  主窗口：菜单、停靠面板、驱动引擎的帧定时器
+    //----------------------------------------------------------
+    public class MainForm : Form
+    {
+        private const string PlotFileFilter = "MovieScene (*.kmsc)|*.kmsc|所有文件 (*.*)|*.*";
+
+        private Timer       m_FrameTimer    = new Timer();
+        private string      m_strFileName   = null;
+        private MenuStrip   m_MenuStrip     = new MenuStrip();
+        private ToolStripMenuItem m_WindowMenu = new ToolStripMenuItem("窗口");
+        private Dictionary<string, Form> m_FloatForms = new Dictionary<string, Form>();
+
+        private SceneForm   m_SceneForm     = null;
+
+        public MainForm()
+        {
+            this.Text = "MovieEditor";
+            this.Size = new System.Drawing.Size(1280, 800);
+            this.KeyPreview = true;
+
+            ToolStripMenuItem fileMenu = new ToolStripMenuItem("文件");
+            fileMenu.DropDownItems.Add("新建", null, delegate { NewPlot(); });
+            fileMenu.DropDownItems.Add("打开...", null, delegate { OpenPlot(); });
+            fileMenu.DropDownItems.Add("保存", null, delegate { SavePlot(false); });
+            fileMenu.DropDownItems.Add("另存为...", null, delegate { SavePlot(true); });
+            fileMenu.DropDownItems.Add("导入Max摄像机动画...", null, delegate { ImportMaxCameraAni(); });
+            fileMenu.DropDownItems.Add(new ToolStripSeparator());
+            fileMenu.DropDownItems.Add("退出", null, delegate { Close(); });
+
+            ToolStripMenuItem editMenu = new ToolStripMenuItem("编辑");
+            AddMenuItem(editMenu, "撤销", Keys.Control | Keys.Z, delegate { KHistoryManager.Instance.Undo(); });
+            AddMenuItem(editMenu, "重做", Keys.Control | Keys.Y, delegate { KHistoryManager.Instance.Redo(); });
+            // 时间轴关键帧（Param1 为 false；true 是骨骼编辑的关键帧）
+            AddMenuItem(editMenu, "设置关键帧", Keys.F8, delegate
+            {
+                PlotDataManager.Instance.UpdateAllView(this, new PlotEventArg(ViewEventId.SetKey, false));
+            });
+
+            m_MenuStrip.Items.Add(fileMenu);
+            m_MenuStrip.Items.Add(editMenu);
+            m_MenuStrip.Items.Add(m_WindowMenu);
+            this.MainMenuStrip = m_MenuStrip;
+
+            this.Controls.Add(m_MenuStrip);
+
+            m_FrameTimer.Interval = 10;
+            m_FrameTimer.Tick += new EventHandler(EditorLayer.Application_Idle);
+            this.Load += new EventHandler(MainForm_Load);
+            this.Shown += new EventHandler(MainForm_Shown);
+        }
+
+        /// <summary>
+        /// 窗口句柄要在引擎初始化之前创建；面板要用引擎，所以在 Load 里（引擎已初始化）创建
+        /// </summary>
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            // 3D视图填满其余区域
+            m_SceneForm = new SceneForm();
+            m_SceneForm.TopLevel = false;
+            m_SceneForm.FormBorderStyle = FormBorderStyle.None;
+            m_SceneForm.Dock = DockStyle.Fill;
+            this.Controls.Add(m_SceneForm);
+            m_SceneForm.Show();
+            m_SceneForm.BringToFront();
+        }
+
+        private static void AddMenuItem(ToolStripMenuItem menu, string text, Keys keys, EventHandler onClick)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(text, null, onClick);
+            item.ShortcutKeys = keys;
+            menu.DropDownItems.Add(item);
+        }
+
+        /// <summary>
+        /// 窗口菜单：每项打开一个浮动窗口，已关闭的窗口下次重新创建
+        /// </summary>
+        private void AddWindowMenu(string text, Func<Form> create)
+        {
+            m_WindowMenu.DropDownItems.Add(text, null, delegate
+            {
+                Form frm;
+                if (!m_FloatForms.TryGetValue(text, out frm) || frm.IsDisposed)
+                {
+                    frm = create();
+                    m_FloatForms[text] = frm;
+                }
+                frm.Show(this);
+                frm.Activate();
+            });
+        }
+
+        /// <summary>
+        /// 定时器驱动引擎帧：EditorLayer.Application_Idle 每次 FrameMove，超过10毫秒才 Render
+        /// </summary>
+        public void EnableTimer(bool bEnable)
+        {
+            m_FrameTimer.Enabled = bEnable;
+        }
+
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            string strClientVersion;
+            string strServerVersion;
+            if (VersionDetector.IsVersionOld(out strClientVersion, out strServerVersion))
+            {
+                VersionUpdataPanel.ShowModalDialog(string.Format("当前版本 {0}，最新版本 {1}，请更新。", strClientVersion, strServerVersion));
+            }
+        }
+
+        public void NewPlot()
+        {
+            ClearPlot();
+            // ClearPloatData 关掉了历史记录，新的空电影要重新打开
+            KHistoryManager.Instance.Enable = true;
+            m_strFileName = null;
+        }
+
+        private void ClearPlot()
+        {
+            PlotDataManager.Instance.ClearPloatData();
+        }
+
+        public bool OpenPlot(string strFileName)
+        {
+            ClearPlot();
+            if (!PlotDataManager.Instance.Load(strFileName))
+            {
+                KHistoryManager.Instance.Enable = true;
+                return false;
+            }
+            m_strFileName = strFileName;
+            return true;
+        }
+
+        private void OpenPlot()
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = PlotFileFilter;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                OpenPlot(dialog.FileName);
+            }
+        }
+
+        public bool SavePlot(string strFileName)
+        {
+            if (!PlotDataManager.Instance.SaveToXml(strFileName))
+            {
+                return false;
+            }
+            m_strFileName = strFileName;
+            return true;
+        }
+
+        private void SavePlot(bool bSaveAs)
+        {
+            if (bSaveAs || m_strFileName == null)
+            {
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.Filter = PlotFileFilter;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                SavePlot(dialog.FileName);
+            }
+            else
+            {
+                SavePlot(m_strFileName);
+            }
+        }
+
+        private void ImportMaxCameraAni()
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                new KMaxCameraAniLoader().ImportMaxAni(dialog.FileName);
+            }
+        }
+    }
+}

@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar.Controls;
+using EditorControl;
+using KMovieEngineInteroperation;
+using MovieEditor2005;
+using MovieEditor2005.ActorEditor;
+using MovieEditor2005.DataLayer;
+using MovieEditor2005.Environment;
+using MovieEditor2005.History;
+using MovieEditor2005.ObjectPack;
+using MovieEngineCLR;
+using Xunit;
+using EXEACTION = MovieEditor.ResourceExplorer.EXEACTION;
+
+namespace Tests.MovieWindows
+{
+    [Collection("Movie")]
+    public class WindowTests : WindowTestBase
+    {
+        static KElement[] Elements(EnumObjectType type)
+        {
+            return PlotDataManager.Instance.PlotData.Elements.Where(e => e.MovieObject.Type == type).ToArray();
+        }
+
+        [Fact]
+        public void Cameras_ListedAtStart_AddTuneResetDelete()
+        {
+            KElement before = AddElement(EnumObjectType.MOT_CAMERA, "老摄像机");
+            CameraForm form = new CameraForm();
+            AdvTree tree = Field<AdvTree>(form, "advTreeCamera");
+            Assert.NotNull(tree.FindNodeByName(before.MovieObject.Name));
+
+            Click(form, "buttonItemAdd_Click");
+            KElement camera = Elements(EnumObjectType.MOT_CAMERA).Last();
+            Assert.StartsWith("摄像机_", camera.MovieObject.Text);
+            Assert.Same(camera, tree.SelectedNode.Tag);
+
+            Field<Slider>(form, "slider_Fov").Value = 90;
+            Assert.Equal(90f, Helper.ToDegree((float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraFov)), 1);
+            Click(form, "buttonXReset_Click");
+            Assert.Equal(55, Field<Slider>(form, "slider_Fov").Value);
+            Assert.Equal(10f, (float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraNear));
+
+            Click(form, "buttonItemDel_Click");
+            Assert.Null(PlotDataManager.Instance.PlotData.GetElement(camera.ID));
+            Assert.Null(tree.FindNodeByName(camera.MovieObject.Name));
+        }
+
+        [Fact]
+        public void Outline_ListsElements_DirectorMenuAddsOneDirector()
+        {
+            KElement actor = AddElement(EnumObjectType.MOT_ACTOR, "演员甲");
+            OutLineView view = new OutLineView();
+            AdvTree tree = Field<AdvTree>(view, "advTreeItem");
+            Assert.NotNull(tree.FindNodeByName(actor.MovieObject.Name));
+
+            Node directNode = Field<Node>(view, "m_DirectNode");
+            Assert.Same(Field<object>(view, "DirectNodeItem"), directNode.ContextMenu);
+            tree.SelectedNode = directNode;
+            Click(view, "AddNewDirectorItem_Click");
+            Assert.Single(Elements(EnumObjectType.MOT_DIRECTOR));
+            Assert.Equal(1, directNode.Nodes.Count);
+            view.Close();
+        }
+
+        [Fact]
+        public void PackObjectPanel_PacksUnderChosenParent_UndoUnpacks()
+        {
+            KElement group = AddElement(EnumObjectType.MOT_GROUP, "组");
+            KElement a = AddElement(EnumObjectType.MOT_NORMAL, "甲");
+            KElement b = AddElement(EnumObjectType.MOT_NORMAL, "乙");
+            PackObjectPanel panel = new PackObjectPanel();
+            panel.Init(new List<uint> { group.ID, a.ID, b.ID });
+            panel.Show();
+            Field<ListViewEx>(panel, "listViewEx_SubObject").Items[0].Selected = true;
+            Click(panel, "button_SelectParent_Click");
+            Click(panel, "button_Pack_Click");
+
+            Assert.Equal(group.ID, a.ParentID);
+            Assert.Equal(group.ID, b.ParentID);
+            Assert.True(panel.IsDisposed);
+            KHistoryManager.Instance.Undo();
+            Assert.Equal(uint.MaxValue, a.ParentID);
+            Assert.Equal(uint.MaxValue, b.ParentID);
+            Assert.Empty(Messages);
+        }
+
+        [Fact]
+        public void Weather_ShowsEngineValues_EditsReachEngine_RefreshedByEnvironmentManager()
+        {
+            CommandHelper.SetDynamicWeatherParameters(1, 100, 10, 2, 0.5f, 3, 0.2f, 1);
+            DynamicWeatherForm form = new DynamicWeatherForm();
+            Assert.True(Field<CheckBoxX>(form, "checkBoxX_Splash").Checked);
+
+            Field<Slider>(form, "slider_Wind").Value = 7;
+            float d, s, l, w, alpha, wind, bright; int splash;
+            CommandHelper.GetDynamicWeatherParameters(out d, out s, out l, out w, out alpha, out wind, out bright, out splash);
+            Assert.Equal(7f, wind);
+            Assert.Equal(1, splash);
+
+            CommandHelper.SetDynamicWeatherParameters(1, 100, 10, 2, 0.5f, 9, 0.2f, 0);
+            KEnvironmentManager.Instance.UpdateView(null, new PlotEventArg(ViewEventId.AfterLoadScene, null));
+            Assert.Equal(9, Field<Slider>(form, "slider_Wind").Value);
+            Assert.False(Field<CheckBoxX>(form, "checkBoxX_Splash").Checked);
+            form.Close();
+        }
+
+        [Fact]
+        public void OldDataConversion_WritesKmscBesideTheMovieFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "movie-windows");
+            Directory.CreateDirectory(dir);
+            string oldFile = Path.Combine(dir, "old.Movie");
+            File.WriteAllText(oldFile, "old");
+            File.Delete(Path.ChangeExtension(oldFile, ".kmsc"));
+            KOldDataConversionPanel panel = new KOldDataConversionPanel();
+            Field<TextBoxX>(panel, "textBoxX_OldFile").Text = oldFile;
+            Field<TextBoxX>(panel, "textBoxX_StartFrame").Text = "0";
+            Field<TextBoxX>(panel, "textBox_EndFrame").Text = "100";
+            Click(panel, "buttonX_Conversion_Click");
+            Assert.True(File.Exists(Path.Combine(dir, "old.kmsc")));
+            Assert.Empty(Messages);
+        }
+
+        [Fact]
+        public void Recording_SetsParameters_ResizesView_StopRestores()
+        {
+            SceneForm scene = new SceneForm();
+            MovieRecPanel rec = new MovieRecPanel(scene);
+            Field<TextBoxX>(rec, "textBox_Height").Text = "480";
+            Field<TextBoxX>(rec, "textBox_Width").Text = "640";
+            Field<TextBoxX>(rec, "textBox_Inv").Text = "25";
+            Field<ComboBox>(rec, "comboBox_ImageType").SelectedItem = "png";
+
+            Click(rec, "button_Play_Click");
+            Assert.Equal(EnumMovieEditorState.MES_REC, PlotDataManager.Instance.EditorState);
+            Assert.Equal(40f, (float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_MovieRec_Inv));
+            Assert.Equal(3, (int)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_MovieRec_ImageType));
+            Assert.Equal(new Size(640, 480), scene.viewControlForm.ClientSize);
+
+            Click(rec, "button_Play_Click");
+            Assert.Equal(EnumMovieEditorState.MES_STOP, PlotDataManager.Instance.EditorState);
+            Assert.Equal(DockStyle.Fill, scene.viewControlForm.Dock);
+
+            KSolutionRatePanel rate = new KSolutionRatePanel(scene);
+            Field<CheckBox>(rate, "checkBox_16p9").Checked = true;
+            Assert.True(CommandHelper.GetScreenRefLineEnabled(EnumRefLineType.REFLINE_VIEWFINDER_16P9));
+            Assert.Empty(Messages);
+        }
+
+        [Fact]
+        public void Subtitles_ColourPickedInDialogIsStored()
+        {
+            Answer = f =>
+            {
+                ColorPickerDialog dialog = f as ColorPickerDialog;
+                if (dialog == null)
+                    return false;
+                NumericUpDown[] values = Field<NumericUpDown[]>(dialog, "m_Values");
+                values[0].Value = 255;
+                values[1].Value = 200;
+                ((Button)dialog.AcceptButton).PerformClick();
+                return true;
+            };
+            KSubtitlesParamPanel panel = new KSubtitlesParamPanel();
+            Click(panel, "button_crfont_Click");
+            Color stored = Color.FromArgb((int)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_SubTitlesFontColor));
+            Assert.Equal(200, stored.R);
+            Assert.Equal(Color.FromArgb(255, 200, 255, 255).ToArgb(), Field<Button>(panel, "button_crfont").BackColor.ToArgb());
+        }
+
+        [Fact]
+        public void Terrain_ShownRaises_BrushesChange_CloseSelects()
+        {
+            TerrainForm form = new TerrainForm();
+            form.Show();
+            Application.DoEvents();
+            Assert.Equal(EnumMovieEditorState.MES_TERRAIN, PlotDataManager.Instance.EditorState);
+            Assert.Equal(100, EngineLayer.atlTerrain.TerrainState);
+            Click(form, "buttonItem_Flat_Click");
+            Assert.Equal(102, EngineLayer.atlTerrain.TerrainState);
+            form.Close();
+            Assert.Equal(EnumMovieEditorState.MES_SELECT, PlotDataManager.Instance.EditorState);
+        }
+
+        [Fact]
+        public void Actors_NewSelectRenameOnPlaceDelete()
+        {
+            Answer = f =>
+            {
+                if (!(f is ReNameForm))
+                    return false;
+                Field<DevComponents.DotNetBar.Controls.TextBoxX>(f, "textBoxX1").Text = "测试角色";
+                Click(f, "buttonX1_Click");
+                return true;
+            };
+            KPlayerCheckTool tool = new KPlayerCheckTool();
+            KPlayerListForm list = Field<KPlayerListForm>(tool, "m_PlayerList");
+            AdvTree tree = Field<AdvTree>(list, "advTree_Actor");
+            Label label = Field<Label>(tool, "m_ActorLabel");
+
+            Click(list, "buttonItem_new_Click");
+            tree.SelectedNode = tree.Nodes[0];
+            Assert.Equal("当前角色：未保存", label.Text);
+
+            Click(list, "button_Place_Click");
+            Assert.Equal("测试角色", tree.Nodes[0].Text);
+            Assert.EndsWith("测试角色.actor", label.Text);
+
+            Click(list, "buttonItem_Delete_Click");
+            Assert.Equal(0, tree.Nodes.Count);
+            Assert.Equal("未选择角色", label.Text);
+        }
+
+        [Fact]
+        public void Viewport_KeysReachEngineAndEditor_CopyPasteSelected()
+        {
+            SceneForm scene = new SceneForm();
+            ViewWindow view = scene.viewControlForm;
+            KGSceneCLR engineScene = Field<KGSceneCLR>(scene, "m_Scene");
+
+            Call(view, "_OnKeyUp", Keys.D2);
+            Assert.Equal(EnumMovieEditorState.MES_MOVE, PlotDataManager.Instance.EditorState);
+            Call(view, "_OnKeyDown", Keys.W);
+            Assert.Equal((int)EXEACTION.GO_FORWARD, engineScene.LastAction);
+
+            KElement element = AddElement(EnumObjectType.MOT_NORMAL, "物件");
+            PlotDataManager.Instance.UpdateAllView(null, new PlotEventArg(ViewEventId.ElementsSelected, new ElementsSelectedParam(new List<uint> { element.ID })));
+            KCopyManager.Instance.Copy(scene.SelectedElements);
+            KCopyManager.Instance.Paste();
+            Assert.Equal(2, Elements(EnumObjectType.MOT_NORMAL).Length);
+        }
+    }
+}
