@@ -79,12 +79,25 @@ namespace MovieEditor2005
             InitializeComponent();
 
             // Order matters here. BindControlEvent dereferences both panels, so both Init calls
-            // must run first. The two Init calls and BindControlEvent report failures in a
-            // message box rather than throwing from the constructor.
-            InitAnimationTimeShaft();
-            InitFrameKeyControl();
-            BindEvent();
-            BindControlEvent();
+            // must run first. Failures are reported in a message box rather than thrown from the
+            // constructor; each step is caught on its own because where the WPF types cannot load
+            // (Mono) a step fails before its own body runs.
+            string strFailed = string.Empty;
+            foreach (Action step in new Action[] { InitAnimationTimeShaft, InitFrameKeyControl, BindEvent, BindControlEvent })
+            {
+                try
+                {
+                    step();
+                }
+                catch (Exception ex)
+                {
+                    strFailed += step.Method.Name + " :" + ex.Message + "\n";
+                }
+            }
+            if (strFailed != string.Empty)
+            {
+                MessageBox.Show("AinmationControl::AinmationControl :\n" + strFailed);
+            }
         }
 
         /// <summary>
@@ -242,25 +255,17 @@ namespace MovieEditor2005
 
         private void InitFrameKeyControl()
         {
-            try
+            if (null == m_FrameKeyControl)
             {
-                if (null == m_FrameKeyControl)
-                {
-                    m_FrameKeyControl = new FrameKeyControl();
-                    // Same rule as the time-shaft panel: TopLevel must be false before Controls.Add.
-                    m_FrameKeyControl.TopLevel = false;
-                    panel2.Controls.Add(m_FrameKeyControl);
-                    m_FrameKeyControl.Dock = DockStyle.Fill;
-                    m_FrameKeyControl.Visible = true;
+                m_FrameKeyControl = new FrameKeyControl();
+                // Same rule as the time-shaft panel: TopLevel must be false before Controls.Add.
+                m_FrameKeyControl.TopLevel = false;
+                panel2.Controls.Add(m_FrameKeyControl);
+                m_FrameKeyControl.Dock = DockStyle.Fill;
+                m_FrameKeyControl.Visible = true;
 
-                    // The curve panel starts hidden; buttonItemCurve toggles it.
-                    panel2.Visible = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                string msg = "AinmationControl::InitFrameKeyControl :" + ex.Message;
-                MessageBox.Show(msg);
+                // The curve panel starts hidden; buttonItemCurve toggles it.
+                panel2.Visible = false;
             }
         }
 
@@ -388,7 +393,7 @@ namespace MovieEditor2005
         {
             if (m_BoneAniForm != null && !m_BoneAniForm.IsDisposed)
             {
-                m_BoneAniForm.ClearAllData();
+                ClearBoneAniForm();
             }
 
             if (m_AnimationTimePanel != null)
@@ -407,6 +412,13 @@ namespace MovieEditor2005
             {
                 m_FaceLiftForm.ClearData();
             }
+        }
+
+        // A method of its own: where the bone form's WPF types cannot load (Mono), a call to it
+        // written in ClearData would stop ClearData as a whole.
+        private void ClearBoneAniForm()
+        {
+            m_BoneAniForm.ClearAllData();
         }
 
         /// <summary>
@@ -1249,7 +1261,7 @@ namespace MovieEditor2005
             string textureFile                             = action[EnumPropertyType.EPT_Action_Material_Texture] as string;
             ResourcePack.KResourceInfo resourceInfo = ResourcePack.ResourceHelper.Instance.GetResource(textureFile);
 
-            MovieEditor.ResourceExplorer.TextureBrowser textureBrowser = new MovieEditor.ResourceExplorer.TextureBrowser();
+            ResourceControls.TextureBrowser textureBrowser = new ResourceControls.TextureBrowser();
             textureBrowser.Init(resourcePack, EditorLayer.WorkingDir);
             textureBrowser.OldResourceInfo = resourceInfo;
             // Both handlers are static and find their action only through Tag, so Tag must be set
@@ -1704,7 +1716,7 @@ namespace MovieEditor2005
         // 关闭纹理动画窗口
         public static void CloseTextureDialog(object sender, FormClosingEventArgs e)
         {
-            MovieEditor.ResourceExplorer.TextureBrowser textureBrowser = sender as MovieEditor.ResourceExplorer.TextureBrowser;
+            ResourceControls.TextureBrowser textureBrowser = sender as ResourceControls.TextureBrowser;
             if (textureBrowser.Tag == null)
                 return;
             KAction kAction                     = textureBrowser.Tag as KAction;

@@ -36,6 +36,8 @@ namespace MovieEditor2005
              // 初始化Engine
             atlEngine      = new KGEngineCLR();
             atlBaselib     = new KGBaseCLR();
+            // 纹理浏览器（ResourceControls.TextureBrowser）经 CyneDor 的 Baselib 从 pak 取贴图
+            CyneDor.EngineLayer.Baselib = new EngineInterop.KGBaseCLR();
             atlEditor      = new KGMovieEditorCLR();
             atlSound       = new IXMERENSoundCLR();
             atlEnvironment = new KGEnvironmentCLR();

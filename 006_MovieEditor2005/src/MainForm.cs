@@ -21,6 +21,8 @@ namespace MovieEditor2005
         private Dictionary<string, Form> m_FloatForms = new Dictionary<string, Form>();
 
         private SceneForm   m_SceneForm     = null;
+        private AinmationControl m_AinmationControl = null;
+        private CreateTrack m_CreateTrack           = null;
 
         public MainForm()
         {
@@ -71,6 +73,22 @@ namespace MovieEditor2005
             m_SceneForm.Dock = DockStyle.Fill;
             this.Controls.Add(m_SceneForm);
             m_SceneForm.Show();
+
+            // 动画面板停靠在下方，注册到数据层才能收到编辑状态、关键帧等消息
+            m_AinmationControl = new AinmationControl();
+            m_AinmationControl.Dock = DockStyle.Bottom;
+            m_AinmationControl.Height = 320;
+            this.Controls.Add(m_AinmationControl);
+            PlotDataManager.Instance.AddView(m_AinmationControl);
+
+            AddWindowMenu("路径工具", delegate
+            {
+                m_CreateTrack = new CreateTrack();
+                // 显示时才处理场景中的点选
+                m_CreateTrack.VisibleChanged += delegate { m_CreateTrack.SetActivated(m_CreateTrack.Visible); };
+                return m_CreateTrack;
+            });
+
             m_SceneForm.BringToFront();
         }
 
@@ -127,6 +145,12 @@ namespace MovieEditor2005
 
         private void ClearPlot()
         {
+            // ClearPloatData 不通知各面板，先清掉面板里的数据
+            m_AinmationControl.ClearData();
+            if (m_CreateTrack != null && !m_CreateTrack.IsDisposed)
+            {
+                m_CreateTrack.ClearData();
+            }
             PlotDataManager.Instance.ClearPloatData();
         }
 

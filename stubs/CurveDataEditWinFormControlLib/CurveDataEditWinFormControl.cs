@@ -187,10 +187,13 @@ namespace CurveDataEditWinFormControlLib
                 ScrollToX(frame);
         }
 
-        /// <summary>Pixel x of frame 0 in the view, pixels per logical unit, frames per grid label.</summary>
+        /// <summary>
+        /// As the timeline (001) hands them: logical x at the left edge of the view, pixels per
+        /// logical unit, frames per grid label.
+        /// </summary>
         public void GetHorizontalScrollInfo(out double zeroFrameLogicalOffset, out double xScale, out double xValueQuotiety)
         {
-            zeroFrameLogicalOffset = -m_dScroll;
+            zeroFrameLogicalOffset = m_dScroll / m_dXScale;
             xScale = m_dXScale;
             xValueQuotiety = m_dXValueQuotiety;
         }
@@ -201,7 +204,7 @@ namespace CurveDataEditWinFormControlLib
                 m_dXScale = xScale;
             if (xValueQuotiety >= 1)
                 m_dXValueQuotiety = xValueQuotiety;
-            SetScroll(-zeroFrameLogicalOffset);
+            SetScroll(zeroFrameLogicalOffset * m_dXScale);
         }
 
         void SetScroll(double scroll)

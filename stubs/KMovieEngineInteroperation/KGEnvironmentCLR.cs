@@ -44,6 +44,14 @@ namespace KMovieEngineInteroperation
             KEnvEffectNode node = new KEnvEffectNode();
             node.nType = nType;
             node.lHandle = MovieEngineCLR.KGEngineCLR.NewHandle();
+            // A sky box starts with its five band percents at 1, the least the sky-box panel's
+            // scroll bars accept (zeros would be out of their range).
+            if (nType == ENVEFF_SKYSYSTEM_SKYBOX)
+            {
+                node.Data = new byte[28];
+                for (int i = 0; i < 5; i++)
+                    BitConverter.GetBytes(1.0f).CopyTo(node.Data, i * 4);
+            }
             parent.Children.Add(node);
             m_Nodes[node.lHandle] = node;
             return node;

@@ -124,6 +124,20 @@ namespace KMovieEngineInteroperation
                 case ACTION_TYPE.ACTION_ACTOR_BONE_GET_RELATIVE_POS:
                     WriteBuffer(arg.pbyBuffer, arg.nBufferLength, null);
                     break;
+                // 68, the action-group export (KActionGroupExportPanel): the buffer holds a 260-character
+                // path, then the group; what follows the path is written to that file
+                case (ACTION_TYPE)68:
+                    {
+                        byte[] data = ReadBuffer(arg.pbyBuffer, arg.nBufferLength);
+                        if (data.Length >= 520)
+                        {
+                            string strFile = System.Text.Encoding.Unicode.GetString(data, 0, 520).Split('\0')[0];
+                            byte[] group = new byte[data.Length - 520];
+                            Array.Copy(data, 520, group, 0, group.Length);
+                            File.WriteAllBytes(strFile, group);
+                        }
+                    }
+                    break;
                 // screen guide lines: the flag set per line type is what the query reads back
                 case ACTION_TYPE.ACTION_ENABLE_SCREEN_REFLINE:
                     m_ScreenRefLines[arg.nInstanceType] = arg.nPropertyType;

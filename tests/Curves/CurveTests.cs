@@ -39,31 +39,29 @@ namespace Tests.Curves
         public void ActionFrameKeyer_SetsMovesAndRemovesKeysThroughTheUnshownCurveEditor()
         {
             KElement element = AddElement(EnumObjectType.MOT_DOODAD, "物件", 0);
-            KAction action = AddKeyTrack(element, 0, 10);
+            KAction action = AddKeyTrack(element, 4, 10);
             ActionFrameKeyer keyer = new ActionFrameKeyer(null);
-            KTRSValue live = new KTRSValue();
-            live.TranX = 4;
-            // the engine shows the object at X 4 on frame 10
-            CommandHelper.SetObjectProperty(element.MovieObject.ID, EnumPropertyType.EPT_Object_LocalTrans, 10, live);
 
-            // set (the timeline's key marker at frame 10): every channel keyed with the object's value
+            // set (key marker at frame 10): every channel keyed with the engine's value there (0)
             Assert.True(keyer.SetFrameKey(action, 10));
             KFrameTimeLine x = TransLine(action).TimeLines[0];
             Assert.Equal(new[] { 0, 10 }, x.FrameKeys.Select(k => k.nFrame).ToArray());
-            Assert.Equal(4.0, x.FrameKeys[1].Y);
+            Assert.Equal(new[] { 4.0, 0.0 }, x.FrameKeys.Select(k => k.Y).ToArray());
             Assert.Equal(2.0, x.FrameData[5], 3);
 
             // move that key back to frame 5
             Assert.True(keyer.MoveFrameKey(action, new Dictionary<int, List<int>> { { -5, new List<int> { 10 } } }, true));
             x = TransLine(action).TimeLines[0];
             Assert.Equal(new[] { 0, 5 }, x.FrameKeys.Select(k => k.nFrame).ToArray());
-            Assert.Equal(new[] { 0, 0.8, 1.6, 2.4, 3.2, 4, 4, 4, 4, 4, 4 }, x.FrameData.Select(v => System.Math.Round(v, 3)).ToArray());
+            // the handles went along and are saved relative to their key
+            Assert.Equal("5.00000,0.000,-50.000,0.000,50.000,0.000,intra", x.FrameKeys[1].ToString());
+            Assert.Equal(new[] { 4, 3.2, 2.4, 1.6, 0.8, 0, 0, 0, 0, 0, 0 }, x.FrameData.Select(v => System.Math.Round(v, 3)).ToArray());
 
             // remove it
             Assert.True(keyer.RemoveFrameKey(action, new List<int> { 5 }, true));
             x = TransLine(action).TimeLines[0];
             Assert.Equal(new[] { 0 }, x.FrameKeys.Select(k => k.nFrame).ToArray());
-            Assert.All(x.FrameData, v => Assert.Equal(0.0, v));
+            Assert.All(x.FrameData, v => Assert.Equal(4.0, v));
             Assert.Empty(Dialogs);
         }
 

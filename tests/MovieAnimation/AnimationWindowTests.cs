@@ -109,6 +109,35 @@ namespace Tests.MovieAnimation
             Assert.Equal(0, KHistoryManager.Instance.UndoCount);
         }
 
+        // job 4: the bone picker shows the buttons its player's config names; a pick reaches the bone tree's callback
+        [Fact]
+        public void BonePicker_ShowsConfiguredBones_PickCallsBack()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bonepanel-" + Guid.NewGuid().ToString("N")) + System.IO.Path.DirectorySeparatorChar;
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(dir + "主角.bcfg", "1\r\nBip01 Head,none,Ellipse,Direction_None,0,0.5,0.2,0.2,头\r\n", System.Text.Encoding.Unicode);
+            MovieEditor2005.BoneSelector.BoneSelectorControl picker = new MovieEditor2005.BoneSelector.BoneSelectorControl();
+            List<string> picked = new List<string>();
+            picker.RegistOnSelect(b => picked.Add(b.name));
+            picker.SetConfigFilesPath(dir);
+
+            picker.ModifyPlayer("主角");
+            picker.AddButton("Bip01 Head");
+            picker.AddButton("Bip01 Spine");
+            OwerDrawItems.OwnerDrawButton button = All<OwerDrawItems.OwnerDrawButton>(picker).Single();
+            picker.ChangeSelect("Bip01 Head");
+            Assert.True(button.ifSelected);
+            Assert.Empty(picked);
+            button.ifSelected = false;
+            button.ifSelected = true;
+            Assert.Equal(new[] { "Bip01 Head" }, picked);
+
+            // another player without a config shows no buttons
+            picker.ModifyPlayer("路人");
+            picker.AddButton("Bip01 Head");
+            Assert.Empty(All<OwerDrawItems.OwnerDrawButton>(picker));
+        }
+
         // job 5: sliders drive the actor's face parameters, the check list the action's active lines
         [Fact]
         public void FaceLift_SlidersSetFaceParams_ChecksActivateLines_RemovedActionClearsForm()

@@ -13,10 +13,11 @@ namespace Tests.MovieStart
 {
     /// <summary>
     /// MovieEditor.exe as Program.Main starts it: EditorLayer.Init with the ini, tables and
-    /// resource pack the build puts beside the exe, then the main window shown.
+    /// resource pack the build puts beside the exe, then the main window shown (message boxes,
+    /// such as the timeline's under Mono, are closed by the test base).
     /// </summary>
     [Collection("Movie")]
-    public class StartTests
+    public class StartTests : Tests.Movie.MovieTestBase
     {
         static MainForm Start()
         {
@@ -24,6 +25,9 @@ namespace Tests.MovieStart
             {
                 EditorLayer.m_StartupPath = Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
                 Assert.True(EditorLayer.Init());
+                // the test base had started the data layer already; Init registered its views again
+                PlotDataManager.Instance.RemoveView(KHistoryManager.Instance);
+                PlotDataManager.Instance.RemoveView(MovieEditor2005.Environment.KEnvironmentManager.Instance);
                 EditorLayer.MainFrm.Show();
             }
             return EditorLayer.MainFrm;
@@ -49,14 +53,6 @@ namespace Tests.MovieStart
                 .First(i => i.Text == text);
         }
 
-        static KElement AddActor()
-        {
-            ObjectParam param = new ObjectParam(uint.MaxValue, uint.MaxValue, EnumObjectType.MOT_ACTOR, "",
-                new System.Collections.Generic.List<KValue> { new KValue(EnumPropertyType.EPT_TEXT, "演员") },
-                new System.Collections.Generic.List<ActionParam>());
-            return PlotDataManager.Instance.AddNewElement(param, null);
-        }
-
         [Fact]
         public void Start_ShowsMainWindowWithSceneView()
         {
@@ -77,7 +73,7 @@ namespace Tests.MovieStart
             string file = Path.Combine(Path.GetTempPath(), "start-test.kmsc");
 
             main.NewPlot();
-            AddActor();
+            AddElement(EnumObjectType.MOT_ACTOR, "演员", 0);
             Assert.True(main.SavePlot(file));
             main.NewPlot();
             Assert.Empty(PlotDataManager.Instance.PlotData.Elements);
@@ -86,7 +82,7 @@ namespace Tests.MovieStart
 
             // New leaves history on, so an edit after it can be undone and redone from the menu
             main.NewPlot();
-            AddActor();
+            AddElement(EnumObjectType.MOT_ACTOR, "演员", 0);
             Menu(main, "撤销").PerformClick();
             Assert.Empty(PlotDataManager.Instance.PlotData.Elements);
             Menu(main, "重做").PerformClick();

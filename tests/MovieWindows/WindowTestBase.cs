@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using MovieEditor2005;
 using MovieEditor2005.DataLayer;
+using MovieEditor2005.Environment;
 using MovieEditor2005.History;
 
 namespace Tests.MovieWindows
@@ -18,7 +19,11 @@ namespace Tests.MovieWindows
     {
         protected List<string> Messages = new List<string>();
         protected Func<Form, bool> Answer = f => false;
+        /// <summary>The file an open/save dialog is answered with.</summary>
+        protected string FileAnswer;
         Timer m_Closer = new Timer();
+        List<IView> m_ViewsBefore;
+        List<IEnvironmentView> m_EnvironmentViewsBefore;
 
         public WindowTestBase()
         {
@@ -28,12 +33,14 @@ namespace Tests.MovieWindows
                 PlotDataManager.Instance.Init();
             PlotDataManager.Instance.ClearPloatData();
             KHistoryManager.Instance.Enable = true;
+            m_ViewsBefore = new List<IView>(Field<List<IView>>(PlotDataManager.Instance, "m_listView"));
+            m_EnvironmentViewsBefore = new List<IEnvironmentView>(Field<List<IEnvironmentView>>(KEnvironmentManager.Instance, "m_Views"));
             m_Closer.Interval = 200;
             m_Closer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    if (Answer(f))
+                    if (Answer(f) || AnswerFileDialog(f))
                         continue;
                     Messages.Add(f.Text + ":" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text)));
                     f.Close();
@@ -46,11 +53,35 @@ namespace Tests.MovieWindows
         {
             m_Closer.Stop();
             m_Closer.Dispose();
+            // windows a test made but never showed cannot unregister themselves on closing
+            List<IView> views = Field<List<IView>>(PlotDataManager.Instance, "m_listView");
+            views.Clear();
+            views.AddRange(m_ViewsBefore);
+            List<IEnvironmentView> environmentViews = Field<List<IEnvironmentView>>(KEnvironmentManager.Instance, "m_Views");
+            environmentViews.Clear();
+            environmentViews.AddRange(m_EnvironmentViewsBefore);
+        }
+
+        /// <summary>Mono shows a FileDialog as a form whose owner is the dialog.</summary>
+        bool AnswerFileDialog(Form f)
+        {
+            FieldInfo owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+            FileDialog dialog = owner == null ? null : owner.GetValue(f) as FileDialog;
+            if (dialog == null || FileAnswer == null)
+                return false;
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = FileAnswer;
+            Field<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
         }
 
         protected static T Field<T>(object obj, string name)
         {
-            return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+            for (Type type = obj.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(obj);
+            }
         }
 
         /// <summary>Runs a private event handler as its control would.</summary>

@@ -47,6 +47,14 @@ namespace Tests.MovieWindows
             Assert.Equal(55, Field<Slider>(form, "slider_Fov").Value);
             Assert.Equal(10f, (float)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_CameraNear));
 
+            // the camera's view window opens on the scene
+            SceneForm scene = new SceneForm();
+            Click(form, "buttonItem_ShowCameraView_Click");
+            CameraViewWindow cameraView = Application.OpenForms.OfType<CameraViewWindow>().Last();
+            Assert.Equal(camera.ID, cameraView.CameraID);
+            cameraView.Close();
+            scene.Close();
+
             Click(form, "buttonItemDel_Click");
             Assert.Null(PlotDataManager.Instance.PlotData.GetElement(camera.ID));
             Assert.Null(tree.FindNodeByName(camera.MovieObject.Name));
@@ -88,6 +96,25 @@ namespace Tests.MovieWindows
             KHistoryManager.Instance.Undo();
             Assert.Equal(uint.MaxValue, a.ParentID);
             Assert.Equal(uint.MaxValue, b.ParentID);
+
+            // "move to" in the hierarchy: the chosen group becomes the parent, the tree follows
+            Answer = f =>
+            {
+                ElementHierarchySelectPanel select = f as ElementHierarchySelectPanel;
+                if (select == null)
+                    return false;
+                ListBox groups = Field<ListBox>(select, "m_ListBox");
+                groups.SelectedIndex = 1;
+                ((Button)select.AcceptButton).PerformClick();
+                return true;
+            };
+            ElementHierarchyPanel hierarchy = new ElementHierarchyPanel();
+            AdvTree tree = Field<AdvTree>(hierarchy, "advTree_Element");
+            tree.SelectedNode = tree.FindNodeByName(a.MovieObject.Name);
+            Click(hierarchy, "移动到ToolStripMenuItem_Click");
+            Assert.Equal(group.ID, a.ParentID);
+            Assert.Same(tree.FindNodeByName(group.MovieObject.Name), tree.FindNodeByName(a.MovieObject.Name).Parent);
+            hierarchy.Close();
             Assert.Empty(Messages);
         }
 
@@ -112,10 +139,29 @@ namespace Tests.MovieWindows
         }
 
         [Fact]
-        public void OldDataConversion_WritesKmscBesideTheMovieFile()
+        public void Exports_ActionGroupToMani_OldMovieToKmsc()
         {
             string dir = Path.Combine(Path.GetTempPath(), "movie-windows");
             Directory.CreateDirectory(dir);
+            KElement actor = AddElement(EnumObjectType.MOT_ACTOR, "演员乙");
+            KAction action = PlotDataManager.Instance.AddAction(actor.ID, EnumActionType.EAT_KeyTrack, new List<KValue>
+            {
+                new KValue(EnumPropertyType.EPT_TEXT, "动作"),
+                new KValue(EnumPropertyType.EPT_ActionStartFrame, 5),
+                new KValue(EnumPropertyType.EPT_ActionLength, 20f),
+            }, false, null, true);
+            KActionGroupExportPanel group = new KActionGroupExportPanel();
+            Call(group, "AttachElement", actor);
+            FileAnswer = Path.Combine(dir, "group.mani");
+            File.Delete(FileAnswer);
+            Click(group, "button_Export_Click");
+            // after the path: reference actor (-1), no added .mani, one action (id, start frame, local flag)
+            byte[] written = File.ReadAllBytes(FileAnswer);
+            Assert.Equal(-1, BitConverter.ToInt32(written, 0));
+            Assert.Equal(1, BitConverter.ToInt32(written, 8));
+            Assert.Equal((int)action.ID, BitConverter.ToInt32(written, 12));
+            Assert.Equal(5, BitConverter.ToInt32(written, 16));
+
             string oldFile = Path.Combine(dir, "old.Movie");
             File.WriteAllText(oldFile, "old");
             File.Delete(Path.ChangeExtension(oldFile, ".kmsc"));
@@ -173,10 +219,23 @@ namespace Tests.MovieWindows
             Color stored = Color.FromArgb((int)CommandHelper.GetEditorProperty(EnumPropertyType.EPT_Editor_SubTitlesFontColor));
             Assert.Equal(200, stored.R);
             Assert.Equal(Color.FromArgb(255, 200, 255, 255).ToArgb(), Field<Button>(panel, "button_crfont").BackColor.ToArgb());
+
+            // picking the content of a subtitle action
+            KSubTitleContentPool.Instance.listContent.Add("你好");
+            KSubTitleContentPool.Instance.listContentID.Add(7);
+            KSelectSubTitleContent pick = new KSelectSubTitleContent(ME_SUBTITLE_TYPE.ME_ST_Content);
+            pick.Show();
+            ListView contents = Field<ListView>(pick, "listView_Content");
+            contents.Items[contents.Items.Count - 1].Selected = true;
+            Click(pick, "listView_Content_DoubleClick");
+            Assert.Equal(7, pick.m_SelectID);
+            Assert.Equal(DialogResult.Yes, pick.DialogResult);
+            KSubTitleContentPool.Instance.listContent.RemoveAt(KSubTitleContentPool.Instance.listContent.Count - 1);
+            KSubTitleContentPool.Instance.listContentID.RemoveAt(KSubTitleContentPool.Instance.listContentID.Count - 1);
         }
 
         [Fact]
-        public void Terrain_ShownRaises_BrushesChange_CloseSelects()
+        public void Terrain_ShownRaises_BrushesChange_HeightMapInOut_CloseSelects()
         {
             TerrainForm form = new TerrainForm();
             form.Show();
@@ -185,6 +244,17 @@ namespace Tests.MovieWindows
             Assert.Equal(100, EngineLayer.atlTerrain.TerrainState);
             Click(form, "buttonItem_Flat_Click");
             Assert.Equal(102, EngineLayer.atlTerrain.TerrainState);
+
+            // a height map imported and exported again
+            string dir = Path.Combine(Path.GetTempPath(), "movie-windows");
+            Directory.CreateDirectory(dir);
+            FileAnswer = Path.Combine(dir, "in.r32");
+            File.WriteAllBytes(FileAnswer, new byte[] { 1, 2, 3, 4 });
+            Click(form, "buttonX_import_Click");
+            FileAnswer = Path.Combine(dir, "out.r32");
+            File.Delete(FileAnswer);
+            Click(form, "buttonX_export_Click");
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(FileAnswer));
             form.Close();
             Assert.Equal(EnumMovieEditorState.MES_SELECT, PlotDataManager.Instance.EditorState);
         }
@@ -216,6 +286,28 @@ namespace Tests.MovieWindows
             Click(list, "buttonItem_Delete_Click");
             Assert.Equal(0, tree.Nodes.Count);
             Assert.Equal("未选择角色", label.Text);
+
+            // an actor file under <StartupPath>\Source is loaded and put in the scene: the check tool
+            // adds the new file to the resources and the engine gets it in hand
+            Messages.Clear();
+            string startupPath = EditorLayer.m_StartupPath;
+            EditorLayer.m_StartupPath = Path.Combine(Path.GetTempPath(), "movie-windows-actor");
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(EditorLayer.m_StartupPath, "Source", "Actor"));
+                FileAnswer = Path.Combine(EditorLayer.m_StartupPath, "Source", "Actor", "英雄.actor");
+                File.WriteAllText(FileAnswer, "actor");
+                Click(list, "buttonItem_load_Click");
+                tree.SelectedNode = tree.Nodes[0];
+                Assert.Equal("英雄", tree.Nodes[0].Text);
+                Click(list, "button_Place_Click");
+                Assert.EndsWith("英雄.actor", EngineLayer.atlEditor.ObjInHand);
+                Assert.Empty(Messages);
+            }
+            finally
+            {
+                EditorLayer.m_StartupPath = startupPath;
+            }
         }
 
         [Fact]

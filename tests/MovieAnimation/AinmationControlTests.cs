@@ -1,0 +1,59 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using MovieEditor2005;
+using MovieEditor2005.DataLayer;
+using Xunit;
+
+namespace Tests.MovieAnimation
+{
+    [Collection("Movie")]
+    public class AinmationControlTests : AnimationTestBase
+    {
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        // job 2: the transport bar drives the plot state; the play button follows the state
+        [Fact]
+        public void Transport_PlayPauseStopRange_DriveThePlotState()
+        {
+            // under Mono the WPF timeline and curve panel fail to load: the control still constructs
+            AinmationControl control = new AinmationControl();
+            Form host = new Form();
+            host.Controls.Add(control);
+            host.Show();
+            Manager.AddView(control);
+            try
+            {
+                Manager.ChangeTimeShaft(null, 25, false);
+                Field<ButtonItem>(control, "buttonItemPlay").RaiseClick();
+                Assert.Equal(EnumMovieEditorState.MES_PLAY, Manager.EditorState);
+                Assert.Equal("暂停", Field<ButtonItem>(control, "buttonItemPlay").Tooltip);
+
+                Field<ButtonItem>(control, "buttonItemPlay").RaiseClick();
+                Assert.Equal(EnumMovieEditorState.MES_PAUSE, Manager.EditorState);
+                Assert.Equal("播放", Field<ButtonItem>(control, "buttonItemPlay").Tooltip);
+
+                Field<ButtonItem>(control, "buttonItemReSet").RaiseClick();
+                Assert.Equal(EnumMovieEditorState.MES_STOP, Manager.EditorState);
+                Assert.Equal(0, Manager.TimeShaft);
+
+                Field<CheckBoxItem>(control, "checkBoxItemRangePlay").Checked = true;
+                Assert.True(Manager.EnableRangePlay);
+
+                // what the main window calls before New and Open
+                control.ClearData();
+            }
+            finally
+            {
+                Manager.EnableRangePlay = false;
+                Manager.RemoveView(control);
+                host.Close();
+            }
+        }
+    }
+}
