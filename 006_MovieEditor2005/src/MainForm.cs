@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+using MovieEditor2005.ActorEditor;
 using MovieEditor2005.DataLayer;
+using MovieEditor2005.Environment;
 using MovieEditor2005.History;
+using MovieEditor2005.ObjectPack;
 
 namespace MovieEditor2005
 {
@@ -23,6 +26,9 @@ namespace MovieEditor2005
         private SceneForm   m_SceneForm     = null;
         private AinmationControl m_AinmationControl = null;
         private CreateTrack m_CreateTrack           = null;
+        private CameraForm  m_CameraForm    = null;
+        private OutLineView m_OutLineView   = null;
+        private Panel       m_RightPanel    = new Panel();
 
         public MainForm()
         {
@@ -81,6 +87,29 @@ namespace MovieEditor2005
             this.Controls.Add(m_AinmationControl);
             PlotDataManager.Instance.AddView(m_AinmationControl);
 
+            // 右侧：摄像机、大纲；左侧：角色工具
+            m_RightPanel.Dock = DockStyle.Right;
+            m_RightPanel.Width = 300;
+            this.Controls.Add(m_RightPanel);
+            DockPlotPanels();
+            DockForm(new KPlayerCheckTool(), this, DockStyle.Left).Width = 285;
+
+            AddWindowMenu("天空盒", delegate { return new KEnvironmentSkyBox(); });
+            AddWindowMenu("云", delegate { return new KEnvironmentCloud(); });
+            AddWindowMenu("动态天气", delegate { return new DynamicWeatherForm(); });
+            AddWindowMenu("导出动作组", delegate { return new KActionGroupExportPanel(); });
+            AddWindowMenu("导出摄像机轨迹", delegate { return new CameraTrackExportPanel2(); });
+            AddWindowMenu("字幕参数", delegate { return new KSubtitlesParamPanel(); });
+            AddWindowMenu("旧数据转换", delegate { return new KOldDataConversionPanel(); });
+            AddWindowMenu("地形", delegate { return new TerrainForm(); });
+            AddWindowMenu("录制序列帧", delegate { return new MovieRecPanel(m_SceneForm); });
+            AddWindowMenu("分辨率", delegate { return new KSolutionRatePanel(m_SceneForm); });
+            AddWindowMenu("打包物件", delegate
+            {
+                PackObjectPanel packPanel = new PackObjectPanel();
+                packPanel.Init(m_SceneForm.SelectedElements);
+                return packPanel;
+            });
             AddWindowMenu("路径工具", delegate
             {
                 m_CreateTrack = new CreateTrack();
@@ -90,6 +119,33 @@ namespace MovieEditor2005
             });
 
             m_SceneForm.BringToFront();
+        }
+
+        /// <summary>
+        /// 摄像机列表和大纲只在创建时从数据层取已有的物件，新建、打开电影后重新创建
+        /// </summary>
+        private void DockPlotPanels()
+        {
+            if (m_CameraForm != null)
+            {
+                m_CameraForm.Close();
+                m_OutLineView.Close();
+            }
+            m_OutLineView = new OutLineView();
+            DockForm(m_OutLineView, m_RightPanel, DockStyle.Fill);
+            m_CameraForm = new CameraForm();
+            DockForm(m_CameraForm, m_RightPanel, DockStyle.Top).Height = 360;
+            m_CameraForm.RefreshParam();
+        }
+
+        private static Form DockForm(Form frm, Control parent, DockStyle dock)
+        {
+            frm.TopLevel = false;
+            frm.FormBorderStyle = FormBorderStyle.None;
+            frm.Dock = dock;
+            parent.Controls.Add(frm);
+            frm.Show();
+            return frm;
         }
 
         private static void AddMenuItem(ToolStripMenuItem menu, string text, Keys keys, EventHandler onClick)
@@ -141,6 +197,7 @@ namespace MovieEditor2005
             // ClearPloatData 关掉了历史记录，新的空电影要重新打开
             KHistoryManager.Instance.Enable = true;
             m_strFileName = null;
+            DockPlotPanels();
         }
 
         private void ClearPlot()
@@ -157,13 +214,14 @@ namespace MovieEditor2005
         public bool OpenPlot(string strFileName)
         {
             ClearPlot();
-            if (!PlotDataManager.Instance.Load(strFileName))
+            bool bLoaded = PlotDataManager.Instance.Load(strFileName);
+            KHistoryManager.Instance.Enable = true;
+            DockPlotPanels();
+            if (bLoaded)
             {
-                KHistoryManager.Instance.Enable = true;
-                return false;
+                m_strFileName = strFileName;
             }
-            m_strFileName = strFileName;
-            return true;
+            return bLoaded;
         }
 
         private void OpenPlot()

@@ -14,6 +14,7 @@ using MovieEditor2005.DataLayer;
 using MovieEditor2005.Environment;
 using MovieEditor2005.History;
 using MovieEditor2005.ObjectPack;
+using MovieEditor2005.Property;
 using MovieEngineCLR;
 using Xunit;
 using EXEACTION = MovieEditor.ResourceExplorer.EXEACTION;
@@ -74,6 +75,15 @@ namespace Tests.MovieWindows
             Click(view, "AddNewDirectorItem_Click");
             Assert.Single(Elements(EnumObjectType.MOT_DIRECTOR));
             Assert.Equal(1, directNode.Nodes.Count);
+
+            // the plot root shows the plot's properties; the popup deletes the actor
+            tree.SelectedNode = tree.Nodes[0];
+            Click(view, "advTreeItem_SelectedIndexChanged");
+            Assert.NotNull(Field<CustomPropertyGrid>(view, "m_PropertyGrid").SelectedClass);
+            tree.SelectedNode = tree.FindNodeByName(actor.MovieObject.Name);
+            Click(view, "buttonItem_DelElement_Click");
+            Assert.Null(PlotDataManager.Instance.PlotData.GetElement(actor.ID));
+            Assert.Null(tree.FindNodeByName(actor.MovieObject.Name));
             view.Close();
         }
 

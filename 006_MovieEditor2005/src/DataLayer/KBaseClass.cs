@@ -138,9 +138,12 @@ namespace MovieEditor2005.DataLayer
             get { return (string)this[EnumPropertyType.EPT_TEXT]; }
         }
 
+        /// <summary>
+        /// 树节点按名称查找；名称取编号，改显示名（Text）后仍能找到节点
+        /// </summary>
         public string Name
         {
-            get { return Text; }
+            get { return ID.ToString(); }
         }
 
         protected override object ReadFromEngine(EnumPropertyType type)

@@ -27,15 +27,15 @@ namespace MovieEditor2005.Environment
     [Flags]
     public enum KG3DENVEFFSKYBOX_MDO
     {
-        _TOPCOLOR = 1,
-        _MIDCOLOR = 2,
+        KG3DENVEFFSKYBOX_MDO_TOPCOLOR = 1,
+        KG3DENVEFFSKYBOX_MDO_MIDCOLOR = 2,
     }
 
     [Flags]
     public enum KG3DENVEFFCLOUD_MDO
     {
-        _AMBIENTCOLOR = 1,
-        _DIFFUSECOLOR = 2,
+        KG3DENVEFFCLOUD_MDO_AMBIENTCOLOR = 1,
+        KG3DENVEFFCLOUD_MDO_DIFFUSECOLOR = 2,
     }
 
     public enum EnvironmentEventEventId
