@@ -92,7 +92,26 @@ namespace MovieEditor2005
             m_RightPanel.Width = 300;
             this.Controls.Add(m_RightPanel);
             DockPlotPanels();
-            DockForm(new KPlayerCheckTool(), this, DockStyle.Left).Width = 285;
+            // 左侧：角色工具，其下为资源面板
+            Panel leftPanel = new Panel();
+            leftPanel.Dock = DockStyle.Left;
+            leftPanel.Width = 285;
+            this.Controls.Add(leftPanel);
+            MovieEditor.ResourceExplorer.ResourceView resourceView = new MovieEditor.ResourceExplorer.ResourceView(EngineLayer.atlEngine, EditorLayer.StartupPath, EditorLayer.RootDir);
+            resourceView.Dock = DockStyle.Fill;
+            EnableAllResource(resourceView.EnableResource);
+            leftPanel.Controls.Add(resourceView);
+            resourceView.InitExplorer();
+            DockForm(new KPlayerCheckTool(), leftPanel, DockStyle.Top).Height = 400;
+
+            AddWindowMenu("资源浏览器", delegate
+            {
+                MovieEditor.ResourceExplorer.ResourceExplorer explorer = new MovieEditor.ResourceExplorer.ResourceExplorer(EngineLayer.atlEngine, EditorLayer.StartupPath, EditorLayer.RootDir);
+                EnableAllResource(explorer.EnableResource);
+                explorer.AddPack(ResourcePack.ResourceHelper.Instance.RootResourcePack);
+                explorer.InitExplorer();
+                return explorer;
+            });
 
             AddWindowMenu("天空盒", delegate { return new KEnvironmentSkyBox(); });
             AddWindowMenu("云", delegate { return new KEnvironmentCloud(); });
@@ -119,6 +138,8 @@ namespace MovieEditor2005
             });
 
             m_SceneForm.BringToFront();
+            // 菜单最后停靠，占满窗口顶部
+            m_MenuStrip.SendToBack();
         }
 
         /// <summary>
@@ -136,6 +157,14 @@ namespace MovieEditor2005
             m_CameraForm = new CameraForm();
             DockForm(m_CameraForm, m_RightPanel, DockStyle.Top).Height = 360;
             m_CameraForm.RefreshParam();
+        }
+
+        private static void EnableAllResource(bool[] enableResource)
+        {
+            for (int i = 0; i < enableResource.Length; i++)
+            {
+                enableResource[i] = true;
+            }
         }
 
         private static Form DockForm(Form frm, Control parent, DockStyle dock)
