@@ -224,6 +224,8 @@ namespace MovieEditor2005.ActorEditor
             string strSource;
             if (s_ActorFiles.TryGetValue(actor, out strSource) && strSource != strFileName && File.Exists(strSource))
                 File.Copy(strSource, strFileName, true);
+            else if (!File.Exists(strFileName))
+                File.WriteAllBytes(strFileName, new byte[0]);   // 新建的演员还没有文件
             LoadFromFile(actor, strFileName);
         }
 

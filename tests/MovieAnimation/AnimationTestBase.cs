@@ -8,22 +8,6 @@ using MovieEditor2005.History;
 
 namespace Tests.MovieAnimation
 {
-    /// <summary>Collects what the data layer broadcasts.</summary>
-    public class AnimationRecordingView : IView
-    {
-        public List<PlotEventArg> Events = new List<PlotEventArg>();
-
-        public void UpdateView(object sender, PlotEventArg e)
-        {
-            Events.Add(e);
-        }
-
-        public List<PlotEventArg> Of(ViewEventId id)
-        {
-            return Events.Where(e => e.EventId == id).ToList();
-        }
-    }
-
     /// <summary>
     /// The data layer as the program starts it, an empty plot per test, and a driver for the modal
     /// dialogs the windows open: each expected dialog gets its handler in turn, any other modal
@@ -31,7 +15,7 @@ namespace Tests.MovieAnimation
     /// </summary>
     public class AnimationTestBase : IDisposable
     {
-        protected AnimationRecordingView View = new AnimationRecordingView();
+        protected Tests.Movie.RecordingView View = new Tests.Movie.RecordingView();
         protected List<string> Dialogs = new List<string>();
         readonly Queue<KeyValuePair<Type, Action<Form>>> m_Expected = new Queue<KeyValuePair<Type, Action<Form>>>();
         readonly HashSet<Form> m_Handled = new HashSet<Form>();

@@ -108,6 +108,23 @@ namespace Tests.MovieStart
         }
 
         [Fact]
+        public void WindowMenu_OpensEachFloatingWindow()
+        {
+            MainForm main = Start();
+            ToolStripMenuItem windowMenu = Menu(main, "窗口");
+
+            foreach (ToolStripItem item in windowMenu.DropDownItems)
+            {
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                item.PerformClick();
+                Form opened = Application.OpenForms.Cast<Form>().Except(before).Single(f => f.Owner == main);
+                Assert.True(opened.Visible, item.Text);
+                opened.Close();
+                Assert.True(opened.IsDisposed, item.Text);
+            }
+        }
+
+        [Fact]
         public void VersionCheck_FailedDownloadIsNotOld()
         {
             string client, server;
