@@ -34,7 +34,6 @@ namespace MovieEditor2005
         {
             this.Text = "MovieEditor";
             this.Size = new System.Drawing.Size(1280, 800);
-            this.KeyPreview = true;
 
             ToolStripMenuItem fileMenu = new ToolStripMenuItem("文件");
             fileMenu.DropDownItems.Add("新建", null, delegate { NewPlot(); });
