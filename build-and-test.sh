@@ -3,6 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build MovieEditor.slnx -c Release -nologo -v minimal
-mkdir -p bin/Plugins
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe | head -n 1)
-MONO_IOMAP=all xvfb-run -a mono "$runner" bin/Tests.dll -noappdomain -parallel none
+MONO_IOMAP=all xvfb-run -a mono "$runner" bin/Tests.dll -noappdomain -parallel none | tee bin/tests.log
+# the xunit summary as a plain "N passed, N failed" line
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' bin/tests.log |
+  awk '{ printf "Tests: %d passed, %d failed, %d skipped\n", $1 - $2 - $3 - $4, $2 + $3, $4 }'
