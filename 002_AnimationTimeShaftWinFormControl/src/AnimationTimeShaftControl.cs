@@ -87,7 +87,6 @@ namespace AnimationTimeShaftWinFormControl
         /// </summary>
         public event EventHandler CanvasScaleChanged;
         public event EventHandler TimeShaftFrameChanged;
-        public event EventHandler VerticalScrollOffsetChanged;
         /// <summary>
         /// The arguments are WPF System.Windows.Input.KeyEventArgs, so the keys are
         /// System.Windows.Input.Key values, not System.Windows.Forms.Keys. This control's own
@@ -360,7 +359,6 @@ namespace AnimationTimeShaftWinFormControl
             currentAnimationTimeShaftControl.OnElementDragDrop += animationTimeShaftControl_OnElementDragDrop;
             currentAnimationTimeShaftControl.CanvasScaleChanged += animationTimeShaftControl_CanvasScaleChanged;
             currentAnimationTimeShaftControl.TimeShaftFrameChanged += animationTimeShaftControl_TimeShaftFrameChanged;
-            currentAnimationTimeShaftControl.VerticalScrollOffsetChanged += animationTimeShaftControl_VerticalScrollOffsetChanged;
             currentAnimationTimeShaftControl.OnEditorKeyDown += animationTimeShaftControl_OnEditorKeyDown;
             currentAnimationTimeShaftControl.OnEditorKeyUp += animationTimeShaftControl_OnEditorKeyUp;
             currentAnimationTimeShaftControl.OnEditorLoaded += animationTimeShaftControl_OnEditorLoaded;
@@ -419,7 +417,6 @@ namespace AnimationTimeShaftWinFormControl
             currentAnimationTimeShaftControl.OnElementDragDrop -= animationTimeShaftControl_OnElementDragDrop;
             currentAnimationTimeShaftControl.CanvasScaleChanged -= animationTimeShaftControl_CanvasScaleChanged;
             currentAnimationTimeShaftControl.TimeShaftFrameChanged -= animationTimeShaftControl_TimeShaftFrameChanged;
-            currentAnimationTimeShaftControl.VerticalScrollOffsetChanged -= animationTimeShaftControl_VerticalScrollOffsetChanged;
             currentAnimationTimeShaftControl.OnEditorKeyDown -= animationTimeShaftControl_OnEditorKeyDown;
             currentAnimationTimeShaftControl.OnEditorKeyUp -= animationTimeShaftControl_OnEditorKeyUp;
             currentAnimationTimeShaftControl.OnEditorLoaded -= animationTimeShaftControl_OnEditorLoaded;
@@ -702,14 +699,6 @@ namespace AnimationTimeShaftWinFormControl
             if (TimeShaftFrameChanged != null)
             {
                 TimeShaftFrameChanged(this, e);
-            }
-        }
-
-        private void animationTimeShaftControl_VerticalScrollOffsetChanged(object sender, EventArgs e)
-        {
-            if (VerticalScrollOffsetChanged != null)
-            {
-                VerticalScrollOffsetChanged(this, e);
             }
         }
 

@@ -23,7 +23,6 @@ namespace MovieEditor2005
         private Button buttonOK = new Button();
         private Button buttonCancel = new Button();
 
-        private bool m_bAddMode = true;
         private uint m_uElementID = uint.MaxValue;
         private uint m_uBindElementID = uint.MaxValue;
         private string m_strBindMeshName = string.Empty;
@@ -56,7 +55,6 @@ namespace MovieEditor2005
 
         public void SetMode(bool bAddMode, uint elementId, string strName)
         {
-            m_bAddMode = bAddMode;
             m_uElementID = elementId;
             labelElement.Text = "绑定元素：" + strName;
         }

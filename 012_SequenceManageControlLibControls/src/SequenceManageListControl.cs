@@ -45,7 +45,6 @@ namespace SequenceManageControlLib.Controls
 
             this.PreviewMouseDown += control_PreviewMouseDown;
             this.KeyUp += control_KeyUp;
-            scrollViewer.PreviewMouseWheel += scrollViewer_PreviewMouseWheel;
         }
 
         public AnimationTimeShaftControl CurrentAnimationTimeShaftControl { get { return currentAnimationTimeShaftControl; } }
@@ -215,16 +214,6 @@ namespace SequenceManageControlLib.Controls
         {
             if (EditorKeyUp != null)
                 EditorKeyUp(this, e);
-        }
-
-        /// <summary>
-        /// 滚轮滚动时间轴, 面板随时间轴的垂直滚动
-        /// </summary>
-        void scrollViewer_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
-        {
-            if (currentAnimationTimeShaftControl != null)
-                currentAnimationTimeShaftControl.VerticalScrollOffset -= e.Delta / 3.0;
-            e.Handled = true;
         }
 
         internal void InvokeAddNodeButtonClick(SequenceGroupElement sequenceGroupElement)

@@ -18,10 +18,8 @@ namespace CurveDataManageWinFormControlLib
         readonly ToolStripButton m_PrevKey;
         readonly ToolStripButton m_NextKey;
         readonly Timer m_Timer = new Timer();
-        readonly HashSet<int> m_CollapsedLines = new HashSet<int>();
         CurveDataEditor m_Editor;
         int m_nTreeVersion = -1;
-        bool m_bRebuilding;
 
         public CurveDataManageWinFormControl()
         {
@@ -41,8 +39,6 @@ namespace CurveDataManageWinFormControlLib
             m_Tree.HideSelection = false;
             m_Tree.AfterSelect += (s, e) => { if (e.Action != TreeViewAction.Unknown && m_Editor != null) m_Editor.SetCurrentLine((Line)e.Node.Tag); };
             m_Tree.AfterCheck += (s, e) => { if (e.Action != TreeViewAction.Unknown) ((Line)e.Node.Tag).Checked = e.Node.Checked; };
-            m_Tree.AfterCollapse += (s, e) => { if (!m_bRebuilding) m_CollapsedLines.Add(((Line)e.Node.Tag).ID); };
-            m_Tree.AfterExpand += (s, e) => m_CollapsedLines.Remove(((Line)e.Node.Tag).ID);
             Controls.Add(m_Tree);
             Controls.Add(m_Tools);
 
@@ -96,13 +92,11 @@ namespace CurveDataManageWinFormControlLib
         void RebuildTree()
         {
             m_nTreeVersion = m_Editor.StructureVersion;
-            m_bRebuilding = true;
             m_Tree.BeginUpdate();
             m_Tree.Nodes.Clear();
             foreach (Line line in m_Editor.RootLines)
                 AddNode(m_Tree.Nodes, line);
             m_Tree.EndUpdate();
-            m_bRebuilding = false;
             SelectCurrentLine();
         }
 
@@ -113,8 +107,7 @@ namespace CurveDataManageWinFormControlLib
             node.Checked = line.Checked;
             foreach (Line sub in line.SubLines)
                 AddNode(node.Nodes, sub);
-            if (!m_CollapsedLines.Contains(line.ID))
-                node.Expand();
+            node.Expand();
         }
 
         void SelectCurrentLine()

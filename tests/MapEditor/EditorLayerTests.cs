@@ -21,7 +21,7 @@ namespace MapEditorTests
 
     public class EditorLayerTests
     {
-        // Job 3: the main window's frame timer runs the queue; a command leaves it once it succeeds;
+        // Command queue: the main window's frame timer runs the queue; a command leaves it once it succeeds;
         // BulidTerrain builds the terrain and sends DE_TerrainCreated, and waits at the head with no scene.
         [Fact]
         public void FrameTimer_RunsCommands_SceneCommandBuildsTerrainOrWaitsForAScene()
@@ -64,7 +64,7 @@ namespace MapEditorTests
             }
         }
 
-        // Job 4: an event reaches each receiver registered for its type, and no other; a removed
+        // Engine events: an event reaches each receiver registered for its type, and no other; a removed
         // receiver gets no more.
         [Fact]
         public void Events_ReachEachReceiverOfTheirType()

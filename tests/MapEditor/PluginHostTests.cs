@@ -10,7 +10,7 @@ namespace MapEditorTests
 {
     public class PluginHostTests
     {
-        // Job 1: MapEditor.exe starts with the engine set up and its frame timer running; a probe
+        // Start: MapEditor.exe starts with the engine set up and its frame timer running; a probe
         // plug-in queues a command that reports from the first frame and closes the window.
         [Fact]
         public void MapEditorExe_StartsWithEngineAndFrameTimer_ThenReleasesPlugins()
@@ -56,7 +56,7 @@ namespace MapEditorTests
             return Path.Combine(Application.StartupPath, "Plugins");
         }
 
-        // Job 2: each plug-in is set up once; ReloadPlugin loads only new files; UnInit releases them.
+        // Plug-ins: each plug-in is set up once; ReloadPlugin loads only new files; UnInit releases them.
         [Fact]
         public void Plugins_AreLoadedOnce_ReloadTakesNewFiles_UnInitReleases()
         {

@@ -17,7 +17,7 @@ namespace Tests.MovieAnimation
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        // job 2: the transport bar drives the plot state; the play button follows the state
+        // Playback: the transport bar drives the plot state; the play button follows the state
         [Fact]
         public void Transport_PlayPauseStopRange_DriveThePlotState()
         {

@@ -24,7 +24,7 @@ namespace Tests.MovieAnimation
             return (double)point.GetType().GetProperty("X").GetValue(point);
         }
 
-        // job 1: "+" menu → the type's dialog → the action at the current frame, views told
+        // Adding an action: "+" menu → the type's dialog → the action at the current frame, views told
         [Fact]
         public void AddSubtitles_DialogValuesGoIntoTheActionAtTheCurrentFrame()
         {
@@ -51,7 +51,7 @@ namespace Tests.MovieAnimation
             Assert.Empty(Dialogs);
         }
 
-        // job 3: key at the cursor from the engine's value, moved, removed; handles kept relative to their key
+        // Keys: key at the cursor from the engine's value, moved, removed; handles kept relative to their key
         [Fact]
         public void FrameKeyer_SetMoveRemoveKey_RewriteTheActionsTimeline()
         {
@@ -85,7 +85,7 @@ namespace Tests.MovieAnimation
             Assert.Empty(Dialogs);
         }
 
-        // job 4: a bone's FK line goes into the action the way IKFKBoneAniForm writes it (history off)
+        // Bone animation: a bone's FK line goes into the action the way IKFKBoneAniForm writes it (history off)
         [Fact]
         public void BoneAnimation_FKBoneLineIsWrittenIntoTheAction()
         {
@@ -109,7 +109,7 @@ namespace Tests.MovieAnimation
             Assert.Equal(0, KHistoryManager.Instance.UndoCount);
         }
 
-        // job 4: the bone picker shows the buttons its player's config names; a pick reaches the bone tree's callback
+        // Bone animation: the bone picker shows the buttons its player's config names; a pick reaches the bone tree's callback
         [Fact]
         public void BonePicker_ShowsConfiguredBones_PickCallsBack()
         {
@@ -138,7 +138,7 @@ namespace Tests.MovieAnimation
             Assert.Empty(All<OwerDrawItems.OwnerDrawButton>(picker));
         }
 
-        // job 5: sliders drive the actor's face parameters, the check list the action's active lines
+        // Face lift: sliders drive the actor's face parameters, the check list the action's active lines
         [Fact]
         public void FaceLift_SlidersSetFaceParams_ChecksActivateLines_RemovedActionClearsForm()
         {
@@ -166,7 +166,7 @@ namespace Tests.MovieAnimation
             Assert.Empty(Dialogs);
         }
 
-        // job 6: the look-at dialog returns target and bind type; the action holds them under its own prefix
+        // Look-at: the look-at dialog returns target and bind type; the action holds them under its own prefix
         [Fact]
         public void LookAt_DialogReturnsTargetAndBindType_TheActionHoldsThem()
         {
@@ -196,7 +196,7 @@ namespace Tests.MovieAnimation
             Assert.Empty(Dialogs);
         }
 
-        // job 7: one track point's speed, segments and function edited in TrackPointEditPanel
+        // Track path: one track point's speed, segments and function edited in TrackPointEditPanel
         [Fact]
         public void TrackPointEdit_WritesTheEditedPointBackToTheTrack()
         {
@@ -225,7 +225,7 @@ namespace Tests.MovieAnimation
             Assert.Empty(Dialogs);
         }
 
-        // job 7: the path tool creates a track; its point editor opens on it and follows later changes of the track
+        // Track path: the path tool creates a track; its point editor opens on it and follows later changes of the track
         [Fact]
         public void PathTool_CreatesTrack_PointEditorFollowsTheTrack()
         {

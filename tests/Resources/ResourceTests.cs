@@ -78,7 +78,7 @@ namespace ResourcesTests
 
     public class ResourceTests
     {
-        // Job 1: the resource panel shows the official / representation roots (the empty DIY root is
+        // Resource panel: the resource panel shows the official / representation roots (the empty DIY root is
         // hidden), a space-separated search lists matching leaves, the HD box keeps only *_hd, and a
         // selected model is reported and loaded into the preview scene with one zoom to fit.
         [Fact]
@@ -108,7 +108,7 @@ namespace ResourcesTests
             Work.Get<Form>(view, "m_ViewControl").Close();
         }
 
-        // Job 1: 刷新自定义资源 reads <work>\Source into the DIY pack, paths relative to the client
+        // Resource panel: 刷新自定义资源 reads <work>\Source into the DIY pack, paths relative to the client
         // root, saves it, and the entries are found again after a restart.
         [Fact]
         public void ResourceView_RefreshDIY_ScansSourceFolder_AndKeepsItAfterRestart()
@@ -129,7 +129,7 @@ namespace ResourcesTests
             Assert.Single(ResourceHelper.Instance.GetResourcePackbyShellPath("Root\\DIY\\道具").Nodes);
         }
 
-        // Job 1: a right-click on the explorer's DIY folder opens the new-folder menu; the new
+        // Resource panel: a right-click on the explorer's DIY folder opens the new-folder menu; the new
         // folders are saved at once and are there after a restart.
         [Fact]
         public void ResourceExplorer_NewFolderInDIY_IsSavedAndFoundAfterRestart()
@@ -155,7 +155,7 @@ namespace ResourcesTests
             Assert.Equal("Root\\DIY\\新文件夹1", ResourceHelper.Instance.GetResource(folder.ResourceType, folder.ResourceID).ShellPath);
         }
 
-        // Job 2: the explorer lists the enabled type of the chosen folder, and with DoubleClickClose a
+        // Resource picker: the explorer lists the enabled type of the chosen folder, and with DoubleClickClose a
         // double-click hands the resource back and closes with OK.
         [Fact]
         public void ResourceExplorer_DoubleClickClose_HandsBackTheChosenResource()
@@ -179,7 +179,7 @@ namespace ResourcesTests
             Assert.Equal("data\\source\\doodad\\石头_lod.mesh", explorer.SelectedResource.Path);
         }
 
-        // Job 2: the browser as 006 opens it for a global SFX (types 8 and 11, the two effect packs):
+        // Resource picker: the browser as 006 opens it for a global SFX (types 8 and 11, the two effect packs):
         // the chosen folder lists its effects, OK hands back the selected one.
         [Fact]
         public void ResourceBrower_EffectPicker_ReturnsSelectedEffectOnOK()
@@ -203,7 +203,7 @@ namespace ResourcesTests
             Assert.Equal("data\\source\\other\\特效\\烟雾.pss", brower.SelectedResource.Path);
         }
 
-        // Job 3: the face browser lists the motions whose name holds the search text, plays the
+        // Resource browsers: the face browser lists the motions whose name holds the search text, plays the
         // selected one and hands its id back on OK.
         [Fact]
         public void FaceAniBrower_FiltersPlaysAndReturnsSelectedMotion()
@@ -229,7 +229,7 @@ namespace ResourcesTests
             Assert.Equal(7, brower.SelectedAniID);
         }
 
-        // Job 3: the player browser plays the chosen animation by its path, replays with the speed
+        // Resource browsers: the player browser plays the chosen animation by its path, replays with the speed
         // boxes on Enter (the move speed goes to the floor), and hands the id back.
         [Fact]
         public void PlayerAniBrower_PlaysAnimationWithSpeeds_AndReturnsId()
@@ -251,7 +251,7 @@ namespace ResourcesTests
             Assert.Equal(2, brower.SelectedAniID);
         }
 
-        // Job 3: the animation dialog (006 ActionDialog) lists the body's animations under 动作 found
+        // Resource browsers: the animation dialog (006 ActionDialog) lists the body's animations under 动作 found
         // from the model's body-type pack, filters them and hands back the chosen one.
         [Fact]
         public void AniBrower_ListsBodyAnimations_AndReturnsChosenOne()
@@ -277,7 +277,7 @@ namespace ResourcesTests
             Assert.Equal("data\\source\\player\\m2\\动作\\m2_行走.tani", brower.SelectResourceInfo.Path);
         }
 
-        // Job 4: 刷新全部资源 opens the pack maker; it scans the client's data\source into the official
+        // Pack maker: 刷新全部资源 opens the pack maker; it scans the client's data\source into the official
         // pack, saves it, and the panel shows the new entries at once.
         [Fact]
         public void PackMaker_ScansSourceIntoOfficialPack_ViewShowsItAtOnce()
