@@ -990,30 +990,7 @@ namespace MovieEditor2005
             // checkedListBoxActivatedParams
             // 
             this.checkedListBoxActivatedParams.FormattingEnabled = true;
-            this.checkedListBoxActivatedParams.Items.AddRange(new object[] {
-            "眼睛开合",
-            "眉骨突出",
-            "眉毛倾斜",
-            "眉毛高度",
-            "瞳孔大小",
-            "瞳孔位置",
-            "上眼睑高度",
-            "下眼睑高度",
-            "嘴巴位置",
-            "嘴巴大小",
-            "嘴唇开合",
-            "嘴角位置",
-            "嘴巴凸出",
-            "上唇厚度",
-            "下唇厚度",
-            "上唇位置",
-            "下唇位置",
-            "左嘴角高度",
-            "右嘴角高度",
-            "脸颊宽度",
-            "脸颊高度",
-            "左眼斜视",
-            "右眼斜视"});
+            this.checkedListBoxActivatedParams.Items.AddRange(KActionFaceLiftAnimation.TimeLineNames);
             this.checkedListBoxActivatedParams.Location = new System.Drawing.Point(12, 20);
             this.checkedListBoxActivatedParams.Name = "checkedListBoxActivatedParams";
             this.checkedListBoxActivatedParams.Size = new System.Drawing.Size(126, 276);

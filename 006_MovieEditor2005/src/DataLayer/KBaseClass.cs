@@ -237,7 +237,11 @@ namespace MovieEditor2005.DataLayer
             if (type == EnumActionType.EAT_FaceLiftAnimation)
             {
                 for (int i = 0; i < KActionFaceLiftAnimation.TimeLineCount; i++)
-                    this[EnumPropertyType.EPT_Action_FaceLift_YanjingKaiheTimeLine + i] = new KTimeLine();
+                {
+                    KTimeLine line = new KTimeLine();
+                    line.Name = KActionFaceLiftAnimation.TimeLineNames[i];
+                    this[EnumPropertyType.EPT_Action_FaceLift_YanjingKaiheTimeLine + i] = line;
+                }
             }
         }
 
@@ -316,10 +320,14 @@ namespace MovieEditor2005.DataLayer
         public Dictionary<EnumPropertyType, KTimeLineBase> GetTimeLines()
         {
             Dictionary<EnumPropertyType, KTimeLineBase> map = new Dictionary<EnumPropertyType, KTimeLineBase>();
+            KActionFaceLiftAnimation faceLift = this as KActionFaceLiftAnimation;
             foreach (KValue value in m_Values)
             {
                 KTimeLineBase line = value.Value as KTimeLineBase;
                 if (line == null)
+                    continue;
+                // 捏脸动画只给激活的曲线
+                if (faceLift != null && !faceLift.ActivatedTimeLine[value.Type - EnumPropertyType.EPT_Action_FaceLift_YanjingKaiheTimeLine])
                     continue;
                 KTimeLineBase copy = (KTimeLineBase)line.Clone();
                 copy.Tag = value.Type;
@@ -401,6 +409,13 @@ namespace MovieEditor2005.DataLayer
     public class KActionFaceLiftAnimation : KAction
     {
         public const int TimeLineCount = 23;
+        /// <summary>
+        /// 23条曲线的名字，也是FaceLiftForm勾选列表的文字（同一顺序）
+        /// </summary>
+        public static readonly string[] TimeLineNames = {
+            "眼睛开合", "眉骨突出", "眉毛倾斜", "眉毛高度", "瞳孔大小", "瞳孔位置", "上眼睑高度", "下眼睑高度",
+            "嘴巴位置", "嘴巴大小", "嘴唇开合", "嘴角位置", "嘴巴凸出", "上唇厚度", "下唇厚度", "上唇位置",
+            "下唇位置", "左嘴角高度", "右嘴角高度", "脸颊宽度", "脸颊高度", "左眼斜视", "右眼斜视" };
         private bool[] m_ActivatedTimeLine = new bool[TimeLineCount];
 
         public KActionFaceLiftAnimation(uint id, uint objectId, EnumActionType type, bool bPreView) : base(id, objectId, type, bPreView) { }
