@@ -1243,6 +1243,18 @@ namespace MovieEditor2005
             }
         }
         #region New Curve Event
+        System.Windows.Point ConverToRelative(int nFrame, System.Windows.Point logicalPos)
+        {
+            logicalPos.X -= CurveDataEdit.Frame2LogicalX(nFrame);
+            return logicalPos;
+        }
+
+        System.Windows.Point ConverToAbsolute(int nFrame, System.Windows.Point relativePos)
+        {
+            relativePos.X += CurveDataEdit.Frame2LogicalX(nFrame);
+            return relativePos;
+        }
+
         /// <summary>
         /// Mirrors a key added in the curve editor into the timeline. The frame is stored relative
         /// to the action start. For example, a controller at frame 45 with start 30 is stored as
@@ -1254,8 +1266,8 @@ namespace MovieEditor2005
             frameKey.ID = e.CurrentLineControler.ID;
             frameKey.Frame = e.CurrentLineControler.Frame - m_nStartFrame;
             frameKey.Y = e.CurrentLineControler.Y;
-            frameKey.ControlPoint1 = e.CurrentLineControler.LeftCurveAdjustor.LogicalPosition;
-            frameKey.ControlPoint2 = e.CurrentLineControler.RightCurveAdjustor.LogicalPosition;
+            frameKey.ControlPoint1 = ConverToRelative(e.CurrentLineControler.Frame, e.CurrentLineControler.LeftCurveAdjustor.LogicalPosition);
+            frameKey.ControlPoint2 = ConverToRelative(e.CurrentLineControler.Frame, e.CurrentLineControler.RightCurveAdjustor.LogicalPosition);
             frameKey.lineType = e.CurrentLineControler.LineType;
             e.CurrentLineControler.Data = frameKey;
 
@@ -1567,8 +1579,8 @@ namespace MovieEditor2005
                     LineControler lineControler = CurveDataEdit.GetLineControler(nID);
                     lineControler.LineType = key.lineType;
                     lineControler.Data = key;
-                    lineControler.LeftCurveAdjustor.MoveTo(key.ControlPoint1, false);
-                    lineControler.RightCurveAdjustor.MoveTo(key.ControlPoint2, false);
+                    lineControler.LeftCurveAdjustor.MoveTo(ConverToAbsolute(lineControler.Frame, key.ControlPoint1), false);
+                    lineControler.RightCurveAdjustor.MoveTo(ConverToAbsolute(lineControler.Frame, key.ControlPoint2), false);
                 }
             }
         }
@@ -1612,8 +1624,8 @@ namespace MovieEditor2005
                     lineControler.LineType = key.lineType;
                     lineControler.Data = key;
 
-                    lineControler.LeftCurveAdjustor.MoveTo(key.ControlPoint1, false);
-                    lineControler.RightCurveAdjustor.MoveTo(key.ControlPoint2, false);
+                    lineControler.LeftCurveAdjustor.MoveTo(ConverToAbsolute(lineControler.Frame, key.ControlPoint1), false);
+                    lineControler.RightCurveAdjustor.MoveTo(ConverToAbsolute(lineControler.Frame, key.ControlPoint2), false);
                 }
             }
         }
@@ -1636,8 +1648,8 @@ namespace MovieEditor2005
             KFrameKey frameKey = (KFrameKey)lineControler.Data;
             frameKey.Y = lineControler.Y;
             frameKey.Frame = lineControler.Frame - m_nStartFrame;
-            frameKey.ControlPoint1 = lineControler.LeftCurveAdjustor.LogicalPosition;
-            frameKey.ControlPoint2 = lineControler.RightCurveAdjustor.LogicalPosition;
+            frameKey.ControlPoint1 = ConverToRelative(lineControler.Frame, lineControler.LeftCurveAdjustor.LogicalPosition);
+            frameKey.ControlPoint2 = ConverToRelative(lineControler.Frame, lineControler.RightCurveAdjustor.LogicalPosition);
             frameKey.lineType = lineControler.LineType;
 
             KFrameTimeLine timeline = lineControler.Line.Data as KFrameTimeLine;
@@ -1744,8 +1756,8 @@ namespace MovieEditor2005
             frameKey.ID = lineControler.ID;
             frameKey.Frame = lineControler.Frame - m_nStartFrame;
             frameKey.Y = lineControler.Y;
-            frameKey.ControlPoint1 = lineControler.LeftCurveAdjustor.LogicalPosition;
-            frameKey.ControlPoint2 = lineControler.RightCurveAdjustor.LogicalPosition;
+            frameKey.ControlPoint1 = ConverToRelative(lineControler.Frame, lineControler.LeftCurveAdjustor.LogicalPosition);
+            frameKey.ControlPoint2 = ConverToRelative(lineControler.Frame, lineControler.RightCurveAdjustor.LogicalPosition);
             frameKey.lineType = lineControler.LineType;
             lineControler.Data = frameKey;
 

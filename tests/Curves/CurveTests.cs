@@ -65,17 +65,18 @@ namespace Tests.Curves
             Assert.Empty(Dialogs);
         }
 
-        [Fact]
-        public void PackObject_RewritesKeysAndSamplesThroughTheUnshownCurveEditor()
+        /// <summary>
+        /// A child with a 10-frame key track whose X line holds these keys and samples, packed under a parent
+        /// (world to local: the engine stand-in hands the child's own values back as local ones); its X line after.
+        /// </summary>
+        KFrameTimeLine PackChildWithXKeys(double[] frameData, params KFrameKey[] keys)
         {
             KElement parent = AddElement(EnumObjectType.MOT_ACTOR, "父", 0);
             KElement child = AddElement(EnumObjectType.MOT_DOODAD, "子", 0);
-            // X keys stored out of frame order; the sampled data (frame squared) disagrees with them
             KTimeLineXYZ trans = new KTimeLineXYZ();
-            KFrameTimeLine x = trans.TimeLines[0];
-            foreach (int frame in new[] { 10, 0 })
-                x.AddFrameKey(new KFrameKey { Frame = frame, Y = -1, lineType = LineType.intra });
-            x.FrameData = Enumerable.Range(0, 11).Select(f => (double)(f * f)).ToArray();
+            foreach (KFrameKey key in keys)
+                trans.TimeLines[0].AddFrameKey(key);
+            trans.TimeLines[0].FrameData = frameData;
             KAction action = Manager.AddAction(child.ID, EnumActionType.EAT_KeyTrack, new List<KValue>
             {
                 new KValue(EnumPropertyType.EPT_TEXT, Helper.ActionTextAppendIndex("Transform", child.ID)),
@@ -83,15 +84,33 @@ namespace Tests.Curves
                 new KValue(EnumPropertyType.EPT_ActionLength, 10f),
                 new KValue(EnumPropertyType.EPT_Action_Track_TransTimeLine, trans),
             }, false, null, true);
-
-            // world to local: the engine stand-in hands the child's own values back as local ones
             Manager.PackObject(null, parent.MovieObject.ID, child.MovieObject.ID, true, true);
+            return TransLine(action).TimeLines[0];
+        }
 
-            KFrameTimeLine packed = TransLine(action).TimeLines[0];
+        [Fact]
+        public void PackObject_RewritesKeysAndSamplesThroughTheUnshownCurveEditor()
+        {
+            // X keys stored out of frame order; the sampled data (frame squared) disagrees with them
+            KFrameTimeLine packed = PackChildWithXKeys(Enumerable.Range(0, 11).Select(f => (double)(f * f)).ToArray(),
+                new KFrameKey { Frame = 10, Y = -1, lineType = LineType.intra }, new KFrameKey { Frame = 0, Y = -1, lineType = LineType.intra });
+
             Assert.Equal(new[] { 10, 0 }, packed.FrameKeys.Select(k => k.nFrame).ToArray());
             Assert.Equal(new[] { 100.0, 0.0 }, packed.FrameKeys.Select(k => k.Y).ToArray());
             // resampled from the new keys: straight from 0 to 100 over frames 0..10
             Assert.Equal(Enumerable.Range(0, 11).Select(f => f * 10.0), packed.FrameData.Select(v => System.Math.Round(v, 3)));
+            Assert.Empty(Dialogs);
+        }
+
+        [Fact]
+        public void PackObject_ReadsTangentHandlesRelativeToTheirKey()
+        {
+            // two curved keys, 0 at frame 0 and 10 at frame 10, handles 50 logical units (5 frames) from their key
+            KFrameTimeLine packed = PackChildWithXKeys(Enumerable.Range(0, 11).Select(f => (double)f).ToArray(),
+                KFrameKey.Parse("0,0,-50,0,50,0,Curve"), KFrameKey.Parse("10,10,-50,10,50,10,Curve"));
+
+            // the symmetric S-curve passes the middle at frame 5
+            Assert.Equal(5.0, packed.FrameData[5], 3);
             Assert.Empty(Dialogs);
         }
     }

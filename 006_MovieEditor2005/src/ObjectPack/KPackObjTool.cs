@@ -249,8 +249,8 @@ namespace MovieEditor2005.ObjectPack
                     {
                         controler.LineType = key.lineType;
                         controler.Data = key;
-                        controler.LeftCurveAdjustor.MoveTo(key.ControlPoint1, false);
-                        controler.RightCurveAdjustor.MoveTo(key.ControlPoint2, false);
+                        controler.LeftCurveAdjustor.MoveTo(ConverToAbsolute(controler.Frame, key.ControlPoint1), false);
+                        controler.RightCurveAdjustor.MoveTo(ConverToAbsolute(controler.Frame, key.ControlPoint2), false);
                     }
 
                 }
@@ -307,11 +307,17 @@ namespace MovieEditor2005.ObjectPack
                         KFrameKey key = keys[i];
                         controler.LineType = key.lineType;
                         controler.Data = key;
-                        controler.LeftCurveAdjustor.MoveTo(key.ControlPoint1, false);
-                        controler.RightCurveAdjustor.MoveTo(key.ControlPoint2, false);
+                        controler.LeftCurveAdjustor.MoveTo(ConverToAbsolute(controler.Frame, key.ControlPoint1), false);
+                        controler.RightCurveAdjustor.MoveTo(ConverToAbsolute(controler.Frame, key.ControlPoint2), false);
                     }
                 
             }
+        }
+
+        System.Windows.Point ConverToAbsolute(int nFrame, System.Windows.Point relativePos)
+        {
+            relativePos.X += m_CurveDataControl.Frame2LogicalX(nFrame);
+            return relativePos;
         }
 
         // fill new line for object
