@@ -562,6 +562,7 @@ namespace MovieEditor2005
             KFrameTimeLine frameTimeLine = (KFrameTimeLine)tag.Data;
 
             frameTimeLine.AddFrameKey(frameKey);
+            frameTimeLine.FrameData = e.CurrentLineControler.Line.GetLogicalY(m_EditData.StartFrame, m_EditData.EndFrame);
         }
 
         void AfterLineControlerRemoved(object sender, CurveDataEditControlLib.Events.LineControlerEventArgs e)
