@@ -1621,6 +1621,10 @@ namespace MovieEditor2005
 
         private void buttonItem_BackToRoot_Click(object sender, EventArgs e)
         {
+            if (null == m_AnimationTimePanel)
+            {
+                return;
+            }
             // uint.MaxValue is the group ID that goes back to the top-level timeline, as the
             // button's tooltip describes.
             m_AnimationTimePanel.AttachElementGroup(uint.MaxValue);
