@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -54,6 +55,25 @@ namespace Tests.MovieAnimation
                 Manager.RemoveView(control);
                 host.Close();
             }
+        }
+
+        // Script actions: 跟随, 群组 and 透明渐变 load their shipped scripts from Scripts\action
+        [Fact]
+        public void ActionScripts_LoadAndGiveTheirParameters()
+        {
+            string dir = Path.Combine(Path.GetDirectoryName(typeof(KScript).Assembly.Location), "Scripts", "action");
+            foreach (string[] expected in new[]
+            {
+                new[] { "MovieActionFollow.lua", "nFollowObj", "nKeepDis" },
+                new[] { "MovieActionGroup.lua", "nGroupID" },
+                new[] { "MovieActionAlpha.lua", "nEndAlpha", "nStartAlpha" },
+            })
+            {
+                KScript script = new KScript();
+                script.AttchLuaFile(Path.Combine(dir, expected[0]));
+                Assert.Equal(expected.Skip(1), script.Params.Keys.OrderBy(k => k, StringComparer.Ordinal));
+            }
+            Assert.Empty(Dialogs);
         }
     }
 }
