@@ -1001,8 +1001,8 @@ namespace MovieEditor2005
                     break;
                 case EnumPropertyType.EPT_Action_Transition_BlendColor:
                     {
-                        // Cancelling returns the colour the dialog began with, as an ARGB int, so
-                        // a value is always returned here.
+                        // Cancelling returns the colour the dialog began with, as the Color the
+                        // row shows, so a value is always returned here.
                         KAction dd = m_Base as KAction;
                         int nBlendColor = (int)dd[EnumPropertyType.EPT_Action_Transition_BlendColor];
                         Color currentColor = Color.FromArgb(nBlendColor);
@@ -1019,7 +1019,7 @@ namespace MovieEditor2005
                             Color color = dlg.colorOld;
                             nBlendColor = color.ToArgb();
                         }
-                        return nBlendColor;
+                        return Color.FromArgb(nBlendColor);
                     }
                 default:
                     break;

@@ -709,6 +709,7 @@ namespace MovieEditor2005
                                 return;
                             }
                             CommandHelper.SelectedObj(element.MovieObject.ID, EnumSelectionOption.MSO_DEFAULT);
+                            m_PropertyGrid.AttchPropertyGrid(element.MovieObject, element.MovieObject.Text, false);
                         }
                         break;
                     }

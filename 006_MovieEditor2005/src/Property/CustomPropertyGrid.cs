@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using MovieEditor2005.DataLayer;
 
@@ -49,6 +50,20 @@ namespace MovieEditor2005.Property
 
         public void UpdateView(object sender, PlotEventArg e)
         {
+            switch (e.EventId)
+            {
+                case ViewEventId.ElementsSelected:
+                    List<uint> listSelect = ((ElementsSelectedParam)e.Param1).listSelectElements;
+                    KElement element = listSelect.Count > 0 ? PlotDataManager.Instance.PlotData.GetElement(listSelect[0]) : null;
+                    if (element != null)
+                        AttchPropertyGrid(element.MovieObject, element.MovieObject.Text, false);
+                    return;
+                case ViewEventId.ActionSelected:
+                    KAction action = e.Param1 as KAction;
+                    if (action != null)
+                        AttchPropertyGrid(action, action.Text, false);
+                    return;
+            }
             if (m_Class == null || m_Class.BaseClass == null)
                 return;
             switch (e.EventId)
