@@ -24,13 +24,13 @@ namespace Tests.Movie
             {
                 grid.AttchPropertyGrid(element.MovieObject, "演员", false);
                 CustomClassEx rows = grid.SelectedClass;
-                Assert.Equal(11, rows.Count);
+                Assert.Equal(20, rows.Count);
                 PropertyDescriptor[] props = ((ICustomTypeDescriptor)rows).GetProperties(new Attribute[0]).Cast<PropertyDescriptor>().ToArray();
                 PropertyDescriptor name = props.Single(p => p.DisplayName == "名称");
                 Assert.Equal("演员", name.GetValue(rows));
 
                 name.SetValue(rows, "主角");
-                props.Single(p => p.Category == "位置" && p.DisplayName == "Y").SetValue(rows, 6f);
+                props.Single(p => ((CustomPropertyDescriptor)p).Property.Type == (int)EnumPropertyType.EPT_Object_InitTrans && p.Category == "位置" && p.DisplayName == "Y").SetValue(rows, 6f);
 
                 Assert.Equal("主角", element.MovieObject.Text);
                 Assert.Equal(6f, ((KTRSValue)element.MovieObject[EnumPropertyType.EPT_Object_InitTrans]).TranY);

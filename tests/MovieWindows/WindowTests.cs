@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -85,6 +87,53 @@ namespace Tests.MovieWindows
             Assert.Null(PlotDataManager.Instance.PlotData.GetElement(actor.ID));
             Assert.Null(tree.FindNodeByName(actor.MovieObject.Name));
             view.Close();
+        }
+
+        [Fact]
+        public void Outline_SelectedCameraAndActionShowInGrid_EditsSaved_SubtitleContentPicker()
+        {
+            // a plot file with a camera and its track, and a director with a subtitle
+            string file = Path.Combine(Path.GetTempPath(), "outline-grid.kmsc");
+            File.WriteAllText(file, "<Plot><Element ID=\"1\" ParentID=\"4294967295\"><Object Type=\"MOT_CAMERA\" />"
+                + "<Action Type=\"EAT_CameraTrack\"><Value Type=\"EPT_TEXT\" Kind=\"string\">镜头轨迹</Value></Action></Element>"
+                + "<Element ID=\"2\" ParentID=\"4294967295\"><Object Type=\"MOT_DIRECTOR\" /><Action Type=\"EAT_SubTitles\">"
+                + "<Value Type=\"EPT_TEXT\" Kind=\"string\">字幕</Value><Value Type=\"EPT_Action_SubTitles_Type\" Kind=\"int\">0</Value></Action></Element></Plot>");
+            Assert.True(PlotDataManager.Instance.Load(file));
+            PropertyTemplate.Instance.Load(Path.Combine(Path.GetDirectoryName(typeof(PropertyTemplate).Assembly.Location), "Config", "PropertyTemplate.tab"));
+            OutLineView view = new OutLineView();
+            AdvTree tree = Field<AdvTree>(view, "advTreeItem");
+            PropertyGrid grid = Field<CustomPropertyGrid>(view, "m_PropertyGrid").Grid;
+            Action<string> select = name =>
+            {
+                tree.SelectedNode = tree.FindNodeByName(name);
+                Click(view, "advTreeItem_SelectedIndexChanged");
+            };
+            Func<string, GridItem> row = label =>
+            {
+                // Mono's grid keeps its rows under this root
+                GridItem root = Field<GridItem>(grid, "root_grid_item");
+                return root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label == label);
+            };
+
+            select(PlotDataManager.Instance.PlotData.GetElement(1).MovieObject.Name);
+            row("名称").PropertyDescriptor.SetValue(grid.SelectedObject, "主镜头");
+            select("镜头轨迹");
+            row("长度").PropertyDescriptor.SetValue(grid.SelectedObject, 60f);
+
+            // the subtitle's content row opens the content picker
+            select("字幕");
+            GridItem content = row("对白");
+            ((UITypeEditor)content.PropertyDescriptor.GetEditor(typeof(UITypeEditor))).EditValue((ITypeDescriptorContext)content, (IServiceProvider)content, content.Value);
+            Assert.Contains(Messages, m => m.StartsWith("KSelectSubTitleContent:"));
+            view.Close();
+
+            // the edits are read back after save and open
+            Assert.True(PlotDataManager.Instance.SaveToXml(file));
+            PlotDataManager.Instance.ClearPloatData();
+            Assert.True(PlotDataManager.Instance.Load(file));
+            KElement camera = PlotDataManager.Instance.PlotData.GetElement(1);
+            Assert.Equal("主镜头", camera.MovieObject.Text);
+            Assert.Equal(60f, camera.Actions.Single()[EnumPropertyType.EPT_ActionLength]);
         }
 
         [Fact]
