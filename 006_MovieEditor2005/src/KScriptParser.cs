@@ -28,7 +28,8 @@ namespace MovieEditor2005
             Dictionary<string, object> map = new Dictionary<string,object>();
             try
             {
-                m_lua.DoFile(luaFileName);
+                // Lua opens the file itself, so the path takes this system's separator
+                m_lua.DoFile(luaFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
                 object[] values = m_lua.GetFunction("GetParamTable").Call();
                 LuaTable table = values[0] as LuaTable;

@@ -61,7 +61,8 @@ namespace Tests.MovieAnimation
         [Fact]
         public void ActionScripts_LoadAndGiveTheirParameters()
         {
-            string dir = Path.Combine(Path.GetDirectoryName(typeof(KScript).Assembly.Location), "Scripts", "action");
+            // the path as AinmationControl builds it
+            string dir = Path.GetDirectoryName(typeof(KScript).Assembly.Location) + "\\Scripts\\action\\";
             foreach (string[] expected in new[]
             {
                 new[] { "MovieActionFollow.lua", "nFollowObj", "nKeepDis" },
@@ -70,7 +71,7 @@ namespace Tests.MovieAnimation
             })
             {
                 KScript script = new KScript();
-                script.AttchLuaFile(Path.Combine(dir, expected[0]));
+                script.AttchLuaFile(dir + expected[0]);
                 Assert.Equal(expected.Skip(1), script.Params.Keys.OrderBy(k => k, StringComparer.Ordinal));
             }
             Assert.Empty(Dialogs);
