@@ -245,10 +245,7 @@ namespace MovieEditor2005
             bool bLoaded = PlotDataManager.Instance.Load(strFileName);
             KHistoryManager.Instance.Enable = true;
             DockPlotPanels();
-            if (bLoaded)
-            {
-                m_strFileName = strFileName;
-            }
+            m_strFileName = bLoaded ? strFileName : null;
             return bLoaded;
         }
 

@@ -89,6 +89,24 @@ namespace Tests.MovieStart
             Assert.Single(PlotDataManager.Instance.PlotData.Elements);
         }
 
+        // Job: a failed open leaves the plot without a file name, so 保存 asks for one and the last
+        // good file stays as it was.
+        [Fact]
+        public void FailedOpen_LeavesNoFileName()
+        {
+            MainForm main = Start();
+            string file = Path.Combine(Path.GetTempPath(), "start-good.kmsc");
+            string broken = Path.Combine(Path.GetTempPath(), "start-broken.kmsc");
+            File.WriteAllText(broken, "");
+
+            main.NewPlot();
+            AddElement(EnumObjectType.MOT_ACTOR, "演员", 0);
+            Assert.True(main.SavePlot(file));
+            Assert.False(main.OpenPlot(broken));
+            Menu(main, "保存").PerformClick();
+            Assert.Contains("演员", File.ReadAllText(file));
+        }
+
         [Fact]
         public void SceneView_ForwardsMouseAndKeysToEngine_AndOpensCameraView()
         {
