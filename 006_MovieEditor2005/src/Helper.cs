@@ -304,7 +304,7 @@ namespace MovieEditor2005
         /// <summary>
         /// Copies an element into an ObjectParam. KTRSValue and KTimeLineBase payloads are cloned
         /// so that later edits to the element do not change the copy; other values are added as the
-        /// same KValue instances.
+        /// same KValue instances. bAniGroup tells whether the element is in the animation group.
         /// </summary>
         public static ObjectParam BulidObjectParam(KElement element)
         {
@@ -338,6 +338,7 @@ namespace MovieEditor2005
                 lActions.Add(ap);
             }
             ObjectParam op = new ObjectParam(uElementId, uObjectId, eObjectType, sResourceName, lProperties, lActions);
+            op.bAniGroup = PlotDataManager.Instance.ListElementAniGroup.Contains(uElementId);
             return op;
         }
 

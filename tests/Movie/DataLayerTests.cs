@@ -136,6 +136,21 @@ namespace Tests.Movie
             Assert.Empty(Dialogs);
         }
 
+        // Job: undoing a delete and redoing an add put the element back into the animation group.
+        [Fact]
+        public void UndoDeleteAndRedoAdd_KeepAnimationGroup()
+        {
+            KElement camera = AddElement(EnumObjectType.MOT_CAMERA, "摄像机", 0);
+            Manager.AddElementAniGroup(camera.ID);
+            Manager.RemoveElement(camera.ID, null);
+
+            KHistoryManager.Instance.Undo();
+            Assert.Contains(camera.ID, Manager.ListElementAniGroup);
+            KHistoryManager.Instance.Undo();
+            KHistoryManager.Instance.Redo();
+            Assert.Contains(camera.ID, Manager.ListElementAniGroup);
+        }
+
         [Fact]
         public void PackIntoGroupAndUnpack_RewritesKeyTracks()
         {

@@ -41,6 +41,8 @@ namespace MovieEditor2005.DataLayer
         public string resourceName = string.Empty;
         public List<KValue> listValue;
         public List<ActionParam> listAction;
+        // Whether the element is in the animation group; history restores it with the element.
+        public bool bAniGroup;
         public ObjectParam(EnumObjectType _objType)
         {
             obectType = _objType;

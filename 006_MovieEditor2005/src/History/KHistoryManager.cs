@@ -220,6 +220,7 @@ namespace MovieEditor2005.History
                         ObjectParam param = (ObjectParam)history.Value;
                         if (bUndo == (history.OperationType == EDIT_OPERATION.EO_OBJECT_ADDED))
                         {
+                            param.bAniGroup = manager.ListElementAniGroup.Contains(param.elementId);
                             manager.RemoveElement(param.elementId, this);
                         }
                         else
@@ -228,6 +229,8 @@ namespace MovieEditor2005.History
                             KElement element = manager.AddNewElementById(param.elementId, copy, this);
                             if (element == null)
                                 return;
+                            if (param.bAniGroup)
+                                manager.AddElementAniGroup(element.ID);
                             m_ObjectIdMap[Resolve(m_ObjectIdMap, param.objId)] = element.MovieObject.ID;
                             KAction[] actions = element.Actions;
                             for (int i = 0; i < param.listAction.Count && i < actions.Length; i++)
