@@ -575,8 +575,8 @@ namespace MovieEditor2005
                             {
                                 return;
                             }
-                            RemoveElementFromAdvTree(element);
                             PlotDataManager.Instance.RemoveElement(dwID, this);
+                            RemoveElementFromAdvTree(element);
                         }
                         break;
                     }
