@@ -323,6 +323,18 @@ namespace MovieEditor2005
             Helper.OnAction( ref sArg, EngineLayer.atlEnvironment.DelEnvEffect);
         }
 
+        /// <summary>
+        /// Two effects of one parent change places in the engine's order.
+        /// </summary>
+        public static void SwapEnvEffect(Int64 Handle, Int64 Handle2)
+        {
+            KEnvCommandArg sArg = new KEnvCommandArg();
+            sArg.lHandle  = Handle;
+            sArg.lHandle2 = Handle2;
+            InteractiveHelper<KEnvCommandArg> Helper = new InteractiveHelper<KEnvCommandArg>();
+            Helper.OnAction( ref sArg, EngineLayer.atlEnvironment.SwapEnvEffect);
+        }
+
 
 
         public static void SaveEnvironment(string strFile)

@@ -146,6 +146,24 @@ namespace KMovieEngineInteroperation
             });
         }
 
+        /// <summary>lHandle, lHandle2 = two effects of one parent; they change places.</summary>
+        public void SwapEnvEffect(IntPtr pArg)
+        {
+            Run(pArg, delegate (ref KEnvCommandArg arg)
+            {
+                KEnvEffectNode node = Find(arg.lHandle), node2 = Find(arg.lHandle2);
+                foreach (KEnvEffectNode parent in new List<KEnvEffectNode>(m_Nodes.Values) { m_Root })
+                {
+                    int i = parent.Children.IndexOf(node), j = parent.Children.IndexOf(node2);
+                    if (i >= 0 && j >= 0)
+                    {
+                        parent.Children[i] = node2;
+                        parent.Children[j] = node;
+                    }
+                }
+            });
+        }
+
         public void EnableEnvEffect(IntPtr pArg)
         {
             Run(pArg, delegate (ref KEnvCommandArg arg) { Find(arg.lHandle).bEnable = arg.nTag != 0; });

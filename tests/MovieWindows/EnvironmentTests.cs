@@ -10,7 +10,7 @@ namespace Tests.MovieWindows
     public class EnvironmentWindowTests : WindowTestBase
     {
         [Fact]
-        public void SkyBoxAndCloud_EditsReachEngine_CloudMovesDown()
+        public void SkyBoxAndCloud_EditsReachEngine()
         {
             KEnvironmentManager.Instance.Reload();
             KEnvironmentSkyBox sky = new KEnvironmentSkyBox();
@@ -32,9 +32,27 @@ namespace Tests.MovieWindows
             list.SelectedItem = first;
             Field<TextBoxX>(clouds, "textBox_Height").Text = "500";
             Assert.Equal(500f, ((KEnvEffectStruct_Cloud)first.Data).m_fHeight);
-            Click(clouds, "button_MoveDown_Click");
-            Assert.Equal(1, first.Index);
             sky.Close();
+            clouds.Close();
+            Assert.Empty(Messages);
+        }
+
+        // Job: 下移 moves the cloud down in the list and in the engine; the next create keeps the order.
+        [Fact]
+        public void CloudMoveDown_ChangesPlaces_AndKeepsOrder()
+        {
+            KEnvironmentManager.Instance.Reload();
+            KEnvironmentCloud clouds = new KEnvironmentCloud();
+            clouds.Show();
+            ListBox list = Field<ListBox>(clouds, "listBox_Cloud");
+            Click(clouds, "button_CreateCloud_Click");
+            KEnvEffect first = (KEnvEffect)list.Items[0];
+            list.SelectedItem = first;
+
+            Click(clouds, "button_MoveDown_Click");
+            Assert.Same(first, list.Items[1]);
+            Click(clouds, "button_CreateCloud_Click");
+            Assert.Equal(first.Handle, ((KEnvEffect)list.Items[1]).Handle);
             clouds.Close();
             Assert.Empty(Messages);
         }

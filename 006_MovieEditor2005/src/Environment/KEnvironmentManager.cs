@@ -242,6 +242,11 @@ namespace MovieEditor2005.Environment
             KEnvEffect other = same[pos + step];
             other.Index = same[pos].Index;
             same[pos].Index = index + step;
+            // 列表和引擎中也交换位置，重新读取后顺序不变
+            int nOther = m_SubEnvEffects.IndexOf(other);
+            m_SubEnvEffects[m_SubEnvEffects.IndexOf(same[pos])] = other;
+            m_SubEnvEffects[nOther] = same[pos];
+            CommandHelper.SwapEnvEffect(same[pos].Handle, other.Handle);
             return true;
         }
 
