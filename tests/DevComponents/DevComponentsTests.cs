@@ -26,9 +26,10 @@ namespace DevComponentsTests
             owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
-        /// <summary>A mouse click on a tree node as the TreeView reports it.</summary>
+        /// <summary>A mouse click on a tree node as the TreeView reports it: the press, then the node click.</summary>
         public static void ClickNode(TreeView tree, TreeNode view, MouseButtons button)
         {
+            Call(tree, "OnMouseDown", new MouseEventArgs(button, 1, view.Bounds.X + 2, view.Bounds.Y + 2, 0));
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(view, button, 1, view.Bounds.X + 2, view.Bounds.Y + 2) });
         }

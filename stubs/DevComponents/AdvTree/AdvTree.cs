@@ -344,12 +344,18 @@ namespace DevComponents.AdvTree
         /// <summary>With DoubleClickTogglesNode off, a double-click does not expand or collapse.</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            TreeNode view = base.GetNodeAt(e.X, e.Y);
             if (e.Clicks > 1)
             {
-                TreeNode view = base.GetNodeAt(e.X, e.Y);
                 m_DoubleClickExpanded = view == null ? (bool?)null : view.IsExpanded;
             }
             m_DoubleClicking = e.Clicks > 1 && !DoubleClickTogglesNode;
+            // The node is selected on the press, before Click and NodeClick, as handlers read SelectedNode.
+            Node node = view == null ? null : view.Tag as Node;
+            if (node != null && e.Button == MouseButtons.Left && MultiSelect && (ModifierKeys & Keys.Control) != 0)
+                ToggleNode(node);
+            else if (node != null && (e.Button == MouseButtons.Right || e.X >= view.Bounds.Left - (ImageList == null ? 0 : ImageList.ImageSize.Width + 3)))
+                SelectNode(node, eTreeAction.Mouse);
             base.OnMouseDown(e);
         }
 
@@ -405,7 +411,7 @@ namespace DevComponents.AdvTree
                 SetViewSelection(m_SelectedNode);
                 return;
             }
-            // Ctrl-clicks are handled on the click itself.
+            // Ctrl-clicks are handled on the press itself.
             if (MultiSelect && (ModifierKeys & Keys.Control) != 0)
                 return;
             Node node = e.Node == null ? null : e.Node.Tag as Node;
@@ -431,11 +437,6 @@ namespace DevComponents.AdvTree
             Node node = e.Node.Tag as Node;
             if (node == null)
                 return;
-            // The node is selected before NodeClick, as handlers read SelectedNode.
-            if (e.Button == MouseButtons.Left && MultiSelect && (ModifierKeys & Keys.Control) != 0)
-                ToggleNode(node);
-            else if (e.Button == MouseButtons.Right || e.X >= e.Node.Bounds.Left - (ImageList == null ? 0 : ImageList.ImageSize.Width + 3))
-                SelectNode(node, eTreeAction.Mouse);
             if (NodeClick != null)
                 NodeClick(this, new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, 0, e.X, e.Y));
             if (m_CheckClicked != node)
