@@ -1,5 +1,6 @@
 // Stands in for the tool chain's ResourcePackMaker: scans a source folder into Root\官方资源, saves
-// that pack to the out folder and leaves ResourceHelper.Instance holding the new entries.
+// that pack to the out folder and leaves ResourceHelper.Instance holding the new entries; a source
+// folder that does not exist is refused with a message box.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -61,6 +62,11 @@ namespace ResourcePackMaker
 
         void button_Make_Click(object sender, EventArgs e)
         {
+            if (!Directory.Exists(textBox_Source.Text))
+            {
+                MessageBox.Show(this, "目录不存在：" + textBox_Source.Text);
+                return;
+            }
             try
             {
                 ResourceHelper.Instance.ReFreshPackData(OfficialShellPath, m_SourceRoot, textBox_Source.Text);
