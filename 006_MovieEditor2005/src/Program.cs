@@ -13,6 +13,7 @@ namespace MovieEditor2005
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
 
             if (EditorLayer.Init())
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace AppFramework
 {
@@ -7,6 +8,7 @@ namespace AppFramework
         [STAThread]
         static void Main()
         {
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             KApp app = new KApp();
             if (app.Init())
                 app.Run();

@@ -14,6 +14,7 @@ namespace cstest
             Application.EnableVisualStyles();
             // These must run before any window is created, so they precede Run.
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             Application.Run(new EditForm());
         }
     }

@@ -13,6 +13,7 @@ namespace MovieEditorLauncher
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             Application.Run(new MainForm());
         }
     }
