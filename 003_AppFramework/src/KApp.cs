@@ -33,7 +33,8 @@ namespace AppFramework
             // next.
             KDataLayer.Instance.EvenManager = m_eventManager;
             // The editor layer needs the window handle, so the main window is created first.
-            EditorLayer.Init(m_MainWindow.Handle);
+            if (!EditorLayer.Init(m_MainWindow.Handle))
+                return false;
             LoadPlugin();
 
             m_MainWindow.CheckToolVisable();
