@@ -1,15 +1,35 @@
-// Stand-in for the KMovieEngineInteroperation engine wrappers: engine, model, base library, sound,
-// terrain editor and movie actor. No engine runs: they keep what they are given and hand it back,
-// return neutral values, never throw and raise no events.
+// Stand-in for the KMovieEngineInteroperation engine wrappers: engine, movie scene, model, base
+// library, sound, terrain editor and movie actor. No engine runs: they keep what they are given and
+// hand it back, return neutral values, never throw and raise no events; the movie scene hands the
+// view's input on to the movie editor, which raises the events.
 using System;
 using System.Collections.Generic;
 using System.IO;
 
 namespace KMovieEngineInteroperation
 {
-    /// <summary>The same engine as 007's: 006 hands it to the resource browsers.</summary>
+    /// <summary>
+    /// The same engine as 007's: 006 hands it to the resource browsers, which make their scenes
+    /// through the base type. The scene made through this type (SceneForm's) is the movie scene.
+    /// </summary>
     public class KGEngineCLR : MovieEngineCLR.KGEngineCLR
     {
+        public new MovieEngineCLR.KGSceneCLR NewEmptyScene()
+        {
+            KGMovieSceneCLR scene = new KGMovieSceneCLR();
+            scene.AttachScene(NewHandle());
+            return scene;
+        }
+    }
+
+    /// <summary>The movie scene: its input also goes to the movie editor (placing, deleting).</summary>
+    class KGMovieSceneCLR : MovieEngineCLR.KGSceneCLR
+    {
+        public override void ExecAction(int nAction, int nParam1, int nParam2, int nParam3)
+        {
+            base.ExecAction(nAction, nParam1, nParam2, nParam3);
+            KGMovieEditorCLR.s_SceneAction(nAction, nParam1);
+        }
     }
 
     public class KGModelCLR : MovieEngineCLR.KGModelCLR

@@ -1,5 +1,6 @@
 // Stand-in for the engine -> editor event interface of KMovieEngineInteroperation. Receivers are
-// registered with KGMovieEditorCLR.RegisterEventReceiver; the stand-in never raises an event.
+// registered with KGMovieEditorCLR.RegisterEventReceiver, which raises EEID_Object_Add,
+// EEID_Selected_Objects and EEID_Delete_Objects to them and no other event.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,7 +1,10 @@
 // Stand-in for KMovieEngineInteroperation.KGMovieEditorCLR, the movie editor command interface.
 // A property set through the command buffer is returned by the matching get (unknown -> zeros), a new
-// object or action gets a fresh id, options and post-render values read back as set. Nothing renders,
-// no event is raised, nothing throws.
+// object or action gets a fresh id, options and post-render values read back as set. Three events
+// reach the registered receivers: EEID_Object_Add when a left press in the movie scene places the
+// object in hand, EEID_Delete_Objects when the view deletes the selection, and EEID_Selected_Objects
+// whenever the selection changes (the selection commands; a selected object removed; the plot
+// cleared). Nothing renders, nothing throws.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +21,10 @@ namespace KMovieEngineInteroperation
         Dictionary<int, int> m_ScreenRefLines = new Dictionary<int, int>();
         byte[] m_EngineOption = new byte[Marshal.SizeOf(typeof(KMovieEngineOption))];
         List<KGEventReceiverCLR> m_Receivers = new List<KGEventReceiverCLR>();
+        List<uint> m_Selection = new List<uint>();
+
+        /// <summary>The movie scene's input (KGMovieSceneCLR) goes to the editor started last.</summary>
+        internal static Action<int, int> s_SceneAction = delegate { };
 
         public string StartupPath { get; private set; }
         public int IsFullScreen { get; private set; }
@@ -48,6 +55,62 @@ namespace KMovieEngineInteroperation
         {
             StartupPath = strStartupPath;
             IsFullScreen = nIsFullScreen;
+            s_SceneAction = OnSceneAction;
+        }
+
+        /// <summary>
+        /// nAction is an EXEACTION code: a left press (19, LEFE_KEY_DOWN with nPress 1) places the
+        /// object in hand with a neutral transform and empties the hand; the view's delete (53,
+        /// DELETE) deletes the selection.
+        /// </summary>
+        void OnSceneAction(int nAction, int nPress)
+        {
+            if (nAction == 19 && nPress == 1 && ObjInHand != null)
+            {
+                KEventArg arg = new KEventArg();
+                arg.nEventId = (int)EnumEventID.EEID_Object_Add;
+                arg.nInstanceType = ObjInHandArg.nInstanceType;
+                arg.nInstanceID = (uint)MovieEngineCLR.KGEngineCLR.NewHandle();
+                arg.nTag = ObjInHandArg.nObjType;
+                arg.nPropertyType = ObjInHandArg.nResourceType;
+                arg.nPropertyID = (uint)ObjInHandArg.nResourceId;
+                ObjInHand = null;
+                // RTS_Movie: translation 0, scaling 1, rotation 0
+                RaiseEvent(arg, new float[] { 0, 0, 0, 1, 1, 1, 0, 0, 0 });
+            }
+            else if (nAction == 53)
+            {
+                // each object the editor then removes leaves the selection (ACTION_REMOVE_OBJECT)
+                KEventArg arg = new KEventArg();
+                arg.nEventId = (int)EnumEventID.EEID_Delete_Objects;
+                arg.nTag = m_Selection.Count;
+                RaiseEvent(arg, m_Selection.ToArray());
+                m_Selection.Clear();
+            }
+        }
+
+        /// <summary>EEID_Selected_Objects with the selection (instance type 0: objects).</summary>
+        void ReportSelection()
+        {
+            KEventArg arg = new KEventArg();
+            arg.nEventId = (int)EnumEventID.EEID_Selected_Objects;
+            arg.nTag = m_Selection.Count;
+            RaiseEvent(arg, m_Selection.ToArray());
+        }
+
+        /// <summary>Hands arg to every receiver, with data copied to native memory as its buffer.</summary>
+        void RaiseEvent(KEventArg arg, Array data)
+        {
+            byte[] bytes = new byte[Buffer.ByteLength(data)];
+            Buffer.BlockCopy(data, 0, bytes, 0, bytes.Length);
+            arg.pbyBuffer = Marshal.AllocHGlobal(bytes.Length);
+            Marshal.Copy(bytes, 0, arg.pbyBuffer, bytes.Length);
+            IntPtr pArg = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(KEventArg)));
+            Marshal.StructureToPtr(arg, pArg, false);
+            foreach (KGEventReceiverCLR receiver in m_Receivers)
+                receiver.OnReceive(pArg);
+            Marshal.FreeHGlobal(pArg);
+            Marshal.FreeHGlobal(arg.pbyBuffer);
         }
 
         public void UnInit() { }
@@ -101,6 +164,8 @@ namespace KMovieEngineInteroperation
                             if (key.Item2 == nID && key.Item1 != (int)EnumInstanceType.EIT_Editor)
                                 m_Properties.Remove(key);
                         }
+                        if (m_Selection.Remove(nID))
+                            ReportSelection();
                     }
                     break;
                 case ACTION_TYPE.ACTION_SETPROPERTY:
@@ -120,6 +185,25 @@ namespace KMovieEngineInteroperation
                         m_Properties.TryGetValue(Key(arg.nInstanceType, arg.nInstanceID, arg.nPropertyType, arg.nPropertyID), out value);
                         WriteBuffer(arg.pbyBuffer, arg.nBufferLength, value);
                     }
+                    break;
+                // the selection as the commands set it (nTag: EnumSelectionOption, MSO_ADD adds to
+                // it); ACTION_SETSEL_OBJECTS has a 4-byte count, then the ids, in its buffer
+                case ACTION_TYPE.ACTION_SETSEL_OBJECT:
+                case ACTION_TYPE.ACTION_SETSEL_OBJECTS:
+                    {
+                        if (arg.nTag != (int)EnumSelectionOption.MSO_ADD)
+                            m_Selection.Clear();
+                        if (arg.nActionType == (int)ACTION_TYPE.ACTION_SETSEL_OBJECT)
+                            m_Selection.Add(arg.nInstanceID);
+                        byte[] data = ReadBuffer(arg.pbyBuffer, arg.nBufferLength);
+                        for (int i = 4; i < data.Length; i += 4)
+                            m_Selection.Add(BitConverter.ToUInt32(data, i));
+                        ReportSelection();
+                    }
+                    break;
+                case ACTION_TYPE.ACTION_CLEAR_PLOT:
+                    m_Selection.Clear();
+                    ReportSelection();
                     break;
                 case ACTION_TYPE.ACTION_ACTOR_BONE_GET_RELATIVE_POS:
                     WriteBuffer(arg.pbyBuffer, arg.nBufferLength, null);

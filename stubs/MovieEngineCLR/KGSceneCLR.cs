@@ -1,5 +1,6 @@
 // Stand-in for MovieEngineCLR.KGSceneCLR (an engine scene with its output windows). Hands out fresh
-// ids and handles, keeps the floor settings, renders and loads nothing.
+// ids and handles, keeps the floor settings, renders and loads nothing. ExecAction is virtual so that
+// the movie scene of KMovieEngineInteroperation can hand the view's input on to the movie editor.
 using System;
 using System.Collections.Generic;
 
@@ -27,7 +28,7 @@ namespace MovieEngineCLR
         public void OnResizeWindow() { }
         public void ReleaseScene() { m_ModelHandles.Clear(); }
 
-        public void ExecAction(int nAction, int nParam1, int nParam2, int nParam3) { LastAction = nAction; }
+        public virtual void ExecAction(int nAction, int nParam1, int nParam2, int nParam3) { LastAction = nAction; }
 
         public long LoadModel(string strFile, int nColorIndex)
         {

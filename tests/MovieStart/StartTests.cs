@@ -3,9 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.AdvTree;
 using MovieEditor2005;
 using MovieEditor2005.DataLayer;
 using MovieEditor2005.History;
+using MovieEditor2005.ObjectPack;
 using MovieEngineCLR;
 using Xunit;
 
@@ -122,6 +124,45 @@ namespace Tests.MovieStart
                 opened.Close();
                 Assert.True(opened.IsDisposed, item.Text);
             }
+        }
+
+        static T Private<T>(object obj, string name)
+        {
+            return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        static string[] PackMenuList(MainForm main)
+        {
+            Menu(main, "打包物件").PerformClick();
+            PackObjectPanel panel = Application.OpenForms.OfType<PackObjectPanel>().Single();
+            return Private<ListView>(panel, "listViewEx_SubObject").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
+        // Select and pack job: a multi-selection in the hierarchy reaches the view through the
+        // engine, 打包物件 lists it, and 打包 puts the others under the parent chosen there
+        [Fact]
+        public void HierarchySelection_ListedByPackMenu_PackedUnderParent()
+        {
+            MainForm main = Start();
+            KElement group = AddElement(EnumObjectType.MOT_GROUP, "组", 0);
+            KElement a = AddElement(EnumObjectType.MOT_NORMAL, "甲", 0);
+            KElement b = AddElement(EnumObjectType.MOT_NORMAL, "乙", 0);
+            ElementHierarchyPanel hierarchy = new ElementHierarchyPanel();
+            hierarchy.Show(main);
+            AdvTree tree = Private<AdvTree>(hierarchy, "advTree_Element");
+            MethodInfo ctrlClick = typeof(AdvTree).GetMethod("ToggleNode", BindingFlags.NonPublic | BindingFlags.Instance);
+            tree.SelectedNode = tree.FindNodeByName(group.MovieObject.Name);
+            ctrlClick.Invoke(tree, new object[] { tree.FindNodeByName(a.MovieObject.Name) });
+            ctrlClick.Invoke(tree, new object[] { tree.FindNodeByName(b.MovieObject.Name) });
+
+            Assert.Equal(new[] { "组", "甲", "乙" }, PackMenuList(main));
+            PackObjectPanel panel = Application.OpenForms.OfType<PackObjectPanel>().Single();
+            Private<ListView>(panel, "listViewEx_SubObject").Items[0].Selected = true;
+            Private<Button>(panel, "button_SelectParent").PerformClick();
+            Private<Button>(panel, "button_Pack").PerformClick();
+            Assert.Equal(group.ID, a.ParentID);
+            Assert.Equal(group.ID, b.ParentID);
+            hierarchy.Close();
         }
 
         [Fact]

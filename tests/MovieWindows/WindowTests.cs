@@ -270,7 +270,7 @@ namespace Tests.MovieWindows
         }
 
         [Fact]
-        public void Actors_NewSelectRenameOnPlaceDelete()
+        public void Actors_NewSelectRenameOnPlaceDelete_PlacedByPressInView()
         {
             Answer = f =>
             {
@@ -298,7 +298,7 @@ namespace Tests.MovieWindows
             Assert.Equal("未选择角色", label.Text);
 
             // an actor file under <StartupPath>\Source is loaded and put in the scene: the check tool
-            // adds the new file to the resources and the engine gets it in hand
+            // adds the new file to the resources, and the next press in the view places it, once
             Messages.Clear();
             string startupPath = EditorLayer.m_StartupPath;
             EditorLayer.m_StartupPath = Path.Combine(Path.GetTempPath(), "movie-windows-actor");
@@ -311,7 +311,14 @@ namespace Tests.MovieWindows
                 tree.SelectedNode = tree.Nodes[0];
                 Assert.Equal("英雄", tree.Nodes[0].Text);
                 Click(list, "button_Place_Click");
-                Assert.EndsWith("英雄.actor", EngineLayer.atlEditor.ObjInHand);
+                OutLineView outline = new OutLineView();
+                SceneForm scene = new SceneForm();
+                MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0);
+                Call(scene.viewControlForm, "panelEx1_MouseDown", null, press);
+                Call(scene.viewControlForm, "panelEx1_MouseDown", null, press);
+                KElement actor = Elements(EnumObjectType.MOT_ACTOR).Single();
+                Assert.StartsWith("演员_英雄_", actor.MovieObject.Text);
+                Assert.NotNull(Field<AdvTree>(outline, "advTreeItem").FindNodeByName(actor.MovieObject.Name));
                 Assert.Empty(Messages);
             }
             finally
@@ -332,11 +339,31 @@ namespace Tests.MovieWindows
             Call(view, "_OnKeyDown", Keys.W);
             Assert.Equal((int)EXEACTION.GO_FORWARD, engineScene.LastAction);
 
+            // selected in the hierarchy, the engine reports it to the view; Ctrl+C, Ctrl+V copy it
             KElement element = AddElement(EnumObjectType.MOT_NORMAL, "物件");
-            PlotDataManager.Instance.UpdateAllView(null, new PlotEventArg(ViewEventId.ElementsSelected, new ElementsSelectedParam(new List<uint> { element.ID })));
+            AdvTree hierarchy = Field<AdvTree>(new ElementHierarchyPanel(), "advTree_Element");
+            hierarchy.SelectedNode = hierarchy.FindNodeByName(element.MovieObject.Name);
             KCopyManager.Instance.Copy(scene.SelectedElements);
             KCopyManager.Instance.Paste();
             Assert.Equal(2, Elements(EnumObjectType.MOT_NORMAL).Length);
+        }
+
+        // Delete job: Delete in the view deletes the element selected in the outline, and only it
+        [Fact]
+        public void Viewport_DeleteRemovesSelectedElement()
+        {
+            KElement actor = AddElement(EnumObjectType.MOT_ACTOR, "演员甲");
+            KElement other = AddElement(EnumObjectType.MOT_ACTOR, "演员乙");
+            OutLineView outline = new OutLineView();
+            SceneForm scene = new SceneForm();
+            AdvTree tree = Field<AdvTree>(outline, "advTreeItem");
+            tree.SelectedNode = tree.FindNodeByName(actor.MovieObject.Name);
+
+            Call(scene.viewControlForm, "_OnKeyUp", Keys.Delete);
+            Assert.Null(PlotDataManager.Instance.PlotData.GetElement(actor.ID));
+            Assert.Null(tree.FindNodeByName(actor.MovieObject.Name));
+            Assert.Same(other, Elements(EnumObjectType.MOT_ACTOR).Single());
+            Assert.Empty(scene.SelectedElements);
         }
     }
 }
