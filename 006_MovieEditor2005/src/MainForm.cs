@@ -26,6 +26,7 @@ namespace MovieEditor2005
         private SceneForm   m_SceneForm     = null;
         private AinmationControl m_AinmationControl = null;
         private CreateTrack m_CreateTrack           = null;
+        private PackObjectPanel m_PackObjectPanel   = null;
         private CameraForm  m_CameraForm    = null;
         private OutLineView m_OutLineView   = null;
         private Panel       m_RightPanel    = new Panel();
@@ -101,7 +102,7 @@ namespace MovieEditor2005
             EnableAllResource(resourceView.EnableResource);
             leftPanel.Controls.Add(resourceView);
             resourceView.InitExplorer();
-            DockForm(new KPlayerCheckTool(), leftPanel, DockStyle.Top).Height = 400;
+            DockForm(new KPlayerCheckTool(), leftPanel, DockStyle.Top);
 
             AddWindowMenu("资源浏览器", delegate
             {
@@ -122,11 +123,16 @@ namespace MovieEditor2005
             AddWindowMenu("地形", delegate { return new TerrainForm(); });
             AddWindowMenu("录制序列帧", delegate { return new MovieRecPanel(m_SceneForm); });
             AddWindowMenu("分辨率", delegate { return new KSolutionRatePanel(m_SceneForm); });
-            AddWindowMenu("打包物件", delegate
+            // 打包面板每次都取当前的选择：关掉上次的面板，重新创建
+            m_WindowMenu.DropDownItems.Add("打包物件", null, delegate
             {
-                PackObjectPanel packPanel = new PackObjectPanel();
-                packPanel.Init(m_SceneForm.SelectedElements);
-                return packPanel;
+                if (m_PackObjectPanel != null)
+                {
+                    m_PackObjectPanel.Close();
+                }
+                m_PackObjectPanel = new PackObjectPanel();
+                m_PackObjectPanel.Init(m_SceneForm.SelectedElements);
+                m_PackObjectPanel.Show(this);
             });
             AddWindowMenu("路径工具", delegate
             {

@@ -165,6 +165,21 @@ namespace Tests.MovieStart
             hierarchy.Close();
         }
 
+        // 打包物件 takes the selection of the moment each time it is chosen
+        [Fact]
+        public void PackMenu_ListsCurrentSelectionEachTime()
+        {
+            MainForm main = Start();
+            KElement a = AddElement(EnumObjectType.MOT_NORMAL, "甲", 0);
+            KElement b = AddElement(EnumObjectType.MOT_NORMAL, "乙", 0);
+
+            CommandHelper.SelectedObj(a.MovieObject.ID, EnumSelectionOption.MSO_DEFAULT);
+            Assert.Equal(new[] { "甲" }, PackMenuList(main));
+            CommandHelper.SelectedObj(b.MovieObject.ID, EnumSelectionOption.MSO_DEFAULT);
+            Assert.Equal(new[] { "乙" }, PackMenuList(main));
+            Application.OpenForms.OfType<PackObjectPanel>().Single().Close();
+        }
+
         [Fact]
         public void VersionCheck_FailedDownloadIsNotOld()
         {
