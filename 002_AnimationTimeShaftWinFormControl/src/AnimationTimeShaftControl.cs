@@ -1108,19 +1108,17 @@ namespace AnimationTimeShaftWinFormControl
         private System.Windows.Forms.MouseEventArgs MouseButtonEventArgs2MouseEventArgs(System.Windows.Input.MouseButtonEventArgs e)
         {
             MouseButtons button = MouseButtons.None;
-            // These checks read the live state of each button, not the button that changed. They
-            // stop at the first pressed one, so when several are held the order Left, Middle,
-            // Right decides which is reported. If none is pressed at the time of the event, the
-            // button stays None.
-            if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed)
+            // These checks read the button that changed, so a press or a release reports that
+            // button whatever other buttons are held. For any other button the value stays None.
+            if (e.ChangedButton == System.Windows.Input.MouseButton.Left)
             {
                 button = MouseButtons.Left;
             }
-            else if (e.MiddleButton == System.Windows.Input.MouseButtonState.Pressed)
+            else if (e.ChangedButton == System.Windows.Input.MouseButton.Middle)
             {
                 button = MouseButtons.Middle;
             }
-            else if (e.RightButton == System.Windows.Input.MouseButtonState.Pressed)
+            else if (e.ChangedButton == System.Windows.Input.MouseButton.Right)
             {
                 button = MouseButtons.Right;
             }
