@@ -20,9 +20,9 @@ namespace CyneDor
         {
             // The shared buffer is refilled on every call.
             GetKeyboardState(keyboard);
-            // This compares the whole byte to 1, so it looks at both the high "pressed" bit and
-            // the low toggle bit together.
-            return keyboard[nKey] == 1;
+            // This tests only the high "pressed" bit of the byte; the low toggle bit
+            // is ignored.
+            return (keyboard[nKey] & 0x80) != 0;
         }
 
         public static bool IsCtrlPressed()
