@@ -90,6 +90,7 @@ namespace CyneDor
             {
                 m_Scene.Uninit();
                 m_Scene = null;
+                m_History = null;
             }
 
             if (m_EventManager != null)
