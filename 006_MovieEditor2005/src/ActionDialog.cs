@@ -366,11 +366,12 @@ namespace MovieEditor2005
 
             KMovieEngineInteroperation.KGModelCLR model = new KMovieEngineInteroperation.KGModelCLR();
             // The face animation name is made from the motion's suffix on this specific model.
-            // This model is never released here, whereas ShowAnimationDialog does release its
+            // This model is released once the name is read, as ShowAnimationDialog does with its
             // model.
             model.LoadModel(modelPath);
            
             model.GetFaceAnimation(pFaceInfo.Suffix,ref aniName);
+            model.ReleaseModel();
             FaceAniType = pFaceInfo.Name;
 
             return true;
