@@ -131,6 +131,7 @@ namespace MovieEditor2005
  
             this.textBoxBindObjectName.Text = element.MovieObject.Text;
             this.textBoxBind.Text = bindName;
+            this.m_lookAtBindName = bindName;
  
             DialogResult dr = this.ShowDialog();
 
