@@ -1019,6 +1019,10 @@ namespace MovieEditor2005
                                 ListValue.Add(new KValue(EnumPropertyType.EPT_Action_ActiveCameraElementID, selecteItem));
                                 ListValue.Add(new KValue(EnumPropertyType.EPT_ActionLength, 1.0f));
                             }
+                            else
+                            {
+                                return;
+                            }
                         }
                         break;
                     //背景音乐
@@ -1524,13 +1528,14 @@ namespace MovieEditor2005
         }
 
         /// <summary>
-        /// A sequence group must be selected before this is called; the method does not check for
-        /// one.
+        /// With no sequence group selected, nothing is added.
         /// </summary>
         private void AddScriptAction(KScript script)
         {
             int nFrame = PlotDataManager.Instance.TimeShaft;
             SequenceGroupElement sequenceGroupElement = this.GetSelectedSequenceGroupElement();
+            if (null == sequenceGroupElement)
+                return;
             ElementTag tag = (ElementTag)sequenceGroupElement.Data;
             string strPrefix1 = Helper.GetActionPrefix(EnumActionType.EAT_Script); // Script动作名前缀
             string strActionText = strPrefix1 + "_" + FileHelper.GetFileNameNoExt(script.Name);                 //  动作显示名

@@ -75,6 +75,13 @@ namespace Tests.MovieAnimation
                 Assert.Equal(expected.Skip(1), script.Params.Keys.OrderBy(k => k, StringComparer.Ordinal));
             }
             Assert.Empty(Dialogs);
+
+            // with no sequence group selected a script button adds nothing
+            using (AinmationControl control = new AinmationControl())
+            {
+                Field<ButtonItem>(control, "buttonItemGroupScript").RaiseClick();
+            }
+            Assert.Empty(View.Of(ViewEventId.ActionAdded));
         }
     }
 }
