@@ -2011,7 +2011,7 @@ namespace MovieEditor2005
                             pObjSelPanel.Location = Control.MousePosition;
                             if (pObjSelPanel.ShowDialog() != DialogResult.OK)
                             {
-                                break;
+                                return;
                             }
                             int id = (int)pObjSelPanel.SelectElementID;
                             listArg.Add(new KValue(EnumPropertyType.EPT_Action_ActiveCameraElementID, id));
@@ -2158,7 +2158,7 @@ namespace MovieEditor2005
                             pObjSelPanel.Location = Control.MousePosition;
                             if (pObjSelPanel.ShowDialog() != DialogResult.OK)
                             {
-                                break;
+                                return;
                             }
                             int id = (int)pObjSelPanel.SelectElementID;
                             listArg.Add(new KValue(EnumPropertyType.EPT_Action_ActiveCameraElementID, id));
