@@ -176,6 +176,8 @@ namespace MovieEditor2005
                             // second time.
                             this.m_uCurSelElementId = element.ID;
                             CommandHelper.SetActiveCamera(element.MovieObject.ID);
+                            CommandHelper.SynchronizeCamera(element.MovieObject.ID, -1);
+                            RefreshParam();
 
                             DevComponents.AdvTree.Node selNode = this.advTreeCamera.FindNodeByName(element.MovieObject.Name);
                             if ((object)selNode != null)
@@ -476,8 +478,9 @@ namespace MovieEditor2005
 
         public void ClearData()
         {
-            // Only the tree and label are cleared; editor camera properties and slider values
-            // remain.
+            // Only the tree, label and current camera ID are cleared; editor camera properties
+            // and slider values remain.
+            this.m_uCurSelElementId = UInt32.MaxValue;
             this.advTreeCamera.Nodes.Clear();
             this.labelXCamera.Text = string.Empty;
         }
