@@ -1380,6 +1380,7 @@ namespace MovieEditor2005
 
             InteractiveHelper<KMovieCommandArg> Helper = new InteractiveHelper<KMovieCommandArg>();
             Helper.OnAction( ref sArg, EngineLayer.atlEditor.OnDataAction);
+            DataBuffer.FreeHGlobal();
         }
 
         /// <summary>
