@@ -963,9 +963,9 @@ namespace MovieEditor2005
                 this.checkBox_clockWise.Checked = (bool)CommandHelper.GetObjectProperty(track.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_IfColockWise, 0);
                
                 // A stored ratio at or below 1 is placed on the negative half of the slider, so
-                // 0.5 gives -25 and 1 gives 0. A ratio above 1 is multiplied by 10. Assigning the
-                // slider can raise its ValueChanged handler, which stores the ratio computed from
-                // the new position.
+                // 0.5 gives -25 and 1 gives 0. A ratio above 1 has 1 taken off and is multiplied
+                // by 10, so 2 gives 10. Assigning the slider can raise its ValueChanged handler,
+                // which stores the ratio computed from the new position.
                 float EndRadius= (float)CommandHelper.GetObjectProperty(track.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_EndRadiusRadio, 0);
                 if(EndRadius <=1)
                 {
@@ -973,7 +973,7 @@ namespace MovieEditor2005
                 }
                 else
                 {
-                    this.slider_EndRadius.Value = (int)(EndRadius * 10);
+                    this.slider_EndRadius.Value = (int)((EndRadius - 1) * 10);
                 }
             }
             else

@@ -251,6 +251,18 @@ namespace Tests.MovieAnimation
             Manager.ChangeObjectValue(null, track.MovieObject.ID, EnumPropertyType.EPT_Data_Track_KeyPoint, faster, true);
             Assert.Equal("3.000", Find<TextBoxX>(panel, "textBox_Speed").Text);
             panel.Close();
+
+            // a helix's end-radius ratio above 1 reads back unchanged when the track is chosen again
+            Field<DevComponents.DotNetBar.ButtonItem>(tool, "buttonItem_Helix").RaiseClick();
+            uint helixId = Field<uint>(tool, "m_TrackElementId");
+            KElement helix = Manager.PlotData.GetElement(helixId);
+            Field<Slider>(tool, "slider_EndRadius").Value = 10;
+            DevComponents.AdvTree.AdvTree tree = Field<DevComponents.AdvTree.AdvTree>(tool, "advTree1");
+            DevComponents.AdvTree.Node node = tree.Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => (uint)n.Tag == helixId);
+            tree.SelectedNode = null;
+            tree.SelectedNode = node;
+            Assert.Equal(2f, CommandHelper.GetObjectProperty(helix.MovieObject.ID, EnumPropertyType.EPT_DATATRACK_EXPARAM_EndRadiusRadio, 0));
+            Assert.Equal(10, Field<Slider>(tool, "slider_EndRadius").Value);
             tool.Close();
             Assert.Empty(Dialogs);
         }
