@@ -1071,7 +1071,7 @@ namespace MovieEditor2005
                     ccc.Add(cp);
                 }
             }
-            ccc.DisplayValue = value.Substring(0, value.Length - 1);
+            ccc.DisplayValue = value.Length > 0 ? value.Substring(0, value.Length - 1) : value;
             return ccc;
         }
         //////////////////////////////////////////////////////////////////////////////////////
