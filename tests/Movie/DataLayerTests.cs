@@ -107,6 +107,8 @@ namespace Tests.Movie
             AddKeyTrack(child, 2, 10);
             Manager.PackObject(null, parent.MovieObject.ID, child.MovieObject.ID, false, true);
             KHistoryManager.Instance.ClearHistory();
+            // an id with no element removes nothing and leaves no undo group open
+            Manager.RemoveElement(child.ID + 100, null);
             KTRSValue trs = (KTRSValue)((KTRSValue)child.MovieObject[EnumPropertyType.EPT_Object_Trans]).Clone();
             trs.TranZ = 9;
             Manager.ChangeObjectValue(null, child.MovieObject.ID, EnumPropertyType.EPT_Object_Trans, trs, true);

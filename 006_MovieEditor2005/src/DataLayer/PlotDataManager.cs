@@ -365,7 +365,7 @@ namespace MovieEditor2005.DataLayer
         public void RemoveElementByObjectId(uint nObjectId, Object sender)
         {
             // Parent unbinding, child removals and this removal form one undo group. EndGroup runs
-            // after the try/catch, so an early return or exception still closes it.
+            // in the finally block, so an early return or exception still closes it.
             KHistoryManager.Instance.BeginGroup("删除物件");
             try
             {
@@ -410,7 +410,10 @@ namespace MovieEditor2005.DataLayer
                 string errStr = "PlotDataManager::RemoveElementByObjectId :" + ex.Message;
                 MessageBox.Show(errStr);
             }
-            KHistoryManager.Instance.EndGroup();
+            finally
+            {
+                KHistoryManager.Instance.EndGroup();
+            }
         }
 
         public void RemoveElement(uint nElementId, Object sender)
@@ -453,7 +456,10 @@ namespace MovieEditor2005.DataLayer
                 string errStr = "PlotDataManager::RemoveElement :" + ex.Message;
                 MessageBox.Show(errStr);
             }
-            KHistoryManager.Instance.EndGroup();
+            finally
+            {
+                KHistoryManager.Instance.EndGroup();
+            }
         }
 
         bool ValueEquals(EnumPropertyType propertyType, Object oldValue, Object value)
