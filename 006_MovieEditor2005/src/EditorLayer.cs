@@ -146,7 +146,7 @@ namespace MovieEditor2005
             // Reuses the same buffer, which ReadIniFile overwrites. The values are read only after
             // the working folder is settled.
             FileHelper.ReadIniFile("General", "FrameRate", "30.0", s, MAX_PATH, strIniPath);
-            m_fFrameRateInConfig = float.Parse(s.ToString().Trim());
+            m_fFrameRateInConfig = float.Parse(s.ToString().Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
             FileHelper.ReadIniFile("General", "OpenDump", "1", s, MAX_PATH, strIniPath);
             m_bOpenDumper = (int.Parse(s.ToString().Trim()) != 0);
