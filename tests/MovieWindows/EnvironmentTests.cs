@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
+using MovieEditor2005.DataLayer;
 using MovieEditor2005.Environment;
 using Xunit;
 
@@ -32,6 +33,10 @@ namespace Tests.MovieWindows
             list.SelectedItem = first;
             Field<TextBoxX>(clouds, "textBox_Height").Text = "500";
             Assert.Equal(500f, ((KEnvEffectStruct_Cloud)first.Data).m_fHeight);
+            // a scene load refreshes the window and leaves the stored values as they are
+            Field<TextBoxX>(clouds, "textBox_Height").Text = "12.345";
+            KEnvironmentManager.Instance.UpdateView(null, new PlotEventArg(ViewEventId.AfterLoadScene, null));
+            Assert.Equal(12.345f, ((KEnvEffectStruct_Cloud)first.Data).m_fHeight);
             sky.Close();
             clouds.Close();
             Assert.Empty(Messages);

@@ -371,15 +371,15 @@ namespace MovieEditor2005.Environment
                 this.textBox_ColorMapPath2.Text = (string)Action[EnumPropertyType.EPT_Action_EnvCloud_ColorTex1];
             }
 
-            this.textBox_TexBlendRatio.Text = DescSturct.m_fBlendTexRatio.ToString("f2");
+            this.textBox_TexBlendRatio.Text = DescSturct.m_fBlendTexRatio.ToString("R");
             this.textBox_MaskMapPath.Text = DescSturct.m_tszMaskMapPath;
-            this.textBox_Height.Text = DescSturct.m_fHeight.ToString("f2");
+            this.textBox_Height.Text = DescSturct.m_fHeight.ToString("R");
             this.textBox_UVRepeat.Text = DescSturct.m_nUVRepeat.ToString();
-            this.textBox_Speed.Text = DescSturct.m_fSpeed.ToString("f2");
-            this.textBox_Visibility.Text = DescSturct.m_fVisibility.ToString("f2");
-            this.textBox_Size.Text = DescSturct.m_fSize.ToString("f2");
-            this.textBox_AlphaRef.Text = DescSturct.m_fAlphaRef.ToString("f2");
-            this.textBox_TexFector.Text = DescSturct.m_fTexFector.ToString("f2");
+            this.textBox_Speed.Text = DescSturct.m_fSpeed.ToString("R");
+            this.textBox_Visibility.Text = DescSturct.m_fVisibility.ToString("R");
+            this.textBox_Size.Text = DescSturct.m_fSize.ToString("R");
+            this.textBox_AlphaRef.Text = DescSturct.m_fAlphaRef.ToString("R");
+            this.textBox_TexFector.Text = DescSturct.m_fTexFector.ToString("R");
             checkBoxX_EnableControlColor.Checked = (DescSturct.m_bEnableControlColor == 0) ? false : true;
             // 颜色
 
@@ -728,8 +728,8 @@ namespace MovieEditor2005.Environment
             {
                 float fTemp = float.Parse(this.textBox_Height.Text);
                 // Skips the update when the box holds the stored value, as it does right after
-                // FillCtr fills it. With "f2" formatting a stored 12.345 is shown as "12.35",
-                // which differs and is written back as 12.35.
+                // FillCtr fills it. With "R" formatting the shown text parses back to exactly
+                // the stored value.
                 if (fTemp == Desc.m_fHeight)
                     return;
                 Desc.m_fHeight = fTemp;
