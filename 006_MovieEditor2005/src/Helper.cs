@@ -817,7 +817,7 @@ namespace MovieEditor2005
         {
             double fLen;
 
-            // fLen is computed but not used.
+            // fLen is used below to normalise the vertical component.
             fLen = Math.Sqrt(f3.x * f3.x + f3.y * f3.y + f3.z * f3.z);
 
             if (0 == f3.x && 0 == f3.z)
@@ -837,9 +837,9 @@ namespace MovieEditor2005
             Vector.y = f3.z;
             Vector.z = f3.y;
 
-            // Acos is taken of the raw component divided by 1, so only a unit-length input gives a
-            // correct angle; a component above 1 gives NaN.
-            float VerticalAngle = (float)Math.Acos(Vector.z / 1);
+            // Acos is taken of the component divided by the vector length, so any length gives the
+            // same angle.
+            float VerticalAngle = (float)Math.Acos(Vector.z / fLen);
             float fTangent = 0;
             if (0 != Vector.x)
                 fTangent = (float)Math.Atan(Vector.y / Vector.x);
