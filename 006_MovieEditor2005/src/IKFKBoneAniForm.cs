@@ -1812,9 +1812,8 @@ namespace MovieEditor2005
                     if (m_MapFkBoneEditData.ContainsKey(timeLine.Name))
                     {
                         float3 rotValue = m_MapFkBoneEditData[timeLine.Name];
-                        // The stored degrees go to RotateBone unconverted here, whereas the slider
-                        // paths convert them to radians first.
-                        CommandHelper.RotateBone(timeLine.Name, rotValue.x, rotValue.y, rotValue.z);
+                        // The stored degrees are converted to radians, as in the slider paths.
+                        CommandHelper.RotateBone(timeLine.Name, rotValue.x * 3.1415926f / 180.0f, rotValue.y * 3.1415926f / 180.0f, rotValue.z * 3.1415926f / 180.0f);
                     }
                     else
                     {
@@ -2058,6 +2057,7 @@ namespace MovieEditor2005
             AddFKBoneNode(nodeName, (int)node.Tag, timeLine.LineID);
 
             // 设置骨骼旋转初始值为0
+            m_MapFkBoneEditData[nodeName] = new float3();
             slider_RotX.Value = 0;
             slider_RotY.Value = 0;
             slider_RotZ.Value = 0;
@@ -2322,7 +2322,7 @@ namespace MovieEditor2005
             CurveDataManage.SetTreeViewItemChecked(m_SelectedLineIDs, true);
             m_bEnableCurrentLineChanged = true;
 
-            Node nd = advTreeBone.FindNodeByName(advTreeFK.SelectedNode.Name);
+            Node nd = advTreeFK.SelectedNode == null ? null : advTreeBone.FindNodeByName(advTreeFK.SelectedNode.Name);
             if (nd != null)
             {
                 advTreeBone.SelectedNode = nd;
