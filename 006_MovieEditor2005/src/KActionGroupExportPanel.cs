@@ -214,9 +214,11 @@ namespace MovieEditor2005
             openFileDialog1.Filter = "noName (*.mani)|*.mani";
             openFileDialog1.Multiselect = true;
             openFileDialog1.FileName = "";
-            // The dialog's result is not checked; on cancel FileNames holds no entries, so the
-            // loop adds nothing.
-            openFileDialog1.ShowDialog();
+            // On cancel nothing is added.
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             // Choosing the same file twice adds a second entry, and both are exported.
             foreach (string strFileName in openFileDialog1.FileNames)
             {
