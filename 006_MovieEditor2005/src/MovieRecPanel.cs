@@ -166,6 +166,7 @@ namespace MovieEditor2005
             }
 
             this.Enabled = true;
+            button_Play.Enabled = true;
 
             if (nNewState == EnumMovieEditorState.MES_REC)
             {
@@ -320,9 +321,16 @@ namespace MovieEditor2005
             else
             {
                 //转输出分辨率
+                int nHeight;
+                int nWidth;
+                float fFPS;
+                if (!int.TryParse(textBox_Height.Text, out nHeight) || !int.TryParse(textBox_Width.Text, out nWidth) || !float.TryParse(textBox_Inv.Text, out fFPS))
+                {
+                    // Reports the parse error and writes nothing.
+                    button_Rec_Click(sender, e);
+                    return;
+                }
                 m_Parent.GetResolutionRatio(out m_nMainWindowHeight, out m_nMainWindowWidth, out m_bMainWindowMax);
-                int nHeight = int.Parse(textBox_Height.Text);
-                int nWidth = int.Parse(textBox_Width.Text);
                 // Height goes first, matching the order SetResolutionRatio and GetResolutionRatio
                 // use everywhere in this class.
                 m_Parent.SetResolutionRatio(nHeight, nWidth, false);
