@@ -229,8 +229,8 @@ namespace MovieEditor2005.ObjectPack
         private void advTree_Element_BeforeNodeDrop(object sender, TreeDragDropEventArgs e)
         {
             // Both the unpack and the pack of one drop are recorded as a single undo step.
-            // EndGroup is called after the try/catch, so the group is closed even when an
-            // exception is shown.
+            // EndGroup is called in the finally block, so the group is closed even when an
+            // exception is shown or the drop is cancelled.
             KHistoryManager.Instance.BeginGroup("改变层级");
             try
             {
@@ -308,7 +308,10 @@ namespace MovieEditor2005.ObjectPack
             {
                 MessageBox.Show("ObjectPack::advTree_Element_BeforeNodeDrop " + ex.Message, "错误");
             }
-            KHistoryManager.Instance.EndGroup();
+            finally
+            {
+                KHistoryManager.Instance.EndGroup();
+            }
         }
 
         private void ElementHierarchyPanel_FormClosing(object sender, FormClosingEventArgs e)
