@@ -59,6 +59,8 @@ namespace MovieEditor2005
             {
                 path = CommandHelper.GetDependModelName(resInfo.Path);
                 resInfo = ResourcePack.ResourceHelper.Instance.GetResource(path);
+                if (resInfo == null)
+                    return;
             }
             KResourcePack pack = null;
             KResourcePack FacePack = null;
