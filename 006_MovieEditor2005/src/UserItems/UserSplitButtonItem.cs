@@ -211,6 +211,8 @@ namespace MovieEditor2005.UserItems
         /// </summary>
         private void OnPopupClose(object sender, System.EventArgs e)
         {
+            foreach (ListViewItem item in this.listView1.Items)
+                item.BackColor = System.Drawing.Color.Empty;
             m_CurIndex = 0;
             labelItemTile.Text = "历史操作";
         }
