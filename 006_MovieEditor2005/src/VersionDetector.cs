@@ -43,7 +43,7 @@ namespace MovieEditor2005
                 string ClientVersion = LoadVersion();
                 string UUID = "";
 
-                StringBuilder sb = new StringBuilder();
+                StringBuilder sb = new StringBuilder(64);
                 get_uuid(sb, 64);
                 UUID = sb.ToString();
 
@@ -80,8 +80,9 @@ namespace MovieEditor2005
 
         /// <summary>
         /// Compares dot-separated parts as integers from the left, padding the shorter list with
-        /// "0". It returns true at the first part where the client is smaller. Example: 1.2 against
-        /// 1.10 gives 2 &lt; 10, so true; 1.2 against 1.2.1 gives 0 &lt; 1, so true.
+        /// "0". It returns true at the first part where the client is smaller and false at the
+        /// first where it is larger. Example: 1.2 against 1.10 gives 2 &lt; 10, so true; 1.2
+        /// against 1.2.1 gives 0 &lt; 1, so true; 2.0 against 1.5 gives false.
         /// </summary>
         public static bool IsVersionOld(out string strClientVersion, out string strServerVersion)
         {
@@ -113,6 +114,10 @@ namespace MovieEditor2005
                     if (iClient < iServer)
                     {
                         return true;
+                    }
+                    if (iClient > iServer)
+                    {
+                        return false;
                     }
                 }
                 catch
