@@ -69,7 +69,8 @@ namespace MovieEditor.ResourceExplorer
             m_ViewControl.Dock = DockStyle.Fill;
 
             int nOutputWndID = -1;
-            nOutputWndID = m_Scene.AddOutputWindow("", (int)m_ViewControl.PanelView.Handle, MODELEDITOR);
+            if (m_Scene != null)
+                nOutputWndID = m_Scene.AddOutputWindow("", (int)m_ViewControl.PanelView.Handle, MODELEDITOR);
 
             m_ViewControl.OutputWindowID = nOutputWndID;
             m_ViewControl.SizeChanged += new EventHandler(this.ViewSizeChanged);
@@ -255,6 +256,8 @@ namespace MovieEditor.ResourceExplorer
 
             foreach (var kInfo in m_FaceMotionInfo)
             {
+                if (!IsSubString(textBox_Search.Text, kInfo.Value.Name))
+                    continue;
                 DevComponents.AdvTree.Node cNode = new DevComponents.AdvTree.Node();
                 cNode.FullRowBackground = true;
                 cNode.Text = kInfo.Value.Name;
