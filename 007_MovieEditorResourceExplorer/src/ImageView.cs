@@ -453,28 +453,28 @@ namespace MovieEditor.ResourceExplorer
         public delegate void DllEntryPoint();
 
         [System.Runtime.InteropServices.DllImport("Kernel32.dll", EntryPoint = "GetProcAddress")]
-        public extern static int GetProcAddress(int handle, string funcname);
+        public extern static IntPtr GetProcAddress(IntPtr handle, string funcname);
         [System.Runtime.InteropServices.DllImport("Kernel32.dll", EntryPoint = "LoadLibrary")]
-        public extern static int LoadLibrary(string funcname);
+        public extern static IntPtr LoadLibrary(string funcname);
         [System.Runtime.InteropServices.DllImport("Kernel32.dll", EntryPoint = "FreeLibrary")]
-        public extern static int FreeLibrary(int handle);
+        public extern static int FreeLibrary(IntPtr handle);
 
-        static Delegate GetAddress(int dllModule, string functionname, Type t)
+        static Delegate GetAddress(IntPtr dllModule, string functionname, Type t)
         {
-            int address = GetProcAddress(dllModule, functionname);
-            if (address == 0)
+            IntPtr address = GetProcAddress(dllModule, functionname);
+            if (address == IntPtr.Zero)
             {
                 return null;
             }
             else
             {
-                return System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(new IntPtr(address), t);
+                return System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(address, t);
             }
         }
 
         public static bool RegComDll(string strFullFileName)
         {
-            int dllModule = 0;
+            IntPtr dllModule = IntPtr.Zero;
             dllModule = LoadLibrary(strFullFileName);
 
             DllEntryPoint ent;
