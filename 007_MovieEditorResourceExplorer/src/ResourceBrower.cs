@@ -416,14 +416,14 @@ namespace MovieEditor.ResourceExplorer
                     NewNode.Tag = null;
                 if (m_bHDResourceOnly)
                 {
-                    if (NewNode.Name.ToLower().Contains("_hd") == false)
+                    if (NewNode.Text.ToLower().Contains("_hd") == false)
                     {
                         NewNode.Visible = !m_bHDResourceOnly;
                     }
                 }
                 if (m_bHideLodResource)
                 {
-                    if (NewNode.Name.ToLower().Contains("_lod"))
+                    if (NewNode.Text.ToLower().Contains("_lod"))
                     {
                         NewNode.Visible = !m_bHideLodResource;
                     }
@@ -629,7 +629,7 @@ namespace MovieEditor.ResourceExplorer
                 }
                 if (m_bHideLodResource)
                 {
-                    if (NewNode.Name.ToLower().Contains("_lod"))
+                    if (NewNode.Text.ToLower().Contains("_lod"))
                     {
                         NewNode.Visible = !m_bHideLodResource;
                     }
@@ -684,7 +684,7 @@ namespace MovieEditor.ResourceExplorer
                 }
                 if (m_bHideLodResource)
                 {
-                    if (NewNode.Name.ToLower().Contains("_lod"))
+                    if (NewNode.Text.ToLower().Contains("_lod"))
                     {
                         NewNode.Visible = !m_bHideLodResource;
                     }
@@ -964,7 +964,7 @@ namespace MovieEditor.ResourceExplorer
                 // LOD filter had hidden.
                 foreach (Node ChildNode in advTree_File.Nodes)
                 {
-                    if (ChildNode.Name.ToLower().Contains("_hd") == false)
+                    if (ChildNode.Text.ToLower().Contains("_hd") == false)
                     {
                         ChildNode.Visible = !m_bHDResourceOnly;
                     }
@@ -981,7 +981,7 @@ namespace MovieEditor.ResourceExplorer
                 {
                     // Only names containing "_lod" are touched. Unticking shows them again, even
                     // if the HD filter would hide them.
-                    if (ChildNode.Name.ToLower().Contains("_lod"))
+                    if (ChildNode.Text.ToLower().Contains("_lod"))
                     {
                         ChildNode.Visible = !m_bHideLodResource;
                     }
