@@ -169,7 +169,10 @@ namespace MovieEditor.ResourceExplorer
             int ModelViewID = -1;
             // Registers the preview panel's native handle as a render target. The returned ID is
             // handed to the view so it can address that output.
-            ModelViewID = m_Scene.AddOutputWindow("", m_ViewControl.PanelView.Handle.ToInt32(), 2);
+            if (m_Scene != null)
+            {
+                ModelViewID = m_Scene.AddOutputWindow("", m_ViewControl.PanelView.Handle.ToInt32(), 2);
+            }
             m_ViewControl.OutputWindowID = ModelViewID;
 
             m_ViewControl.SizeChanged += new EventHandler(ViewSizeChanged);
@@ -842,6 +845,7 @@ namespace MovieEditor.ResourceExplorer
             // that ID.
             NewInfo.ResourceID = ResourceTable.GetNextResourceID();
             ResourceTable.AddResouce(NewInfo);
+            ExpandNode(m_SelectNode);
 
             KResourcePack NewPack = new KResourcePack();
             NewPack.PackName = NewInfo.Name;
@@ -996,8 +1000,24 @@ namespace MovieEditor.ResourceExplorer
             int ipos = _KResourceInfo.ShellPath.LastIndexOf("\\");
             _KResourceInfo.ShellPath = _KResourceInfo.ShellPath.Remove(ipos + 1);
             _KResourceInfo.ShellPath += _KResourceInfo.Name;
+            UpdateChildShellPath(_ResourcePack, _KResourceInfo.ShellPath);
 
             
+        }
+
+        private void UpdateChildShellPath(KResourcePack Pack, string strParentPath)
+        {
+            foreach (KResourcePack ChildPack in Pack.Nodes.Values)
+            {
+                KResourceInfo ChildInfo = ResourceHelper.Instance.GetResource(ChildPack.ResourceType, ChildPack.ResourceID);
+                if (ChildInfo == null)
+                {
+                    continue;
+                }
+                string strLast = ChildInfo.ShellPath.Substring(ChildInfo.ShellPath.LastIndexOf("\\") + 1);
+                ChildInfo.ShellPath = strParentPath + "\\" + strLast;
+                UpdateChildShellPath(ChildPack, ChildInfo.ShellPath);
+            }
         }
 
         private void advTree1_CellEditEnding(object sender, CellEditEventArgs e)
