@@ -133,7 +133,8 @@ namespace MovieEditor.ResourceExplorer
             Int64 id = -1;
             // The engine renders into the preview panel's window handle. The returned ID is stored
             // on the view for later output calls.
-            id = m_Scene.AddOutputWindow("", (Int64)m_ViewControl.PanelView.Handle, MODELEDITOR);
+            if (m_Scene != null)
+                id = m_Scene.AddOutputWindow("", (Int64)m_ViewControl.PanelView.Handle, MODELEDITOR);
 
             m_ViewControl.OutputWindowID = id;
 
@@ -797,6 +798,7 @@ namespace MovieEditor.ResourceExplorer
 
             // The data table, the pack tree and the tree node are updated in this order, and all
             // three must agree. The pack carries the ID and type that the table assigned.
+            ExpandNode(m_SelectNode);
             ParentPack.AddResourcePack(pack);
 
             //创建逻辑表节点
@@ -964,6 +966,25 @@ namespace MovieEditor.ResourceExplorer
             int iToken = ResourceInfo.ShellPath.LastIndexOf("\\");
             ResourceInfo.ShellPath = ResourceInfo.ShellPath.Remove(iToken + 1);
             ResourceInfo.ShellPath += ResourceInfo.Name;
+            UpdateChildShellPath(Pack, ResourceInfo.ShellPath);
+        }
+
+        /// <summary>
+        /// Gives every descendant of a renamed folder the folder's new ShellPath as its prefix.
+        /// </summary>
+        private void UpdateChildShellPath(KResourcePack Pack, string strParentPath)
+        {
+            foreach (KResourcePack ChildPack in Pack.Nodes.Values)
+            {
+                KResourceInfo ChildInfo = ResourceHelper.Instance.GetResource(ChildPack.ResourceType, ChildPack.ResourceID);
+                if (ChildInfo == null)
+                {
+                    continue;
+                }
+                string strLast = ChildInfo.ShellPath.Substring(ChildInfo.ShellPath.LastIndexOf("\\") + 1);
+                ChildInfo.ShellPath = strParentPath + "\\" + strLast;
+                UpdateChildShellPath(ChildPack, ChildInfo.ShellPath);
+            }
         }
 
         private void advTree1_CellEditEnding(object sender, CellEditEventArgs e)
