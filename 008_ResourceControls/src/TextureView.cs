@@ -156,8 +156,8 @@ namespace ResourceControls
             if (this.m_nStrideX != 0 && this.m_nStrideY != 0)
             {
                 // By SubImage
-                int SubImageX = pt.X / (MyImage.Width / this.m_nStrideX);
-                int SubImageY = pt.Y / (MyImage.Height / this.m_nStrideY);
+                int SubImageX = Math.Min(pt.X / (MyImage.Width / this.m_nStrideX), this.m_nStrideX - 1);
+                int SubImageY = Math.Min(pt.Y / (MyImage.Height / this.m_nStrideY), this.m_nStrideY - 1);
                 rec = new Rectangle(SubImageX * (MyImage.Width / this.m_nStrideX), SubImageY * (MyImage.Height / this.m_nStrideY),
                 MyImage.Width / this.m_nStrideX, MyImage.Height / this.m_nStrideY);
                 int nCount = SubImageY * this.m_nStrideX + SubImageX;
