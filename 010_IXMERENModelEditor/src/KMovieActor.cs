@@ -116,9 +116,9 @@ namespace IXMEREN.ModelEditor
             pExlorer.Tag = tagProperty;
 
             // pResInfo stays null for any property type other than mesh or material, and also when
-            // the body type has no resource under that path ID, so this dereference assumes only
-            // those two kinds ever raise the editor event.
-            pExlorer.AddPath(pResInfo.m_Path);
+            // the body type has no resource under that path ID, so the path is only added when a
+            // resource was found.
+            if (pResInfo != null) pExlorer.AddPath(pResInfo.m_Path);
             pExlorer.InitExplorer();
             switch (eType)
             {
