@@ -48,27 +48,47 @@ namespace MovieEditorLauncher
             //第二个和第四个是所有用户体验服安装路径
             try
             {
-                // Each OpenSubKey result is used without a null check, so the first missing key or
-                // value throws into the catch below and every later lookup in this block is
-                // skipped; keep the most likely key first.
+                // Each OpenSubKey result is used without a null check, so a missing key or value
+                // throws into the catch that follows its own lookup, and the remaining lookups
+                // still run.
                 RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Braririx\JX3\zhcn");
                 string strPath = Key.GetValue("installPath").ToString();
                 // Drops the last character of the stored path, e.g. "D:\Game\" becomes "D:\Game".
                 // An empty value makes Substring throw, which is also caught.
                 string strData = strPath.Substring(0, strPath.Length - 1);
                 AddClientInfo(strData);
-                Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Braririx\JX3\zhcn_exp");
-                strPath = Key.GetValue("installPath").ToString();
-                strData = strPath.Substring(0, strPath.Length - 1);
+            }
+            catch
+            {
+                //nothing to do
+            }
+            try
+            {
+                RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Braririx\JX3\zhcn_exp");
+                string strPath = Key.GetValue("installPath").ToString();
+                string strData = strPath.Substring(0, strPath.Length - 1);
                 AddClientInfo(strData);
-
-                Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn");
-                strPath = Key.GetValue("installPath").ToString();
-                strData = strPath.Substring(0, strPath.Length - 1);
+            }
+            catch
+            {
+                //nothing to do
+            }
+            try
+            {
+                RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn");
+                string strPath = Key.GetValue("installPath").ToString();
+                string strData = strPath.Substring(0, strPath.Length - 1);
                 AddClientInfo(strData);
-                Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn_exp");
-                strPath = Key.GetValue("installPath").ToString();
-                strData = strPath.Substring(0, strPath.Length - 1);
+            }
+            catch
+            {
+                //nothing to do
+            }
+            try
+            {
+                RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn_exp");
+                string strPath = Key.GetValue("installPath").ToString();
+                string strData = strPath.Substring(0, strPath.Length - 1);
                 AddClientInfo(strData);
             }
             catch
