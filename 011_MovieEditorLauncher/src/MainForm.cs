@@ -44,7 +44,14 @@ namespace MovieEditorLauncher
             }
 			if(File.Exists(process.FileName))
 			{
-				Process.Start( process );
+				try
+				{
+					Process.Start( process );
+				}
+				catch (System.ComponentModel.Win32Exception ex)
+				{
+					MessageBox.Show(ex.Message);
+				}
 			} 
 			else
             {
@@ -88,7 +95,14 @@ namespace MovieEditorLauncher
             }
             if (File.Exists(process.FileName))
             {
-                Process.Start(process);
+                try
+                {
+                    Process.Start(process);
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
             else
             {
@@ -119,7 +133,14 @@ namespace MovieEditorLauncher
             }
             if (File.Exists(process.FileName))
             {
-                Process.Start(process);
+                try
+                {
+                    Process.Start(process);
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
             else
             {
