@@ -9,30 +9,28 @@ namespace CyneDor
     class RegisterComDll
     {
         [DllImport("Kernel32.dll", EntryPoint = "GetProcAddress")]
-        public static extern int GetProcAddress(int handle, string funcname);
+        public static extern IntPtr GetProcAddress(IntPtr handle, string funcname);
 
         [DllImport("Kernel32.dll", EntryPoint = "LoadLibrary")]
-        public static extern int LoadLibrary(string funcname);
+        public static extern IntPtr LoadLibrary(string funcname);
 
         [DllImport("Kernel32.dll", EntryPoint = "FreeLibrary")]
-        public static extern int FreeLibrary(int handle);
+        public static extern int FreeLibrary(IntPtr handle);
 
         public delegate void DllEntryPoint();
 
         /// <summary>
         /// 取得函数的委托
         /// </summary>
-        private static Delegate GetAddress(int dllModule, string functionname, Type t)
+        private static Delegate GetAddress(IntPtr dllModule, string functionname, Type t)
         {
-            // The int handle and address hold only 32-bit values, so this matches a 32-bit
-            // process.
-            int addr = GetProcAddress(dllModule, functionname);
+            IntPtr addr = GetProcAddress(dllModule, functionname);
             // If the export is missing, the caller gets null.
-            if (addr == 0)
+            if (addr == IntPtr.Zero)
             {
                 return null;
             }
-            return Marshal.GetDelegateForFunctionPointer(new IntPtr(addr), t);
+            return Marshal.GetDelegateForFunctionPointer(addr, t);
         }
 
         /// <summary>
@@ -42,7 +40,7 @@ namespace CyneDor
         /// <returns></returns>
         public static bool RegComDll(string strFullFileName)
         {
-            int hModule = 0;
+            IntPtr hModule = IntPtr.Zero;
             hModule = LoadLibrary(strFullFileName);
             // FreeLibrary runs whether registration succeeds, fails or throws.
             try
