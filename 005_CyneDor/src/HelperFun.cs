@@ -20,8 +20,7 @@ namespace CyneDor
         {
             // The shared buffer is refilled on every call.
             GetKeyboardState(keyboard);
-            // This tests only the high "pressed" bit of the byte; the low toggle bit
-            // is ignored.
+            // Only the high "pressed" bit of the byte counts; the low toggle bit is ignored.
             return (keyboard[nKey] & 0x80) != 0;
         }
 
