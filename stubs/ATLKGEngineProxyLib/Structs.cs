@@ -1,4 +1,4 @@
-// Stand-in for the value structs of the ATLKGEngineProxyLib engine proxy, as 009 DataHelper.cs copies
+// Stand-in for the value structs of the ATLKGEngineProxyLib engine proxy, as DataHelperLibrary DataHelper.cs copies
 // them field by field (sequential layout, floats only).
 using System.Runtime.InteropServices;
 

@@ -188,7 +188,7 @@ namespace CurveDataEditWinFormControlLib
         }
 
         /// <summary>
-        /// As the timeline (001) hands them: logical x at the left edge of the view, pixels per
+        /// As the timeline (AnimationTimeShaftControlLib) hands them: logical x at the left edge of the view, pixels per
         /// logical unit, frames per grid label.
         /// </summary>
         public void GetHorizontalScrollInfo(out double zeroFrameLogicalOffset, out double xScale, out double xValueQuotiety)

@@ -1,7 +1,8 @@
 // Replacement for the DevIL image library binding (DevIL.ImageImporter, DevIL.Image, DevIL.Unmanaged.IL
-// and ILU) with the members the texture viewers of 007 and 008 call. TGA and DDS are decoded with Pfim,
-// BMP/JPG/PNG/GIF with System.Drawing. Pixels are kept as top-down BGRA rows (origin upper left, as DevIL
-// gives them with the origin set to upper left); Bind makes an image current for IL/ILU as in DevIL.
+// and ILU) with the members the texture viewers of MovieEditor.ResourceExplorer and ResourceControls call.
+// TGA and DDS are decoded with Pfim, BMP/JPG/PNG/GIF with System.Drawing. Pixels are kept as top-down BGRA
+// rows (origin upper left, as DevIL gives them with the origin set to upper left); Bind makes an image
+// current for IL/ILU as in DevIL.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

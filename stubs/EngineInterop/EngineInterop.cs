@@ -1,4 +1,4 @@
-// Stand-in for the EngineInterop wrapper of the 3D engine (map editor host 005, texture browser 008).
+// Stand-in for the EngineInterop wrapper of the 3D engine (map editor host CyneDor, texture browser ResourceControls).
 // No engine runs: it keeps what it is given and hands it back, returns neutral values, never throws and
 // raises no events.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the command structs and the action enum that the movie editor hands to the
-// KMovieEngineInteroperation wrapper through IntPtr. Global namespace: 006 uses them with no using.
+// KMovieEngineInteroperation wrapper through IntPtr. Global namespace: MovieEditor2005 uses them with no using.
 using System;
 using System.Runtime.InteropServices;
 

@@ -9,8 +9,8 @@ using System.IO;
 namespace KMovieEngineInteroperation
 {
     /// <summary>
-    /// The same engine as 007's: 006 hands it to the resource browsers, which make their scenes
-    /// through the base type. The scene made through this type (SceneForm's) is the movie scene.
+    /// The same engine as MovieEditor.ResourceExplorer's: MovieEditor2005 hands it to the resource browsers,
+    /// which make their scenes through the base type. The scene made through this type (SceneForm's) is the movie scene.
     /// </summary>
     public class KGEngineCLR : MovieEngineCLR.KGEngineCLR
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Curves
 {
-    /// <summary>006's timelines as they go through the curve libraries (CurveData* in stubs/).</summary>
+    /// <summary>MovieEditor2005's timelines as they go through the curve libraries (CurveData* in stubs/).</summary>
     [Collection("Movie")]
     public class CurveTests : MovieTestBase
     {

@@ -179,8 +179,8 @@ namespace ResourcesTests
             Assert.Equal("data\\source\\doodad\\石头_lod.mesh", explorer.SelectedResource.Path);
         }
 
-        // Resource picker: the browser as 006 opens it for a global SFX (types 8 and 11, the two effect packs):
-        // the chosen folder lists its effects, OK hands back the selected one.
+        // Resource picker: the browser as MovieEditor2005 opens it for a global SFX (types 8 and 11, the two effect
+        // packs): the chosen folder lists its effects, OK hands back the selected one.
         [Fact]
         public void ResourceBrower_EffectPicker_ReturnsSelectedEffectOnOK()
         {
@@ -251,8 +251,8 @@ namespace ResourcesTests
             Assert.Equal(2, brower.SelectedAniID);
         }
 
-        // Resource browsers: the animation dialog (006 ActionDialog) lists the body's animations under 动作 found
-        // from the model's body-type pack, filters them and hands back the chosen one.
+        // Resource browsers: the animation dialog (MovieEditor2005 ActionDialog) lists the body's animations under 动作
+        // found from the model's body-type pack, filters them and hands back the chosen one.
         [Fact]
         public void AniBrower_ListsBodyAnimations_AndReturnsChosenOne()
         {

@@ -8,7 +8,7 @@ namespace Tests.Timeline
     /// <summary>
     /// WPF does not run under Mono: the timeline controls, elements and GraphManager cannot be created here.
     /// These tests cover the rules they rest on that need no WPF type at run time, and the sequence pane
-    /// that 006 creates in its designer.
+    /// that MovieEditor2005 creates in its designer.
     /// </summary>
     public class TimelineTests
     {

@@ -6,7 +6,7 @@ namespace MovieEditorLauncher
 {
     /// <summary>
     /// Client folder checks and the launcher's settings in MovieEditor.ini beside the exe
-    /// (same rules as 006 WorkingPathForm).
+    /// (same rules as MovieEditor2005 WorkingPathForm).
     /// </summary>
     public static class HelperFunction
     {

@@ -97,7 +97,7 @@ namespace MovieEditor2005
     }
 
     /// <summary>
-    /// 009的AtlDataHelper加上编辑器自己的互操作结构（float3、RTS_Movie、KPlayAniParam、Int64）的读写
+    /// DataHelperLibrary的AtlDataHelper加上编辑器自己的互操作结构（float3、RTS_Movie、KPlayAniParam、Int64）的读写
     /// </summary>
     public class AtlDataHelper : DataHelperLibrary.AtlDataHelper
     {
