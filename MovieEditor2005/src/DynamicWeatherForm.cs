@@ -183,7 +183,7 @@ namespace MovieEditor2005
             {
                 // The text is parsed with the current culture. Empty or unparsable text falls back
                 // to 0, and the box is reset to match.
-                m_fDetity = (float)float.Parse(textBoxX_Dentiy.Text);
+                m_fDetity = float.Parse(textBoxX_Dentiy.Text);
             }
             catch
             {
@@ -193,7 +193,7 @@ namespace MovieEditor2005
 
             try
             {
-                m_fSpeed = (float)float.Parse(textBoxX_Speed.Text);
+                m_fSpeed = float.Parse(textBoxX_Speed.Text);
             }
             catch
             {
@@ -203,7 +203,7 @@ namespace MovieEditor2005
 
             try
             {
-                m_fLength = (float)float.Parse(textBoxX_Length.Text);
+                m_fLength = float.Parse(textBoxX_Length.Text);
             }
             catch
             {
@@ -213,7 +213,7 @@ namespace MovieEditor2005
 
             try
             {
-                m_fWidth = (float)float.Parse(textBoxX_Width.Text);
+                m_fWidth = float.Parse(textBoxX_Width.Text);
             }
             catch
             {
@@ -223,7 +223,7 @@ namespace MovieEditor2005
 
             try
             {
-                m_fAlpha = (float)float.Parse(textBoxX_Alpha.Text);
+                m_fAlpha = float.Parse(textBoxX_Alpha.Text);
             }
             catch
             {
@@ -233,7 +233,7 @@ namespace MovieEditor2005
 
             try
             {
-                m_fWind = (float)float.Parse(textBoxX_Wind.Text);
+                m_fWind = float.Parse(textBoxX_Wind.Text);
             }
             catch
             {
@@ -243,7 +243,7 @@ namespace MovieEditor2005
 
             try
             {
-                m_fBright = (float)float.Parse(textBoxX_Bright.Text);
+                m_fBright = float.Parse(textBoxX_Bright.Text);
             }
             catch
             {
