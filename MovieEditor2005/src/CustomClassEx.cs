@@ -829,7 +829,7 @@ namespace MovieEditor2005
                 case EnumPropertyType.EPT_Action_LookAt_Object:
                     {
                         //old id
-                        uint targetID = 0xffffffff;
+                        uint targetID = Helper.ID_ERROR;
 
                         if (m_Base is KActionLookAt)
                         {
@@ -857,7 +857,7 @@ namespace MovieEditor2005
                 case EnumPropertyType.EPT_Action_Bind_SourceElementID:
                     {
                         //old id
-                        uint targetID = 0xffffffff;
+                        uint targetID = Helper.ID_ERROR;
 
                         if (m_Base is KActionBind)
                         {
@@ -918,7 +918,7 @@ namespace MovieEditor2005
                     {
                         // The target and bind type come from whichever bind action this is.
                         // Otherwise the defaults are no target and socket binding.
-                        uint targetID = 0xffffffff;
+                        uint targetID = Helper.ID_ERROR;
                         EnumBindType bindType = EnumBindType.BIND_SOCKET;
                         if (m_Base is KActionBind)
                         {

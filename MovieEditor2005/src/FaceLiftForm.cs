@@ -173,7 +173,7 @@ namespace MovieEditor2005
             } 
         }
 
-        private uint m_nEditorActionId = 0xffffffff;
+        private uint m_nEditorActionId = Helper.ID_ERROR;
         private void OnActionSelected(PlotEventArg e)
         {
             if (e.Param1 is KAction)
@@ -308,7 +308,7 @@ namespace MovieEditor2005
                     return;
                 }
                 m_Action = orgAction as KActionFaceLiftAnimation;
-                m_nEditorActionId = m_Action != null ? m_Action.ID : 0xffffffff;
+                m_nEditorActionId = m_Action != null ? m_Action.ID : Helper.ID_ERROR;
 
                 // The checklist and slider enablement are refreshed before the values are read,
                 // and only when an action is bound. Without an action, the previous checks stay as

@@ -28,8 +28,8 @@ namespace MovieEditor2005
 
         private List<KCameraFrameData> CameraFrameDataList = new List<KCameraFrameData>();
 
-        private uint m_nCameraID = 0xFFFFFFFF;
-        private uint m_nDirectorID = 0xFFFFFFFF;
+        private uint m_nCameraID = Helper.ID_ERROR;
+        private uint m_nDirectorID = Helper.ID_ERROR;
 
         public void ImportMaxAni(string strFileName)
         {
@@ -91,7 +91,7 @@ namespace MovieEditor2005
             ValueList.Add(new KValue(EnumPropertyType.EPT_TEXT, "导演01"));
             ObjectParam param = new ObjectParam(EnumObjectType.MOT_DIRECTOR, string.Empty, ValueList);
             KElement element = PlotDataManager.Instance.AddNewElement(param, this);
-            // If creation fails, m_nDirectorID stays 0xFFFFFFFF and the later tracks are attached
+            // If creation fails, m_nDirectorID stays Helper.ID_ERROR and the later tracks are attached
             // to that id.
             if (element != null)
             {

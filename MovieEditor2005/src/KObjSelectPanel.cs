@@ -24,7 +24,7 @@ namespace MovieEditor2005
         private DevComponents.DotNetBar.ElementStyle elementStyle2;
 
         private bool m_bDoubleClickColse = true;
-        private uint m_uSelectElementID = 0xFFFFFFFF;
+        private uint m_uSelectElementID = Helper.ID_ERROR;
         /// <summary>
         /// One flag per EnumObjectType value; a type whose int value is 15 or more goes out of
         /// range here and in InitList. All flags start false, so enable types before InitList.
@@ -88,9 +88,9 @@ namespace MovieEditor2005
             DevComponents.AdvTree.Node nd = new DevComponents.AdvTree.Node();
             nd.Name = "空";
             nd.Text = "空";
-            // The empty entry uses 0xFFFFFFFF, the same value as "nothing selected", so picking it
+            // The empty entry uses Helper.ID_ERROR, the same value as "nothing selected", so picking it
             // clears the selection.
-            nd.Tag = 0xFFFFFFFF;
+            nd.Tag = Helper.ID_ERROR;
             advTree1.Nodes.Add(nd);
         }
 
