@@ -46,54 +46,31 @@ namespace MovieEditorLauncher
         {
             //第一个和第三个是所有用户标准客户端安装路径
             //第二个和第四个是所有用户体验服安装路径
-            try
+            string[] arrKeyNames =
             {
-                // Each OpenSubKey result is used without a null check, so a missing key or value
-                // throws into the catch that follows its own lookup, and the remaining lookups
-                // still run.
-                RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Braririx\JX3\zhcn");
-                string strPath = Key.GetValue("installPath").ToString();
-                // Drops the last character of the stored path, e.g. "D:\Game\" becomes "D:\Game".
-                // An empty value makes Substring throw, which is also caught.
-                string strData = strPath.Substring(0, strPath.Length - 1);
-                AddClientInfo(strData);
-            }
-            catch
+                @"SOFTWARE\Braririx\JX3\zhcn",
+                @"SOFTWARE\Braririx\JX3\zhcn_exp",
+                @"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn",
+                @"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn_exp",
+            };
+            foreach (string strKeyName in arrKeyNames)
             {
-                //nothing to do
-            }
-            try
-            {
-                RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Braririx\JX3\zhcn_exp");
-                string strPath = Key.GetValue("installPath").ToString();
-                string strData = strPath.Substring(0, strPath.Length - 1);
-                AddClientInfo(strData);
-            }
-            catch
-            {
-                //nothing to do
-            }
-            try
-            {
-                RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn");
-                string strPath = Key.GetValue("installPath").ToString();
-                string strData = strPath.Substring(0, strPath.Length - 1);
-                AddClientInfo(strData);
-            }
-            catch
-            {
-                //nothing to do
-            }
-            try
-            {
-                RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Braririx\JX3\zhcn_exp");
-                string strPath = Key.GetValue("installPath").ToString();
-                string strData = strPath.Substring(0, strPath.Length - 1);
-                AddClientInfo(strData);
-            }
-            catch
-            {
-                //nothing to do
+                try
+                {
+                    // Each OpenSubKey result is used without a null check, so a missing key or
+                    // value throws into the catch of its own lookup, and the remaining lookups
+                    // still run.
+                    RegistryKey Key = Registry.LocalMachine.OpenSubKey(strKeyName);
+                    string strPath = Key.GetValue("installPath").ToString();
+                    // Drops the last character of the stored path, e.g. "D:\Game\" becomes "D:\Game".
+                    // An empty value makes Substring throw, which is also caught.
+                    string strData = strPath.Substring(0, strPath.Length - 1);
+                    AddClientInfo(strData);
+                }
+                catch
+                {
+                    //nothing to do
+                }
             }
         }
 
