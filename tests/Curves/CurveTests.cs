@@ -67,9 +67,9 @@ namespace Tests.Curves
 
         /// <summary>
         /// A child with a 10-frame key track whose X line holds these keys and samples, packed under a parent
-        /// (world to local: the engine stand-in hands the child's own values back as local ones); its X line after.
+        /// (world to local: the engine stand-in hands the child's own values back as local ones); its action after.
         /// </summary>
-        KFrameTimeLine PackChildWithXKeys(double[] frameData, params KFrameKey[] keys)
+        KAction PackChildWithXKeys(double[] frameData, params KFrameKey[] keys)
         {
             KElement parent = AddElement(EnumObjectType.MOT_ACTOR, "父", 0);
             KElement child = AddElement(EnumObjectType.MOT_DOODAD, "子", 0);
@@ -85,15 +85,15 @@ namespace Tests.Curves
                 new KValue(EnumPropertyType.EPT_Action_Track_TransTimeLine, trans),
             }, false, null, true);
             Manager.PackObject(null, parent.MovieObject.ID, child.MovieObject.ID, true, true);
-            return TransLine(action).TimeLines[0];
+            return action;
         }
 
         [Fact]
         public void PackObject_RewritesKeysAndSamplesThroughTheUnshownCurveEditor()
         {
             // X keys stored out of frame order; the sampled data (frame squared) disagrees with them
-            KFrameTimeLine packed = PackChildWithXKeys(Enumerable.Range(0, 11).Select(f => (double)(f * f)).ToArray(),
-                new KFrameKey { Frame = 10, Y = -1, lineType = LineType.intra }, new KFrameKey { Frame = 0, Y = -1, lineType = LineType.intra });
+            KFrameTimeLine packed = TransLine(PackChildWithXKeys(Enumerable.Range(0, 11).Select(f => (double)(f * f)).ToArray(),
+                new KFrameKey { Frame = 10, Y = -1, lineType = LineType.intra }, new KFrameKey { Frame = 0, Y = -1, lineType = LineType.intra })).TimeLines[0];
 
             Assert.Equal(new[] { 10, 0 }, packed.FrameKeys.Select(k => k.nFrame).ToArray());
             Assert.Equal(new[] { 100.0, 0.0 }, packed.FrameKeys.Select(k => k.Y).ToArray());
@@ -106,11 +106,26 @@ namespace Tests.Curves
         public void PackObject_ReadsTangentHandlesRelativeToTheirKey()
         {
             // two curved keys, 0 at frame 0 and 10 at frame 10, handles 50 logical units (5 frames) from their key
-            KFrameTimeLine packed = PackChildWithXKeys(Enumerable.Range(0, 11).Select(f => (double)f).ToArray(),
-                KFrameKey.Parse("0,0,-50,0,50,0,Curve"), KFrameKey.Parse("10,10,-50,10,50,10,Curve"));
+            KFrameTimeLine packed = TransLine(PackChildWithXKeys(Enumerable.Range(0, 11).Select(f => (double)f).ToArray(),
+                KFrameKey.Parse("0,0,-50,0,50,0,Curve"), KFrameKey.Parse("10,10,-50,10,50,10,Curve"))).TimeLines[0];
 
             // the symmetric S-curve passes the middle at frame 5
             Assert.Equal(5.0, packed.FrameData[5], 3);
+            Assert.Empty(Dialogs);
+        }
+
+        [Fact]
+        public void UnPackObject_ConvertsAKeyAddedSinceThePack()
+        {
+            KAction action = PackChildWithXKeys(Enumerable.Range(0, 11).Select(f => (double)f).ToArray(),
+                new KFrameKey { Frame = 0, Y = 0, lineType = LineType.intra }, new KFrameKey { Frame = 10, Y = 10, lineType = LineType.intra });
+            Assert.True(new ActionFrameKeyer(null).SetFrameKey(action, 5));
+            KElement child = Manager.PlotData.GetElementByObjectId(action.ObjectID);
+
+            Manager.UnPackObject(null, Manager.PlotData.GetElement(child.ParentID).MovieObject.ID, action.ObjectID, true, true);
+
+            Assert.Equal(new[] { 0, 5, 10 }, TransLine(action).TimeLines[0].FrameKeys.Select(k => k.nFrame).OrderBy(f => f).ToArray());
+            Assert.Equal(uint.MaxValue, child.ParentID);
             Assert.Empty(Dialogs);
         }
     }

@@ -633,6 +633,9 @@ namespace MovieEditor2005.ObjectPack
                 // so later edits to the working copy do not alter the action.
                 PlotDataManager.Instance.ChangeActionValue(null, m_EditData.ActionId, type, tOldtimeline.Clone(), false);
             }
+            // The action's new timelines are clones, so the working copy is let go: a later pack
+            // of the same action binds its data as it is then.
+            ClearData();
         }
 
         /// <summary>
@@ -865,10 +868,11 @@ namespace MovieEditor2005.ObjectPack
                     tline.FrameData = l.GetLogicalY(m_EditData.StartFrame, m_EditData.EndFrame);
                 }
             }
-            // The bound working timelines are stored per action, copied because the next
-            // AttachAction clears the working map. The caller writes clones of them after every
-            // action has been processed.
+            // The bound working timelines are stored per action, copied because ClearData below
+            // empties the working map. The caller writes clones of them after every action has
+            // been processed.
             MapActionTimeLine[Action] = new Dictionary<EnumPropertyType, KTimeLineBase>(maps);
+            ClearData();
 
         }
     }
