@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using OwerDrawItems;
 using Xunit;
@@ -80,6 +82,8 @@ namespace Tests.Small
         {
             Click("button_buttonNew_Click");
             SelectButtonInList("New0");
+            // the start of a negative number reads as 0 until it is a number
+            Field<TextBox>("textBox_X").Text = "-";
             Field<TextBox>("textBox_X").Text = "0.5";
             Field<TextBox>("textBox_Y").Text = "0.5";
             Click("button_dir_left_Click");
@@ -159,6 +163,9 @@ namespace Tests.Small
         public void ConfigsSaveAndLoadBackAndAShorterSaveLeavesNoStaleText()
         {
             string bcfg = Path.GetTempFileName(), scfg = Path.GetTempFileName();
+            // a comma decimal separator must not split the saved fields
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             CfgManger cfg = new CfgManger();
             cfg.AddStyleCfg(new StyleCfg("Red", 1.5f, new[] { 255, 1, 2, 3 }, new[] { 255, 4, 5, 6 }, new[] { 255, 7, 8, 9 },
                 new[] { 255, 10, 11, 12 }, new[] { 255, 13, 14, 15 }, new[] { 255, 16, 17, 18 }));
@@ -182,6 +189,7 @@ namespace Tests.Small
             Assert.Single(panel.Controls);
             Assert.IsType<ButtonEdge_HalfEllipse>(((OwnerDrawButton)panel.Controls[0]).Edge);
             Assert.Equal(cfg.ButtonCfgsToStringForFile(), File.ReadAllText(bcfg, System.Text.Encoding.Unicode));
+            Thread.CurrentThread.CurrentCulture = culture;
             File.Delete(bcfg);
             File.Delete(scfg);
         }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;
 using System.IO;
+using System.Globalization;
 
 
 namespace OwerDrawItems
@@ -320,7 +321,7 @@ namespace OwerDrawItems
                 cfg=((ForStyle)node.Value).cfg;
                 // Produces C# source text for a StyleCfg constructor call, one per style, with
                 // colours written as A, R, G, B to match the constructor's int[] parameters.
-                strTmp = String.Format("new StyleCfg( \"{0}\", {1,2:f}f,\r\n" +
+                strTmp = String.Format(CultureInfo.InvariantCulture, "new StyleCfg( \"{0}\", {1,2:f}f,\r\n" +
                             "    new int[]{{ {2}, {3}, {4}, {5}, }},\r\n" +
                             "    new int[]{{ {6}, {7}, {8}, {9}, }},\r\n" +
                             "    new int[]{{ {10}, {11}, {12}, {13}, }},\r\n" +
@@ -349,7 +350,7 @@ namespace OwerDrawItems
                 cfg = (ButtonCfg)node.Value;
                 // Produces a ButtonCfg constructor call; the four rectangle values are printed
                 // with three decimals, so finer values are rounded in the snippet.
-                strTmp = String.Format("new ButtonCfg( \"{0}\", \"{1}\", GraphicType.{2}, GraphicDirection.{3}, {4:f3}f, {5:f3}f, {6:f3}f, {7:f3}f, \"{8}\"),\r\n",
+                strTmp = String.Format(CultureInfo.InvariantCulture, "new ButtonCfg( \"{0}\", \"{1}\", GraphicType.{2}, GraphicDirection.{3}, {4:f3}f, {5:f3}f, {6:f3}f, {7:f3}f, \"{8}\"),\r\n",
                     cfg.name, cfg.style_name, cfg.type, cfg.direct, cfg.rect.X, cfg.rect.Y, cfg.rect.Width, cfg.rect.Height, cfg.bindstr);
                 strCfgs += strTmp;
             }
@@ -369,7 +370,7 @@ namespace OwerDrawItems
                 // {1,2:f} right-aligns the pen width in at least two characters with two decimals,
                 // so 1.5 becomes "1.50". The file holds two decimals only, so a wider fraction is
                 // rounded on reload.
-                strTmp = String.Format("{0}, {1,2:f}\r\n" +
+                strTmp = String.Format(CultureInfo.InvariantCulture, "{0}, {1,2:f}\r\n" +
                             "{2}, {3}, {4}, {5}\r\n" +
                             "{6}, {7}, {8}, {9}\r\n" +
                             "{10}, {11}, {12}, {13}\r\n" +
@@ -399,8 +400,9 @@ namespace OwerDrawItems
             {
                 cfg = (ButtonCfg)node.Value;
                 // Tabs only pad the columns for reading by eye; the loader discards them together
-                // with the commas.
-                strTmp = String.Format("{0},\t\t\t{1},\t\t\t{2},\t\t\t{3},\t\t{4:f3},\t{5:f3},\t{6:f3},\t{7:f3},\t\t{8}\r\n",
+                // with the commas. Numbers are written, and read back, with the invariant
+                // culture's point, so a comma decimal separator cannot split a field.
+                strTmp = String.Format(CultureInfo.InvariantCulture, "{0},\t\t\t{1},\t\t\t{2},\t\t\t{3},\t\t{4:f3},\t{5:f3},\t{6:f3},\t{7:f3},\t\t{8}\r\n",
                     cfg.name, cfg.style_name, cfg.type, cfg.direct, cfg.rect.X, cfg.rect.Y, cfg.rect.Width, cfg.rect.Height, cfg.bindstr);
                 strCfgs += strTmp;
             }
@@ -508,7 +510,7 @@ namespace OwerDrawItems
                 ButtonCfg cfg = new ButtonCfg(strSubs[0], strSubs[1],
                     (GraphicType)Enum.Parse(typeof(GraphicType), strSubs[2]),
                     (GraphicDirection)Enum.Parse(typeof(GraphicDirection), strSubs[3]),
-                    float.Parse(strSubs[4]), float.Parse(strSubs[5]), float.Parse(strSubs[6]), float.Parse(strSubs[7]), strSubs[8]);
+                    float.Parse(strSubs[4], CultureInfo.InvariantCulture), float.Parse(strSubs[5], CultureInfo.InvariantCulture), float.Parse(strSubs[6], CultureInfo.InvariantCulture), float.Parse(strSubs[7], CultureInfo.InvariantCulture), strSubs[8]);
                 AddButtonCfg(cfg);
             }
             // 关闭文件
@@ -529,7 +531,7 @@ namespace OwerDrawItems
                 ButtonCfg cfg = new ButtonCfg(strSubs[0], strSubs[1],
                     (GraphicType)Enum.Parse(typeof(GraphicType), strSubs[2]),
                     (GraphicDirection)Enum.Parse(typeof(GraphicDirection), strSubs[3]),
-                    float.Parse(strSubs[4]), float.Parse(strSubs[5]), float.Parse(strSubs[6]), float.Parse(strSubs[7]), strSubs[8]);
+                    float.Parse(strSubs[4], CultureInfo.InvariantCulture), float.Parse(strSubs[5], CultureInfo.InvariantCulture), float.Parse(strSubs[6], CultureInfo.InvariantCulture), float.Parse(strSubs[7], CultureInfo.InvariantCulture), strSubs[8]);
                 AddButtonCfg(cfg);
 
                 // GetButtonElement returns null when the name is not in the table, so if
@@ -583,7 +585,7 @@ namespace OwerDrawItems
                 strArr4 = brush_selected.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
                 int[] col6 = new int[] { int.Parse(strArr4[0]), int.Parse(strArr4[1]), int.Parse(strArr4[2]), int.Parse(strArr4[3]) };
 
-                StyleCfg cfg = new StyleCfg(strSubName[0], float.Parse(strSubName[1]), col1, col2, col3, col4, col5, col6);
+                StyleCfg cfg = new StyleCfg(strSubName[0], float.Parse(strSubName[1], CultureInfo.InvariantCulture), col1, col2, col3, col4, col5, col6);
                 AddStyleCfg(cfg);
             }
             // 关闭文件
@@ -621,7 +623,7 @@ namespace OwerDrawItems
                 strArr4 = brush_selected.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
                 int[] col6 = new int[] { int.Parse(strArr4[0]), int.Parse(strArr4[1]), int.Parse(strArr4[2]), int.Parse(strArr4[3]) };
 
-                StyleCfg cfg = new StyleCfg(strSubName[0], float.Parse(strSubName[1]), col1, col2, col3, col4, col5, col6);
+                StyleCfg cfg = new StyleCfg(strSubName[0], float.Parse(strSubName[1], CultureInfo.InvariantCulture), col1, col2, col3, col4, col5, col6);
                 AddStyleCfg(cfg);
 
                 // names must have at least count slots, or this throws after the style has been

@@ -1395,12 +1395,13 @@ namespace cstest
             else return int.Parse(str);
         }
         /// <summary>
-        /// Same rule as StringToInt. float.Parse uses the current culture, which matches the
-        /// ToString calls that fill the boxes.
+        /// Same rule as StringToInt, and a lone minus sign, the start of a negative number, reads
+        /// as 0 too. float.Parse uses the current culture, which matches the ToString calls that
+        /// fill the boxes.
         /// </summary>
         private float StringToFloat(string str)
         {
-            if (str == null || str.Equals(""))
+            if (str == null || str.Equals("") || str.Equals("-"))
                 return 0;
             else return float.Parse(str);
         }
