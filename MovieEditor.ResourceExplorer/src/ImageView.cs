@@ -220,8 +220,8 @@ namespace MovieEditor.ResourceExplorer
             }
 
             pictureBox1.Image = MyBitmap;
-            // Selections are drawn from the raw decoded image, not from the filtered bitmap shown
-            // here.
+            // Selections are drawn from the filtered bitmap shown here, so a pick keeps its alpha.
+            MyImage = MyBitmap;
             CurrentImage = MyImage;
         }
 

@@ -200,7 +200,9 @@ namespace ResourceControls
             }
 
             this.pictureBox1.Image = MyBitmap;
-            // Highlights are later drawn over MyImage, not over the alpha-filtered bitmap.
+            // Highlights are later drawn over the alpha-filtered bitmap, so a pick keeps the alpha
+            // shown here.
+            MyImage = MyBitmap;
             this.CurrentImage = MyImage;
         }
 

@@ -62,5 +62,34 @@ namespace EngineTests
                 Directory.Delete(dir, true);
             }
         }
+
+        // Texture pick job: with the alpha filter off the view is opaque, and picking a cell keeps it so.
+        [Fact]
+        public void PickingACell_KeepsTheFilteredAlpha()
+        {
+            string png = Path.Combine(Path.GetTempPath(), "EngineTests_" + System.Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap b = new Bitmap(2, 2, PixelFormat.Format32bppArgb))
+            {
+                b.SetPixel(0, 0, Color.Red);
+                b.SetPixel(1, 0, Color.FromArgb(0, 0, 0, 255));
+                b.Save(png, ImageFormat.Png);
+            }
+            using (TextureView view = new TextureView())
+            {
+                view.StrideX = 2;
+                view.StrideY = 2;
+                view.addSubImageSelection();
+                view.LoadTex(png);
+                Assert.Equal(255, ((Bitmap)view.pictureBox1.Image).GetPixel(1, 0).A);
+
+                // a click near the top left corner of the zoomed 2x2 picture picks cell 0
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(view.pictureBox1, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 20, 20, 0) });
+
+                Assert.Equal(new[] { 0 }, view.SelectedIndex.ToArray());
+                Assert.Equal(255, ((Bitmap)view.pictureBox1.Image).GetPixel(1, 0).A);
+            }
+            File.Delete(png);
+        }
     }
 }
