@@ -221,7 +221,8 @@ namespace MovieEditor.ResourceExplorer
             if (openFileDialog1.FileName == "")
                 return;
 
-            m_Scene.SetFloorTexture(openFileDialog1.FileName);
+            if (m_Scene != null)
+                m_Scene.SetFloorTexture(openFileDialog1.FileName);
         }
 
         /// <summary>

@@ -229,7 +229,10 @@ namespace MovieEditor.ResourceExplorer
                 return;
             }
 
-            m_Scene.SetFloorTexture(openFileDialog1.FileName);
+            if (m_Scene != null)
+            {
+                m_Scene.SetFloorTexture(openFileDialog1.FileName);
+            }
         }
 
         private bool IsSubString(string text, string CurString)
