@@ -934,17 +934,19 @@ namespace MovieEditor2005
         }
 
         /// <summary>
-        /// Sum of char × 31^i with uint wraparound; the cast is unchecked because the default
-        /// context wraps on overflow. Math.Pow gives a double that loses exactness beyond 31^10,
-        /// and conversion of very large powers is undefined, so results are only consistent with
-        /// this same code.
+        /// Sum of char × 31^i with uint wraparound; the default unchecked context wraps on
+        /// overflow. The power is multiplied out in uint, so it wraps the same way on every
+        /// platform.
         /// </summary>
         public static UInt32 CalculateHash(string read, bool lowTolerance = false)
         {
             UInt32 hval = 0;
             for (int i = 0; i < read.Length; )
             {
-                hval += (UInt32)read[i] * (UInt32)(Math.Pow(31, i));
+                UInt32 nPower = 1;
+                for (int j = 0; j < i; j++)
+                    nPower *= 31;
+                hval += (UInt32)read[i] * nPower;
 
                 //容错处理,在策划没有删除空格的情况下,可以使得大小写不同的一些动作可以能够被系统正确识别
                 //例如"Script_TestPT_01 ","Script_TestPT_01"

@@ -250,5 +250,14 @@ namespace Tests.Movie
             Assert.Equal(8f, ((KTRSValue)group.MovieObject[EnumPropertyType.EPT_Object_Trans]).TranX);
             Assert.Empty(Dialogs);
         }
+
+        [Fact]
+        public void CalculateHash_WrapsEveryPowerOfThirtyOneInUInt()
+        {
+            // 31^7 and up do not fit a uint, 31^11 is not exact in a double
+            Assert.Equal(3105766314u, Helper.CalculateHash("Script_TestPT_01"));
+            // low tolerance reads every second character
+            Assert.Equal(3126774577u, Helper.CalculateHash("Script_TestPT_01", true));
+        }
     }
 }
