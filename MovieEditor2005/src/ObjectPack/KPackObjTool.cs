@@ -634,7 +634,7 @@ namespace MovieEditor2005.ObjectPack
                 PlotDataManager.Instance.ChangeActionValue(null, m_EditData.ActionId, type, tOldtimeline.Clone(), false);
             }
             // The action's new timelines are clones, so the working copy is let go: a later pack
-            // of the same action binds its data as it is then.
+            // or unpack of the same action binds its data as it is then.
             ClearData();
         }
 
